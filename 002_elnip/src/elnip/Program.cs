@@ -6,7 +6,6 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.IO;
 using System.Xml;
-using iTextSharp.text.api;
 using OfficeOpenXml;
 
 namespace elnip
@@ -206,7 +205,7 @@ namespace elnip
 
                     if (s.ToLower().StartsWith("-path="))
                     { // "-path="
-                        path = s.ToLower().Substring(6);
+                        path = s.Substring(6);
                     }
                     else if (s.ToLower().StartsWith("-dates="))
                     { // "-dates="
@@ -463,12 +462,18 @@ namespace elnip
                     // Registering the Windows font folder lets "Times New Roman" and "Courier New"
                     // be found by name. They are embedded with Cp1250 so Polish letters print.
                     iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");
-                    iTextSharp.text.Font grubyTimesNewRomanCp1250 = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14.0F, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                    iTextSharp.text.Font fCourierNewChunk = iTextSharp.text.FontFactory.GetFont("Courier New", "Cp1250", true, 9.0F, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
-                    iTextSharp.text.Font fCourierChunk = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250", true, 9.0F, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
-                    iTextSharp.text.Font fCourierChunkWide = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250", true, 10.1F, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                    iTextSharp.text.Font fCourierChunkNarrow = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250", true, 9.9F, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                    iTextSharp.text.Font fCourierChunkHigh = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250", true, 12.15F, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
+                    // Without the Windows fonts, Debian's fonts-liberation of the same metrics stand in.
+                    if (!iTextSharp.text.FontFactory.IsRegistered("Times New Roman"))
+                    {
+                        iTextSharp.text.FontFactory.Register("/usr/share/fonts/truetype/liberation/LiberationSerif-Regular.ttf", "Times New Roman");
+                        iTextSharp.text.FontFactory.Register("/usr/share/fonts/truetype/liberation/LiberationMono-Regular.ttf", "Courier New");
+                    }
+                    iTextSharp.text.Font grubyTimesNewRomanCp1250 = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14.0F, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                    iTextSharp.text.Font fCourierNewChunk = iTextSharp.text.FontFactory.GetFont("Courier New", "Cp1250", true, 9.0F, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+                    iTextSharp.text.Font fCourierChunk = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250", true, 9.0F, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+                    iTextSharp.text.Font fCourierChunkWide = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250", true, 10.1F, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                    iTextSharp.text.Font fCourierChunkNarrow = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250", true, 9.9F, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                    iTextSharp.text.Font fCourierChunkHigh = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250", true, 12.15F, iTextSharp.text.Font.BOLD, BaseColor.Black);
 
                     Document d = new Document();
                     // Landscape A4 with 10-point margins gives the eight-column table room.
@@ -480,7 +485,7 @@ namespace elnip
                     FileStream f = new FileStream(outFile, FileMode.Create);
                     PdfWriter pdfWriter = PdfWriter.GetInstance(d, f);
 
-                    pdfWriter.SetPdfVersion(PdfName.VERSION);
+                    pdfWriter.SetPdfVersion(PdfName.Version);
                     // Attached before Open so the first page also gets a footer.
                     pdfWriter.PageEvent = new PageFooterHelper();
 
@@ -492,7 +497,7 @@ namespace elnip
 
                     Paragraph p = new Paragraph("Paragony z NIP klienta\n", grubyTimesNewRomanCp1250);
                     p.Alignment = Element.ALIGN_CENTER;
-                    p.Add(String.Format("Ścieżka={0}; daty={1}-{2}\n\n", path, start.ToShortDateString(), stop.ToShortDateString()));
+                    p.Add(new Chunk(String.Format("Ścieżka={0}; daty={1}-{2}\n\n", path, start.ToShortDateString(), stop.ToShortDateString()), grubyTimesNewRomanCp1250));
                     d.Add(p);
                     Paragraph pracz = new Paragraph("", fCourierChunk);
                     pracz.Alignment = Element.ALIGN_LEFT;
@@ -522,7 +527,7 @@ namespace elnip
                                 Chunk chunk = new Chunk(lc.txt, fCh);
                                 ph.Add(chunk);
                             }
-                            ph.Add(Chunk.NEWLINE);
+                            ph.Add(Chunk.Newline);
                             pracz.Add(ph);
                         }
                     }
@@ -546,7 +551,7 @@ namespace elnip
                             {
                                 // Exactly eight cells per item, in header order. The receipt's
                                 // NIP, date and time repeat on every item row.
-                                tabela.AddCell(i.nazwa);
+                                tabela.AddCell(new Phrase(i.nazwa, fCourierNewChunk));
                                 tabela.AddCell(i.vat);
                                 tabela.AddCell(i.ilosc);
                                 tabela.AddCell(i.cena);
@@ -721,7 +726,7 @@ namespace elnip
         static private X10Line zwrocLinieSTX(string line)
         {
             // Walks the line's bytes and reads each character from the string at the same index.
-            // Both indexes agree only while Encoding.Default is a single-byte code page.
+            // Both indexes agree because ISO-8859-2, the encoding the .dat was read in, is single-byte.
             X10Line xl = new X10Line();
 
             // BARCODE is 34, the same value as GeneratorStyle.genNarrow, so text before any style
@@ -729,7 +734,7 @@ namespace elnip
             byte generator = BARCODE;
             string tmp = "";
 
-            byte[] bline = Encoding.Default.GetBytes(line);
+            byte[] bline = ascii.GetBytes(line);
             bool negative = false;
             bool wide = false;
             bool low = false;
