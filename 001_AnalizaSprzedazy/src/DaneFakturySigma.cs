@@ -1,5 +1,4 @@
 using Telnelix;
-using Telnelix.Raporty;
 using System;
 using System.Collections.Generic;
 using static AnalizaSprzedazy.Form1;

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using comm;
+using static AnalizaSprzedazy.comm;
 
 namespace AnalizaSprzedazy {
     /// <summary>

@@ -5,15 +5,10 @@ using System.IO;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.Threading;
-using ExcelReader;
-using ExcelWriter;
 using System.Management.Automation;
-using MappingNS;
-using DatabaseManagerNS;
 using System.Windows.Forms.DataVisualization.Charting;
 using Ionic.Zip;
 using Microsoft.Win32.TaskScheduler;
-using Barcode.Code128;
 using System.Drawing.Drawing2D;
 using System.Security.Cryptography.X509Certificates;
 

@@ -205,7 +205,7 @@ namespace AnalizaSprzedazy
                 FileStream fs = new FileStream(nazwaPliku, FileMode.Create);
                 iTextSharp.text.Document document = new iTextSharp.text.Document();
                 iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(document, fs);
-                writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.VERSION);
+                writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.Version);
                 writer.PageEvent = new peh();
 
                 document.AddAuthor("Example Vendor");
@@ -218,9 +218,9 @@ namespace AnalizaSprzedazy
                 // Fonts are looked up by name in this directory. Cp1250 with embedding set lets
                 // Polish diacritics print in the PDF.
                 iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");
-                iTextSharp.text.Font czcionka = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 12, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
-                iTextSharp.text.Font czcionkaMala = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
-                iTextSharp.text.Font czcionkaWMV = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
+                iTextSharp.text.Font czcionka = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 12, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+                iTextSharp.text.Font czcionkaMala = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+                iTextSharp.text.Font czcionkaWMV = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
 
                 iTextSharp.text.Paragraph parTytul = new iTextSharp.text.Paragraph(Lang.pozycje_anulowane_wybrany_dzien.Replace("&", ""), czcionka);
                 parTytul.Alignment = iTextSharp.text.Element.ALIGN_CENTER;
@@ -245,7 +245,7 @@ namespace AnalizaSprzedazy
                     tbl.AddCell(new iTextSharp.text.Phrase(zm[1], czcionkaWMV));
                 }
                 par.Add(tbl);
-                par.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+                par.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
 
                 tbl = new iTextSharp.text.pdf.PdfPTable(2);
                 tbl.AddCell(new iTextSharp.text.Phrase(Lang.exportLinieParagonoweNumerDoby, czcionkaWMV));
@@ -262,7 +262,7 @@ namespace AnalizaSprzedazy
                 document.NewPage();
                 par = new iTextSharp.text.Paragraph("", czcionka);
                 par.Add(Lang.linieParagonoweZwrotowDziennie.Replace("&", ""));
-                par.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+                par.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
                 tbl = new iTextSharp.text.pdf.PdfPTable(new float[] { 40f, 15f, 15f, 15f, 15f, 15f, 12f, 18f, 15f, 10f });
                 tbl.AddCell(new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(Lang.exportLinieParagonoweNazwa, czcionkaWMV)));
                 tbl.AddCell(new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(Lang.exportLinieParagonoweIlość, czcionkaWMV)));
@@ -371,7 +371,7 @@ namespace AnalizaSprzedazy
                 FileStream fs = new FileStream(nazwaPliku, FileMode.Create);
                 iTextSharp.text.Document document = new iTextSharp.text.Document();
                 iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(document, fs);
-                writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.VERSION);
+                writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.Version);
                 writer.PageEvent = new peh();
 
                 document.AddAuthor("Example Vendor");
@@ -381,9 +381,9 @@ namespace AnalizaSprzedazy
                 document.Open();
 
                 iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");
-                iTextSharp.text.Font czcionka = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 12, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
-                iTextSharp.text.Font czcionkaMala = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
-                iTextSharp.text.Font czcionkaWMV = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
+                iTextSharp.text.Font czcionka = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 12, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+                iTextSharp.text.Font czcionkaMala = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+                iTextSharp.text.Font czcionkaWMV = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
 
                 iTextSharp.text.Paragraph parTytul = new iTextSharp.text.Paragraph(Lang.pozycje_anulowane_dzien_po_dniu.Replace("&", ""), czcionka);
                 parTytul.Alignment = iTextSharp.text.Element.ALIGN_CENTER;
@@ -407,7 +407,7 @@ namespace AnalizaSprzedazy
                     tbl.AddCell(new iTextSharp.text.Phrase(zm[1], czcionkaWMV));
                 }
                 par.Add(tbl);
-                par.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+                par.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
                 document.Add(par);
 
                 document.NewPage();
@@ -472,7 +472,7 @@ namespace AnalizaSprzedazy
                         ustawSplash("", y, 0);
                     }
                     document.Add(tbl);
-                    document.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+                    document.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
                 }
                 document.Close();
             }

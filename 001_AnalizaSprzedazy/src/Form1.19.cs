@@ -50,7 +50,7 @@ namespace AnalizaSprzedazy
                 FileStream doc = new FileStream(sciezka, System.IO.FileMode.Create);
                 iTextSharp.text.Document pdf = new iTextSharp.text.Document();
                 iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(pdf, doc);
-                writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.VERSION);
+                writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.Version);
                 pdf.AddAuthor("Example Systems Ltd.");
                 pdf.AddSubject(Lang.Analiza_sprzedazy);
                 pdf.AddTitle(Lang.Analiza_dnia);
@@ -61,9 +61,9 @@ namespace AnalizaSprzedazy
                 // by name. Cp1250 with embedding set to true lets Central European letters print.
                 // Style 1 is bold and 0 is normal.
                 iTextSharp.text.FontFactory.RegisterDirectory("C:\\WINDOWS\\Fonts");
-                iTextSharp.text.Font Font = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, 1, iTextSharp.text.BaseColor.BLACK);
-                iTextSharp.text.Font Font1 = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, 1, iTextSharp.text.BaseColor.BLACK);
-                iTextSharp.text.Font Font2 = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, 0, iTextSharp.text.BaseColor.BLACK);
+                iTextSharp.text.Font Font = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, 1, iTextSharp.text.BaseColor.Black);
+                iTextSharp.text.Font Font1 = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, 1, iTextSharp.text.BaseColor.Black);
+                iTextSharp.text.Font Font2 = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, 0, iTextSharp.text.BaseColor.Black);
 
                 iTextSharp.text.Paragraph tytul = new iTextSharp.text.Paragraph(Lang.ODCZYT_SPRZEDAZY_Z_DANYCH_POCHODZACYCH_Z_NOSNIKA_KOPII_ELEKTRONICZNEJ, Font);
                 tytul.Alignment = iTextSharp.text.Element.ALIGN_CENTER;
@@ -90,14 +90,14 @@ namespace AnalizaSprzedazy
                     tab_opcje.AddCell(new iTextSharp.text.Phrase(un[1], Font2));
                 }
                 tresc1.Add(tab_opcje);
-                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
                 pdf.Add(tresc1);
 
                 pdf.NewPage();
 
                 tresc1 = new iTextSharp.text.Paragraph("", Font);
                 tresc1.Add(Lang.Informacja_o_sprzedazy);
-                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
 
                 for (int i = 0; i <= listaDob.RowCount - 1; i++)
                 {
@@ -164,16 +164,16 @@ namespace AnalizaSprzedazy
                             tresc1.Add(tab_opcje);
                             pdf.Add(tresc1);
                             tresc1 = new iTextSharp.text.Paragraph("", Font);
-                            tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+                            tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
                             // Spaces in this pattern are literal, so unused # positions leave
                             // leading spaces that Trim removes. For example, 1234.5 prints as "1
                             // 234.50", with the decimal separator of the current culture.
                             tresc1.Add(Lang.Ilosc_sp + String.Format(": {0:# ### ### ##0.00}", sumaI).Trim());
-                            tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+                            tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
                             tresc1.Add(Lang.Wartosc_sp + String.Format(": {0:# ### ### ##0.00}", sumaW).Trim());
-                            tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+                            tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
                             tresc1.Add(Lang.Ilosc_zw + String.Format(": {0:# ### ### ##0.00}", sumaZI).Trim());
-                            tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+                            tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
                             tresc1.Add(Lang.Wartosc_zw + String.Format(": {0:# ### ### ##0.00}", sumaZW).Trim());
                             pdf.Add(tresc1);
                             pdf.NewPage();
@@ -225,7 +225,7 @@ namespace AnalizaSprzedazy
                 FileStream doc = new FileStream(sciezka, FileMode.Create);
                 iTextSharp.text.Document pdf = new iTextSharp.text.Document();
                 iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(pdf, doc);
-                writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.VERSION);
+                writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.Version);
                 writer.PageEvent = new peh();
                 pdf.AddAuthor("Example Systems Ltd.");
                 pdf.AddSubject(Lang.Analiza_sprzedazy);
@@ -234,9 +234,9 @@ namespace AnalizaSprzedazy
 
                 pdf.Open();
                 iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");
-                iTextSharp.text.Font Font = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, 1, iTextSharp.text.BaseColor.BLACK);
-                iTextSharp.text.Font Font1 = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, 1, iTextSharp.text.BaseColor.BLACK);
-                iTextSharp.text.Font Font2 = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, 0, iTextSharp.text.BaseColor.BLACK);
+                iTextSharp.text.Font Font = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, 1, iTextSharp.text.BaseColor.Black);
+                iTextSharp.text.Font Font1 = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, 1, iTextSharp.text.BaseColor.Black);
+                iTextSharp.text.Font Font2 = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, 0, iTextSharp.text.BaseColor.Black);
                 // Requires a selected row in listaDob. With none selected, the indexer throws
                 // after the file has been created, and the error path runs.
                 int row = listaDob.SelectedRows[0].Index;
@@ -249,7 +249,7 @@ namespace AnalizaSprzedazy
                     pdf.Add(informacja);
                 }
 
-                iTextSharp.text.Paragraph tresc1 = new iTextSharp.text.Paragraph(Lang.Dane_etykiet_kart, Font); tresc1.Alignment = iTextSharp.text.Element.ALIGN_CENTER; tresc1.Add(iTextSharp.text.Chunk.NEWLINE); tresc1.Add(iTextSharp.text.Chunk.NEWLINE);
+                iTextSharp.text.Paragraph tresc1 = new iTextSharp.text.Paragraph(Lang.Dane_etykiet_kart, Font); tresc1.Alignment = iTextSharp.text.Element.ALIGN_CENTER; tresc1.Add(iTextSharp.text.Chunk.Newline); tresc1.Add(iTextSharp.text.Chunk.Newline);
                 pdf.Add(tresc1);
                 // Each entry of daneDlaEtykiet must be a daneEtykiety. Tables follow the order of
                 // the keys.
@@ -306,7 +306,7 @@ namespace AnalizaSprzedazy
                     tabela.AddCell(new iTextSharp.text.Phrase(Lang.Anulowanych_pozycji, Font2));
                     tabela.AddCell(new iTextSharp.text.Phrase(dE0.anulPozycji.ToString(), Font2));
                     tresc1.Add(tabela);
-                    tresc1.Add(iTextSharp.text.Chunk.NEWLINE);
+                    tresc1.Add(iTextSharp.text.Chunk.Newline);
                     pdf.Add(tresc1);
                 }
 
@@ -321,12 +321,12 @@ namespace AnalizaSprzedazy
                     tabela1.AddCell(new iTextSharp.text.Phrase(un[1], Font2));
                 }
                 tresc1.Add(tabela1);
-                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
                 pdf.Add(tresc1);
                 pdf.NewPage();
 
                 tresc1 = new iTextSharp.text.Paragraph(Lang.Informacja_o_sprzedazy, Font);
-                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
                 // The three columns take widths in the ratio 50:20:30.
                 iTextSharp.text.pdf.PdfPTable table = new iTextSharp.text.pdf.PdfPTable(new float[] { 50f, 20f, 30f });
                 table.AddCell(new iTextSharp.text.Phrase(Lang.__Nazwa_towaru.Replace("&", ""), Font));
@@ -355,10 +355,10 @@ namespace AnalizaSprzedazy
                 pdf.Add(tresc1);
 
                 tresc1 = new iTextSharp.text.Paragraph("", Font);
-                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
                 // These totals are read from fields and are not added up from the printed rows.
                 tresc1.Add(Lang.Laczna_suma + ": " + String.Format("{0:# ### ### ##0.00}", calkowitaSumaWartosci).Trim());
-                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
                 tresc1.Add(Lang.Laczna_naleznosc + ": " + String.Format("{0:# ### ### ##0.00}", calkowitaSumaNaleznosci).Trim());
                 pdf.Add(tresc1);
                 pdf.Close();
@@ -403,7 +403,7 @@ namespace AnalizaSprzedazy
                 FileStream doc = new FileStream(sciezka, FileMode.Create);
                 iTextSharp.text.Document pdf = new iTextSharp.text.Document();
                 iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(pdf, doc);
-                writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.VERSION);
+                writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.Version);
                 writer.PageEvent = new peh();
                 pdf.AddAuthor("Example Systems Ltd.");
                 pdf.AddSubject(Lang.Analiza_sprzedazy);
@@ -412,9 +412,9 @@ namespace AnalizaSprzedazy
 
                 pdf.Open();
                 iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");
-                iTextSharp.text.Font Font = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, 1, iTextSharp.text.BaseColor.BLACK);
-                iTextSharp.text.Font Font1 = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, 1, iTextSharp.text.BaseColor.BLACK);
-                iTextSharp.text.Font Font2 = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, 0, iTextSharp.text.BaseColor.BLACK);
+                iTextSharp.text.Font Font = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, 1, iTextSharp.text.BaseColor.Black);
+                iTextSharp.text.Font Font1 = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, 1, iTextSharp.text.BaseColor.Black);
+                iTextSharp.text.Font Font2 = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, 0, iTextSharp.text.BaseColor.Black);
                 // Like the overall report, this requires a selected row in listaDob.
                 int row = listaDob.SelectedRows[0].Index;
                 iTextSharp.text.Paragraph tytul = new iTextSharp.text.Paragraph(Lang.ODCZYT_SPRZEDAZY_Z_DANYCH_POCHODZACYCH_Z_NOSNIKA_KOPII_ELEKTRONICZNEJ, Font);
@@ -437,14 +437,14 @@ namespace AnalizaSprzedazy
                     tabela1.AddCell(new iTextSharp.text.Phrase(un[1], Font2));
                 }
                 tresc1.Add(tabela1);
-                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
                 pdf.Add(tresc1);
 
                 pdf.NewPage();
 
                 tresc1 = new iTextSharp.text.Paragraph("", Font);
                 tresc1.Add(Lang.Informacja_o_sprzedazyzwrocie_opakowan);
-                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
                 // Every grid column is printed, so opakowaniaLacznie needs exactly five columns
                 // for the rows to line up with this table.
                 iTextSharp.text.pdf.PdfPTable table = new iTextSharp.text.pdf.PdfPTable(new float[] { 40f, 15f, 15f, 15f,15f });
@@ -469,10 +469,10 @@ namespace AnalizaSprzedazy
                 pdf.Add(tresc1);
 
                 tresc1 = new iTextSharp.text.Paragraph("", Font);
-                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
                 // Both totals come from fields and are not summed from the printed table.
                 tresc1.Add(Lang.Laczna_suma_sprzedazy_opakowan + ": " + String.Format("{0:# ### ### ##0.00}", calkowitaSprzedazOpakowan).Trim());
-                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
                 tresc1.Add(Lang.Laczna_suma_zwrotow_opakowan + ": " + String.Format("{0:# ### ### ##0.00}", calkowityZwrotOpakowan).Trim());
                 pdf.Add(tresc1);
                 pdf.Close();

@@ -135,7 +135,7 @@ namespace AnalizaSprzedazy
         /// Can be called from any thread; it re-enters itself on the splash's thread. max -1 makes
         /// the bar indeterminate; an empty s keeps the text and a negative i keeps the progress.
         /// </summary>
-        public void ustawSplash(string s, int i, int max)
+        public void ustawSplash(string s, int i, int max = 0)
         {
             if (splash.InvokeRequired)
             {

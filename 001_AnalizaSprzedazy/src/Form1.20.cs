@@ -44,7 +44,7 @@ namespace AnalizaSprzedazy
                 System.IO.FileStream fs = new FileStream(filename, FileMode.Create);
                 Document document = new Document();
                 PdfWriter writer = PdfWriter.GetInstance(document, fs);
-                writer.SetPdfVersion(PdfName.VERSION);
+                writer.SetPdfVersion(PdfName.Version);
                 writer.PageEvent = new peh();
                 // Add meta information to the document
                 document.AddAuthor("Fabrikam Software");
@@ -59,9 +59,9 @@ namespace AnalizaSprzedazy
                 // Cp1250 is the Central European code page, needed for Polish letters, and the
                 // font is embedded.
                 FontFactory.RegisterDirectory(@"c:\windows\Fonts");
-                iTextSharp.text.Font fbold = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                iTextSharp.text.Font fn = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                iTextSharp.text.Font font = FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
+                iTextSharp.text.Font fbold = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                iTextSharp.text.Font fn = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                iTextSharp.text.Font font = FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, iTextSharp.text.Font.NORMAL, BaseColor.Black);
 
                 Paragraph nagl = new Paragraph(Lang.uslugaCzasowa.Replace("&", ""), fbold);
                 // 1 is iTextSharp's centre alignment.
@@ -94,7 +94,7 @@ namespace AnalizaSprzedazy
                 }
 
                 para.Add(pdfTable);
-                para.Add(Chunk.NEWLINE);
+                para.Add(Chunk.Newline);
 
                 document.Add(para);
 
@@ -108,7 +108,7 @@ namespace AnalizaSprzedazy
                 // Counters are reset once, before any day is listed. Each day's dictionary is read
                 // after that day's list is built, and the overall totals are read only after the
                 // loop, so this order has to stay.
-                UslugiCzasowe.obslugaUslugCzasowych.kasujIloscKwitow();
+                obslugaUslugCzasowych.kasujIloscKwitow();
                 
                 for (int i = 0; i < listaDob.RowCount; i++)
                 {
@@ -135,8 +135,8 @@ namespace AnalizaSprzedazy
                     pdfTable.AddCell(new PdfPCell(new Phrase(Lang.exportLinieParagonoweNumerParagonu, font)));
                     pdfTable.AddCell(new PdfPCell(new Phrase(Lang.exportLinieParagonoweCzas, font)));
 
-                    List<UslugaCzasowa> lista = UslugiCzasowe.obslugaUslugCzasowych.listaUslugCzasowychDlaDoby(daneDoby);
-                    Dictionary<string, daneUslugiCzasowej> iloscKwitowWgCennika = UslugiCzasowe.obslugaUslugCzasowych.getIloscKwitowDlaCennika();
+                    List<UslugaCzasowa> lista = obslugaUslugCzasowych.listaUslugCzasowychDlaDoby(daneDoby);
+                    Dictionary<string, daneUslugiCzasowej> iloscKwitowWgCennika = obslugaUslugCzasowych.getIloscKwitowDlaCennika();
                    
                     for (int j = 0; j < lista.Count; j++ )
                     {
@@ -168,7 +168,7 @@ namespace AnalizaSprzedazy
                     document.Add(pdfTable);
 
 
-                    document.Add(Chunk.NEWLINE);
+                    document.Add(Chunk.Newline);
                     pdfTable = new PdfPTable(4);
                     pdfTable.AddCell(new Phrase(Lang.exportLinieParagonoweNazwa, fbold));
                     pdfTable.AddCell(new Phrase(Lang.exportLinieParagonoweIlość, fbold));
@@ -194,14 +194,14 @@ namespace AnalizaSprzedazy
                 }
 
                 document.Add(new Phrase(Lang.UslugiCzasowe_lacznie.Replace("&", ""), fbold));
-                document.Add(Chunk.NEWLINE);
+                document.Add(Chunk.Newline);
                 pdfTable = new PdfPTable(4);
                 pdfTable.AddCell(new Phrase(Lang.exportLinieParagonoweNazwa, fbold));
                 pdfTable.AddCell(new Phrase(Lang.exportLinieParagonoweIlość, fbold));
                 pdfTable.AddCell(new Phrase(Lang.UslugiCzasowe_wystawionych, fbold));
                 pdfTable.AddCell(new Phrase(Lang.UslugiCzasowe_anulowanych, fbold));
                 // These totals cover every day processed since the reset above.
-                Dictionary<string, daneUslugiCzasowej> iloscKwitowWgCennikaCale = UslugiCzasowe.obslugaUslugCzasowych.getIloscKwitowDlaCennikaCalosc();
+                Dictionary<string, daneUslugiCzasowej> iloscKwitowWgCennikaCale = obslugaUslugCzasowych.getIloscKwitowDlaCennikaCalosc();
                 foreach (string nazwa in iloscKwitowWgCennikaCale.Keys)
                 {
 
@@ -269,7 +269,7 @@ namespace AnalizaSprzedazy
                 System.IO.FileStream fs = new FileStream(filename, FileMode.Create);
                 Document document = new Document();
                 PdfWriter writer = PdfWriter.GetInstance(document, fs);
-                writer.SetPdfVersion(PdfName.VERSION);
+                writer.SetPdfVersion(PdfName.Version);
                 writer.PageEvent = new peh();
                 // Add meta information to the document
                 document.AddAuthor("Fabrikam Software");
@@ -279,9 +279,9 @@ namespace AnalizaSprzedazy
 
                 document.Open();
                 FontFactory.RegisterDirectory(@"c:\windows\Fonts");
-                iTextSharp.text.Font fbold = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                iTextSharp.text.Font fn = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                iTextSharp.text.Font font = FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
+                iTextSharp.text.Font fbold = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                iTextSharp.text.Font fn = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                iTextSharp.text.Font font = FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, iTextSharp.text.Font.NORMAL, BaseColor.Black);
 
                 Paragraph nagl = new Paragraph(Lang.uslugaCzasowa.Replace("&", ""), fbold);
                 nagl.Alignment = 1;
@@ -309,7 +309,7 @@ namespace AnalizaSprzedazy
                 }
 
                 para.Add(pdfTable);
-                para.Add(Chunk.NEWLINE);
+                para.Add(Chunk.Newline);
                 document.Add(para);
 
                 document.NewPage();
@@ -328,9 +328,9 @@ namespace AnalizaSprzedazy
 
                 // The reset must come before listaUslugCzasowychCalosc so that the totals read
                 // next cover only this listing.
-                UslugiCzasowe.obslugaUslugCzasowych.kasujIloscKwitow();
+                obslugaUslugCzasowych.kasujIloscKwitow();
                 List<UslugaCzasowa> lista = listaUslugCzasowychCalosc();
-                Dictionary<string, daneUslugiCzasowej> iloscKwitowWgCennika = UslugiCzasowe.obslugaUslugCzasowych.getIloscKwitowDlaCennikaCalosc();
+                Dictionary<string, daneUslugiCzasowej> iloscKwitowWgCennika = obslugaUslugCzasowych.getIloscKwitowDlaCennikaCalosc();
                 for (int j = 0; j < lista.Count; j++)
                 {
                     UslugaCzasowa uslugaCzasowa = lista[j];
@@ -356,7 +356,7 @@ namespace AnalizaSprzedazy
                 document.Add(pdfTable);
 
                 document.Add(new Phrase(Lang.UslugiCzasowe_lacznie.Replace("&", ""), fbold));
-                document.Add(Chunk.NEWLINE);
+                document.Add(Chunk.Newline);
                 pdfTable = new PdfPTable(4);
                 pdfTable.AddCell(new Phrase(Lang.exportLinieParagonoweNazwa, fbold));
                 pdfTable.AddCell(new Phrase(Lang.exportLinieParagonoweIlość, fbold));
@@ -424,7 +424,7 @@ namespace AnalizaSprzedazy
                 System.IO.FileStream fs = new FileStream(filename, FileMode.Create);
                 Document document = new Document();
                 PdfWriter writer = PdfWriter.GetInstance(document, fs);
-                writer.SetPdfVersion(PdfName.VERSION);
+                writer.SetPdfVersion(PdfName.Version);
                 writer.PageEvent = new peh();
                 // Add meta information to the document
                 document.AddAuthor("Fabrikam Software");
@@ -434,9 +434,9 @@ namespace AnalizaSprzedazy
 
                 document.Open();
                 FontFactory.RegisterDirectory(@"c:\windows\Fonts");
-                iTextSharp.text.Font fbold = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                iTextSharp.text.Font fn = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                iTextSharp.text.Font font = FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
+                iTextSharp.text.Font fbold = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                iTextSharp.text.Font fn = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                iTextSharp.text.Font font = FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, iTextSharp.text.Font.NORMAL, BaseColor.Black);
 
                 Paragraph nagl = new Paragraph(Lang.linie_platnosci.Replace("&", ""), fbold);
                 nagl.Alignment = 1;
@@ -465,7 +465,7 @@ namespace AnalizaSprzedazy
                 }
 
                 para.Add(pdfTable);
-                para.Add(Chunk.NEWLINE);
+                para.Add(Chunk.Newline);
                 document.Add(para);
 
                 document.NewPage();

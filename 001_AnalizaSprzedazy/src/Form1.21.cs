@@ -34,7 +34,7 @@ namespace AnalizaSprzedazy
 
                 iTextSharp.text.pdf.PdfWriter writer =
                     iTextSharp.text.pdf.PdfWriter.GetInstance(document, fs);
-                writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.VERSION);
+                writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.Version);
                 // PageEvent is set before document.Open so that page events also cover the first
                 // page.
                 writer.PageEvent = new peh(); //tego trzeba!!!
@@ -52,18 +52,18 @@ namespace AnalizaSprzedazy
                 iTextSharp.text.Font font1 =
                 iTextSharp.text.FontFactory.GetFont(
                 "Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD,
-                iTextSharp.text.BaseColor.BLACK);
+                iTextSharp.text.BaseColor.Black);
                 iTextSharp.text.Font opis =
                 iTextSharp.text.FontFactory.GetFont(
                 "Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD,
-                iTextSharp.text.BaseColor.BLACK);
+                iTextSharp.text.BaseColor.Black);
                 iTextSharp.text.Font opisopcji =
                     iTextSharp.text.FontFactory.GetFont(
                     "Times New Roman", "Cp1250", true, 10, iTextSharp.text.Font.NORMAL,
-                    iTextSharp.text.BaseColor.BLACK);
+                    iTextSharp.text.BaseColor.Black);
 
                 iTextSharp.text.Paragraph tytul = new iTextSharp.text.Paragraph(Lang.uslugaCzasowa.Replace("&", ""), font1);
-                tytul.Alignment = iTextSharp.text.Paragraph.ALIGN_CENTER;
+                tytul.Alignment = iTextSharp.text.Element.ALIGN_CENTER;
                 document.Add(tytul);
                 if (komentarz != "")
                 {
@@ -87,7 +87,7 @@ namespace AnalizaSprzedazy
 
                 }
                 pt.Add(table);
-                pt.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+                pt.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
                 document.Add(pt);
                 // The option list stays on the first page, and the receipt entries start on a new
                 // one.
@@ -193,7 +193,7 @@ namespace AnalizaSprzedazy
 
                 iTextSharp.text.pdf.PdfWriter writer =
                     iTextSharp.text.pdf.PdfWriter.GetInstance(document, fs);
-                writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.VERSION);
+                writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.Version);
                 writer.PageEvent = new peh(); //tego trzeba!!!
 
                 document.AddAuthor("Example Vendor");
@@ -205,18 +205,18 @@ namespace AnalizaSprzedazy
                 iTextSharp.text.Font font1 =
                 iTextSharp.text.FontFactory.GetFont(
                 "Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD,
-                iTextSharp.text.BaseColor.BLACK);
+                iTextSharp.text.BaseColor.Black);
                 iTextSharp.text.Font opis =
                 iTextSharp.text.FontFactory.GetFont(
                 "Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD,
-                iTextSharp.text.BaseColor.BLACK);
+                iTextSharp.text.BaseColor.Black);
                 iTextSharp.text.Font opisopcji =
                     iTextSharp.text.FontFactory.GetFont(
                     "Times New Roman", "Cp1250", true, 10, iTextSharp.text.Font.NORMAL,
-                    iTextSharp.text.BaseColor.BLACK);
+                    iTextSharp.text.BaseColor.Black);
 
                 iTextSharp.text.Paragraph tytul = new iTextSharp.text.Paragraph(Lang.uslugaCzasowa.Replace("&", ""), font1);
-                tytul.Alignment = iTextSharp.text.Paragraph.ALIGN_CENTER;
+                tytul.Alignment = iTextSharp.text.Element.ALIGN_CENTER;
                 document.Add(tytul);
                 if (komentarz != "")
                 {
@@ -236,7 +236,7 @@ namespace AnalizaSprzedazy
 
                 }
                 pt.Add(table);
-                pt.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+                pt.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
                 document.Add(pt);
                 document.NewPage();
                 pt = new iTextSharp.text.Paragraph();
@@ -328,7 +328,7 @@ namespace AnalizaSprzedazy
 
                 iTextSharp.text.pdf.PdfWriter writer =
                     iTextSharp.text.pdf.PdfWriter.GetInstance(document, fs);
-                writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.VERSION);
+                writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.Version);
                 writer.PageEvent = new peh(); //tego trzeba!!!
 
                 document.AddAuthor("Example Vendor");
@@ -340,18 +340,18 @@ namespace AnalizaSprzedazy
                 iTextSharp.text.Font font1 =
                 iTextSharp.text.FontFactory.GetFont(
                 "Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD,
-                iTextSharp.text.BaseColor.BLACK);
+                iTextSharp.text.BaseColor.Black);
                 iTextSharp.text.Font opis =
                 iTextSharp.text.FontFactory.GetFont(
                 "Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD,
-                iTextSharp.text.BaseColor.BLACK);
+                iTextSharp.text.BaseColor.Black);
                 iTextSharp.text.Font opisopcji =
                     iTextSharp.text.FontFactory.GetFont(
                     "Times New Roman", "Cp1250", true, 10, iTextSharp.text.Font.NORMAL,
-                    iTextSharp.text.BaseColor.BLACK);
+                    iTextSharp.text.BaseColor.Black);
 
                 iTextSharp.text.Paragraph tytul = new iTextSharp.text.Paragraph(Lang.uslugaCzasowa.Replace("&", ""), font1);
-                tytul.Alignment = iTextSharp.text.Paragraph.ALIGN_CENTER;
+                tytul.Alignment = iTextSharp.text.Element.ALIGN_CENTER;
                 document.Add(tytul);
                 if (komentarz != "")
                 {
@@ -371,7 +371,7 @@ namespace AnalizaSprzedazy
 
                 }
                 pt.Add(table);
-                pt.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.NEWLINE));
+                pt.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
                 document.Add(pt);
                 // NewPage here and again at the top of each loop pass does not leave a blank page,
                 // because iTextSharp ignores NewPage while the current page is still empty. Each

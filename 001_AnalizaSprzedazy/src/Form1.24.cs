@@ -170,12 +170,12 @@ namespace AnalizaSprzedazy
             //PDF:
             FontFactory.RegisterDirectory("c:\\windows\\Fonts");
             // The fonts are embedded with Cp1250 so Polish characters render in the PDF.
-            Font czcionka = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, Font.BOLD, BaseColor.BLACK);
-            Font drukarka2 = FontFactory.GetFont("Courier New", "Cp1250", true, 9, Font.NORMAL, BaseColor.BLACK);
-            Font drukarka3 = FontFactory.GetFont("Courier", "Cp1250", true, 9, Font.NORMAL, BaseColor.BLACK);
-            Font drukarka2b = FontFactory.GetFont("Courier", "Cp1250", true, 12.1F, Font.BOLD, BaseColor.BLACK);
-            Font drukarka3b = FontFactory.GetFont("Courier", "Cp1250", true, 9.9F, Font.BOLD, BaseColor.BLACK);
-            Font drukarka1b = FontFactory.GetFont("Courier", "Cp1250", true, 15.15F, Font.BOLD, BaseColor.BLACK);
+            Font czcionka = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
+            Font drukarka2 = FontFactory.GetFont("Courier New", "Cp1250", true, 9, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+            Font drukarka3 = FontFactory.GetFont("Courier", "Cp1250", true, 9, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+            Font drukarka2b = FontFactory.GetFont("Courier", "Cp1250", true, 12.1F, iTextSharp.text.Font.BOLD, BaseColor.Black);
+            Font drukarka3b = FontFactory.GetFont("Courier", "Cp1250", true, 9.9F, iTextSharp.text.Font.BOLD, BaseColor.Black);
+            Font drukarka1b = FontFactory.GetFont("Courier", "Cp1250", true, 15.15F, iTextSharp.text.Font.BOLD, BaseColor.Black);
 
             Document document = new Document();
             // ISO-8859-2 is single-byte, so the .pmg text keeps one char per byte. That lets the
@@ -215,7 +215,7 @@ namespace AnalizaSprzedazy
                     //PDF:
                     FileStream fs = new FileStream(saveToPDF, FileMode.Create);
                     PdfWriter writer = PdfWriter.GetInstance(document, fs);
-                    writer.SetPdfVersion(PdfName.VERSION);
+                    writer.SetPdfVersion(PdfName.Version);
                     writer.PageEvent = new peh();
                     document.AddAuthor("Example Vendor");
 					document.AddSubject(Lang.Analiza_sprzedazy);
@@ -663,7 +663,7 @@ namespace AnalizaSprzedazy
                                 else
                                     f.Add(new Chunk(dr3.txt, drukarka2));
                             }
-                            f.Add(Chunk.NEWLINE);
+                            f.Add(Chunk.Newline);
                             p.Add(f);
                         }
                         if (!daneZKasyWirtualnej)

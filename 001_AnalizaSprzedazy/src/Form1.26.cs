@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Text;
-using pdfw;
-using excelw;
 using System.Management;
 using System.Management.Automation;
 using Ionic;

@@ -14,7 +14,6 @@ using System.Net.NetworkInformation;
 using System.Diagnostics;
 using System.Security.Cryptography;
 using System.Windows.Forms.DataVisualization.Charting;
-using pdfwLib;
 using ZXing;
 using ZXing.Common;
 using System.Xml.Serialization;
@@ -738,7 +737,7 @@ namespace AnalizaSprzedazy
                 }
                 try
                 {
-                    if (!comm.odczytInformacjiOPlikuZKasy(nazwa, out raport))
+                    if (!comm.odczytInformacjiOPlikuZKasy(nazwa, ref raport))
                     {
                         bylBlad = true;
                         return;
@@ -923,7 +922,7 @@ namespace AnalizaSprzedazy
                         }
 
                         serviceOpenPMFile(ms, plik);
-                        memoryViewer.getNIP(ms, out nip, out nrUnikatowyKasy);
+                        memoryViewer.getNIP(ms, ref nip, ref nrUnikatowyKasy);
                     }
                     plikBazowyPMpamCh = plik;
 

@@ -138,19 +138,19 @@ namespace AnalizaSprzedazy
 												case '.':
 												if (name == "OtherReportData.DevNo")
 												{
-													numerUrzadzenia = this.memoryViewer.pobierzWartosc(property);
+													numerUrzadzenia = memoryViewer.pobierzWartosc(property);
 												}
 												break;
 												case 'T':
 												if (name == "RcptTotalizers.TotTax")
 												{
-													doba.totalVAT = ulong.Parse(this.memoryViewer.pobierzWartosc(property));
+													doba.totalVAT = ulong.Parse(memoryViewer.pobierzWartosc(property));
 												}
 												break;
 												case 't':
 												if (name == "RcptTotalizers.tabTax")
 												{
-													doba.vatParagon = dobaSprzedazy.polaSprzedazy(this.memoryViewer.pobierzWartosc(property));
+													doba.vatParagon = dobaSprzedazy.polaSprzedazy(memoryViewer.pobierzWartosc(property));
 												}
 												break;
 											}
@@ -159,14 +159,14 @@ namespace AnalizaSprzedazy
 											case 22:
 											if (name == "RcptTotalizers.TotSuma")
 											{
-												doba.totalSuma = ulong.Parse(this.memoryViewer.pobierzWartosc(property));
+												doba.totalSuma = ulong.Parse(memoryViewer.pobierzWartosc(property));
 											}
 
 											break;
 											case 23:
 											if (name == "RcptTotalizers.tabNetto")
 											{
-												doba.nettoParagon = dobaSprzedazy.polaSprzedazy(this.memoryViewer.pobierzWartosc(property));
+												doba.nettoParagon = dobaSprzedazy.polaSprzedazy(memoryViewer.pobierzWartosc(property));
 											}
 
 											break;
@@ -176,13 +176,13 @@ namespace AnalizaSprzedazy
 												case 'h':
 												if (name == "OtherReportData.ChangeNo")
 												{
-													doba.zmianyWBazie = ulong.Parse(this.memoryViewer.pobierzWartosc(property));
+													doba.zmianyWBazie = ulong.Parse(memoryViewer.pobierzWartosc(property));
 												}
 												break;
 												case 'u':
 												if (name == "OtherReportData.Currency")
 												{
-													doba.waluta = this.memoryViewer.pobierzWartosc(property);
+													doba.waluta = memoryViewer.pobierzWartosc(property);
 												}
 												break;
 											}
@@ -198,42 +198,42 @@ namespace AnalizaSprzedazy
 													// RcptTotalizers.TotTax. It relies on the receipt
 													// property coming before the invoice property in the
 													// list, or the later assignment overwrites the sum.
-													doba.totalVAT += ulong.Parse(this.memoryViewer.pobierzWartosc(property));
+													doba.totalVAT += ulong.Parse(memoryViewer.pobierzWartosc(property));
 												}
 												else
 												{
 													if (name == "PharmacyTotalizers.TotTax")
 													{
-														doba.totalVatOplaty = ulong.Parse(this.memoryViewer.pobierzWartosc(property));
+														doba.totalVatOplaty = ulong.Parse(memoryViewer.pobierzWartosc(property));
 													}
 												}
 												break;
 												case 'e':
 												if (name == "OtherReportData.ReceiptNo")
 												{
-													doba.liczbaParagonow = ulong.Parse(this.memoryViewer.pobierzWartosc(property));
+													doba.liczbaParagonow = ulong.Parse(memoryViewer.pobierzWartosc(property));
 												}
 												break;
 												case 'o':
 												if (name == "OtherReportData.InvoiceNo")
 												{
-													doba.liczbaFaktur = ulong.Parse(this.memoryViewer.pobierzWartosc(property));
+													doba.liczbaFaktur = ulong.Parse(memoryViewer.pobierzWartosc(property));
 												}
 												break;
 												case 'r':
 												if (name == "OtherReportData.ClerkName")
 												{
-													kasjer = this.memoryViewer.pobierzWartosc(property);
+													kasjer = memoryViewer.pobierzWartosc(property);
 												}
 												break;
 												case 't':
 												switch (name)
 												{
 													case "InvoicesTotalizers.tabTax":
-													doba.vatFaktura = dobaSprzedazy.polaSprzedazy(this.memoryViewer.pobierzWartosc(property));
+													doba.vatFaktura = dobaSprzedazy.polaSprzedazy(memoryViewer.pobierzWartosc(property));
 													break;
 													case "PharmacyTotalizers.tabTax":
-													doba.vatApteka = dobaSprzedazy.polaSprzedazy(this.memoryViewer.pobierzWartosc(property));
+													doba.vatApteka = dobaSprzedazy.polaSprzedazy(memoryViewer.pobierzWartosc(property));
 													break;
 												}
 
@@ -250,7 +250,7 @@ namespace AnalizaSprzedazy
 													{
 														if (name == "PharmacyTotalizers.TotSuma")
 														{
-															doba.totalSumaOplaty = ulong.Parse(this.memoryViewer.pobierzWartosc(property));
+															doba.totalSumaOplaty = ulong.Parse(memoryViewer.pobierzWartosc(property));
 														}
 													}
 												}
@@ -261,7 +261,7 @@ namespace AnalizaSprzedazy
 														// Like TotTax, this adds to the receipt total and
 														// relies on RcptTotalizers.TotSuma having been read
 														// first.
-														doba.totalSuma += ulong.Parse(this.memoryViewer.pobierzWartosc(property));
+														doba.totalSuma += ulong.Parse(memoryViewer.pobierzWartosc(property));
 													}
 												}
 												break;
@@ -278,7 +278,7 @@ namespace AnalizaSprzedazy
 														{
 															if (name == "PharmacyTotalizers.tabNetto")
 															{
-																doba.nettoApteka = dobaSprzedazy.polaSprzedazy(this.memoryViewer.pobierzWartosc(property));
+																doba.nettoApteka = dobaSprzedazy.polaSprzedazy(memoryViewer.pobierzWartosc(property));
 															}
 														}
 													}
@@ -286,7 +286,7 @@ namespace AnalizaSprzedazy
 													{
 														if (name == "OtherReportData.lastReceipt")
 														{
-															doba.zakonczenieSprzedazy = this.memoryViewer.pobierzWartosc(property);
+															doba.zakonczenieSprzedazy = memoryViewer.pobierzWartosc(property);
 														}
 													}
 												}
@@ -294,7 +294,7 @@ namespace AnalizaSprzedazy
 												{
 													if (name == "InvoicesTotalizers.tabNetto")
 													{
-														doba.nettoFaktura = dobaSprzedazy.polaSprzedazy(this.memoryViewer.pobierzWartosc(property));
+														doba.nettoFaktura = dobaSprzedazy.polaSprzedazy(memoryViewer.pobierzWartosc(property));
 													}
 												}
 												break;
@@ -306,13 +306,13 @@ namespace AnalizaSprzedazy
 												case 'U':
 												if (name == "OtherReportData.UniqueNumber")
 												{
-													numerUnikatowy = this.memoryViewer.pobierzWartosc(property);
+													numerUnikatowy = memoryViewer.pobierzWartosc(property);
 												}
 												break;
 												case 'f':
 												if (name == "OtherReportData.firstReceipt")
 												{
-													doba.rozpoczecieSprzedazy = this.memoryViewer.pobierzWartosc(property);
+													doba.rozpoczecieSprzedazy = memoryViewer.pobierzWartosc(property);
 												}
 												break;
 											}
@@ -321,7 +321,7 @@ namespace AnalizaSprzedazy
 											case 29:
 											if (name == "OtherReportData.DailyReportNo")
 											{
-												doba.numerRaportu = uint.Parse(this.memoryViewer.pobierzWartosc(property));
+												doba.numerRaportu = uint.Parse(memoryViewer.pobierzWartosc(property));
 											}
 
 											break;
@@ -331,13 +331,13 @@ namespace AnalizaSprzedazy
 												case 'I':
 												if (name == "OtherReportData.InvoiceCancelNo")
 												{
-													doba.liczbaFakturAnulowanych = ulong.Parse(this.memoryViewer.pobierzWartosc(property));
+													doba.liczbaFakturAnulowanych = ulong.Parse(memoryViewer.pobierzWartosc(property));
 												}
 												break;
 												case 'R':
 												if (name == "OtherReportData.ReceiptCancelNo")
 												{
-													doba.liczbaParagonowAnulowanych = ulong.Parse(this.memoryViewer.pobierzWartosc(property));
+													doba.liczbaParagonowAnulowanych = ulong.Parse(memoryViewer.pobierzWartosc(property));
 												}
 												break;
 											}
@@ -349,19 +349,19 @@ namespace AnalizaSprzedazy
 												case 'C':
 												if (name == "OtherReportData.ChangedTaxesFlag")
 												{
-													doba.zmianaStawek = Convert.ToBoolean(this.memoryViewer.pobierzWartosc(property));
+													doba.zmianaStawek = Convert.ToBoolean(memoryViewer.pobierzWartosc(property));
 												}
 												break;
 												case 'D':
 												if (name == "OtherReportData.DamageSituations")
 												{
-													doba.sytuacjeAwaryjne = ulong.Parse(this.memoryViewer.pobierzWartosc(property));
+													doba.sytuacjeAwaryjne = ulong.Parse(memoryViewer.pobierzWartosc(property));
 												}
 												break;
 												case 'P':
 												if (name == "OtherReportData.ProgrammingLocal")
 												{
-													doba.programowanieL = uint.Parse(this.memoryViewer.pobierzWartosc(property));
+													doba.programowanieL = uint.Parse(memoryViewer.pobierzWartosc(property));
 												}
 
 												break;
@@ -371,7 +371,7 @@ namespace AnalizaSprzedazy
 											case 33:
 											if (name == "OtherReportData.ProgrammingOnline")
 											{
-												doba.programowanieO = uint.Parse(this.memoryViewer.pobierzWartosc(property));
+												doba.programowanieO = uint.Parse(memoryViewer.pobierzWartosc(property));
 											}
 
 											break;
@@ -381,13 +381,13 @@ namespace AnalizaSprzedazy
 												case 'I':
 												if (name == "OtherReportData.InvoiceCancelAmount")
 												{
-													doba.kwotaFakturAnulowanych = ulong.Parse(this.memoryViewer.pobierzWartosc(property));
+													doba.kwotaFakturAnulowanych = ulong.Parse(memoryViewer.pobierzWartosc(property));
 												}
 												break;
 												case 'R':
 												if (name == "OtherReportData.ReceiptCancelAmount")
 												{
-													doba.kwotaParagonowAnulowanych = ulong.Parse(this.memoryViewer.pobierzWartosc(property));
+													doba.kwotaParagonowAnulowanych = ulong.Parse(memoryViewer.pobierzWartosc(property));
 												}
 												break;
 											}
@@ -396,7 +396,7 @@ namespace AnalizaSprzedazy
 											case 36:
 											if (name == "OtherReportData.NonFiscalDocumentsNo")
 											{
-												doba.dokumentyNiefiskalne = ulong.Parse(this.memoryViewer.pobierzWartosc(property));
+												doba.dokumentyNiefiskalne = ulong.Parse(memoryViewer.pobierzWartosc(property));
 											}
 
 											break;
@@ -405,28 +405,28 @@ namespace AnalizaSprzedazy
 											{
 												// Both rate-table property names fill stawki; if
 												// both appear, the later one wins.
-												doba.stawki = this.memoryViewer.pobierzWartosc(property).Split(',');
+												doba.stawki = memoryViewer.pobierzWartosc(property).Split(',');
 											}
 
 											break;
 											case 48:
 											if (name == "OtherReportData.CurrentTaxRates.m_taxLevelsTable")
 											{
-												doba.stawki = this.memoryViewer.pobierzWartosc(property).Split(',');
+												doba.stawki = memoryViewer.pobierzWartosc(property).Split(',');
 											}
 
 											break;
 											case 14:
 											if (name == "ObjectDateTime")
 											{
-												doba.dataRaportu = this.memoryViewer.pobierzWartosc(property);
+												doba.dataRaportu = memoryViewer.pobierzWartosc(property);
 											}
 
 											break;
 											case 19:
 											if (name == "OtherReportData.NIP")
 											{
-												nip = this.memoryViewer.pobierzWartosc(property);
+												nip = memoryViewer.pobierzWartosc(property);
 											}
 
 											break;
@@ -492,7 +492,7 @@ namespace AnalizaSprzedazy
 									{
 										if (propertyFisk.Name.Equals("Fiscalization.FiscalizationMain.dt"))
 										{
-											string data = this.memoryViewer.pobierzWartosc(propertyFisk);
+											string data = memoryViewer.pobierzWartosc(propertyFisk);
 											if (data.EndsWith(".000"))
 											{
 												data = data.Substring(0, data.Length - 4);
@@ -515,13 +515,13 @@ namespace AnalizaSprzedazy
 									{
 										if (property2.Name.Equals("Line"))
 										{
-											linia = this.memoryViewer.pobierzWartosc(property2);
+											linia = memoryViewer.pobierzWartosc(property2);
 										}
 										else
 										{
 											if (property2.Name.Equals("lineNo"))
 											{
-												numerLinii = int.Parse(this.memoryViewer.pobierzWartosc(property2));
+												numerLinii = int.Parse(memoryViewer.pobierzWartosc(property2));
 											}
 										}
 									}
@@ -546,37 +546,37 @@ namespace AnalizaSprzedazy
 									{
 										if (property3.Name.Equals("TaxpayerAddress.m_postOffice"))
 										{
-											poczta = this.memoryViewer.pobierzWartosc(property3);
+											poczta = memoryViewer.pobierzWartosc(property3);
 										}
 										else
 										{
 											if (property3.Name.Equals("TaxpayerAddress.m_location"))
 											{
-												miejscowosc = this.memoryViewer.pobierzWartosc(property3);
+												miejscowosc = memoryViewer.pobierzWartosc(property3);
 											}
 											else
 											{
 												if (property3.Name.Equals("TaxpayerAddress.m_postalCode"))
 												{
-													kodPocztowy = this.memoryViewer.pobierzWartosc(property3);
+													kodPocztowy = memoryViewer.pobierzWartosc(property3);
 												}
 												else
 												{
 													if (property3.Name.Equals("TaxpayerAddress.m_street"))
 													{
-														ulica = this.memoryViewer.pobierzWartosc(property3);
+														ulica = memoryViewer.pobierzWartosc(property3);
 													}
 													else
 													{
 														if (property3.Name.Equals("TaxpayerAddress.m_houseNo"))
 														{
-															numerDomu = this.memoryViewer.pobierzWartosc(property3);
+															numerDomu = memoryViewer.pobierzWartosc(property3);
 														}
 														else
 														{
 															if (property3.Name.Equals("TaxpayerAddress.m_placeNo"))
 															{
-																numerLokalu = this.memoryViewer.pobierzWartosc(property3);
+																numerLokalu = memoryViewer.pobierzWartosc(property3);
 															}
 														}
 													}

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Ionic.Zip;
 using ZXing;
-using Barcode.Code128;
 using Microsoft.Win32.TaskScheduler;
 using System.Xml.Serialization;
 
@@ -13,9 +12,11 @@ namespace AnalizaSprzedazy
 {
 	public partial class Form1 : Form
 	{
+#if false // declared in Form1.5.cs, Form1.13.cs and Form1.2.2.cs
 		private bool daneZKasyWirtualnej;
 		private Splash splash;
 		public System.Threading.Thread t1;
+#endif
 
 		private void statystykaPamięciToolStripMenuItem_Click(object sender, EventArgs e)
 		{

@@ -5,13 +5,14 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Collections;
 using Telnelix;
-using Telnelix.Raporty;
 
 namespace AnalizaSprzedazy
 {
     public partial class Form1 : Form
     {
+#if false // declared in Form1.2.2.cs
         public static bool loguj = false;
+#endif
         public static bool daneZKasyOnline = false;
         public static bool daneZKasyOnlineZDysku = false;
         public static string wersjaZDnia = "16/02/2024r.";
@@ -343,7 +344,9 @@ namespace AnalizaSprzedazy
         }
         #endregion
 
+#if false // declared in Form1.2.cs
         private delegate void ustawSplashDelegate(string s, int i, int max);
+#endif
 
 
         enum GeneratorStyle : byte

@@ -25,13 +25,17 @@ namespace AnalizaSprzedazy
         /// </summary>
         private const int kolumna_pJPK = 10;
         private bool daneZKasyWirtualnej;
+#if false // declared in Form1.2.2.cs, Form1.13.cs and Form1.30.cs
         private Splash splash;
         public Thread t1;
+#endif
         private bool pozycjeAnulowane;
+#if false // declared in Form1.2.2.cs, Form1.13.cs and Form1.30.cs
         private DataGridView listaDob;
         private DataGridView daneTowarow;
         private DataGridView opakowania;
         private DataGridView sprzedazLaczna;
+#endif
 
         private ToolStripMenuItem eksportujToolStripMenuItem;
         private ToolStripMenuItem menuDobyPokazWydruki;
@@ -41,12 +45,14 @@ namespace AnalizaSprzedazy
         private DataGridViewTextBoxColumn ilosc;
         private DataGridViewTextBoxColumn wartosc;
 
+#if false // declared in Form1.2.2.cs, Form1.13.cs and Form1.30.cs
         private string opcjeWyboru;
 
         public static bool loguj;
 
         public static bool daneZKasyOnline;
         public static bool daneZKasyOnlineZDysku;
+#endif
 
         // ---------------------------------------------------------------------------------------
         // Strona 2

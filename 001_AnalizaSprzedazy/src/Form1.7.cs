@@ -12,7 +12,6 @@ using System.Resources;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 using System.Windows.Forms.DataVisualization.Charting;
-using Barcode.Code128;
 using OfficeOpenXml;
 using OfficeOpenXml.Drawing;
 using OfficeOpenXml.Drawing.Chart;

@@ -4,7 +4,6 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.XPath;
-using pdfClass;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 

@@ -8,7 +8,6 @@ using System.IO.Compression;
 using System.Data.OleDb;
 using System.Collections.Generic;
 using System.Threading;
-using dokumenty;
 using Telnelix;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;

@@ -4,27 +4,19 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Threading;
-using Security;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Management;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Drawing.Drawing2D;
-using excelw;
 using Ionic.Zip;
 using Microsoft;
-using BarcodeMaker;
 using Barcode;
 using ZXing;
 using ZXing.Common;
 using System.Security.Cryptography.X509Certificates;
-using CertificateChain;
-using Lexer;
-using FDBDataFile;
-using pdfw;
 using Microsoft.Win32.TaskScheduler;
 using System.Diagnostics.Eventing.Reader;
-using static PWM.Ustawienia;
 
 namespace AnalizaSprzedazy
 {
@@ -71,7 +63,7 @@ namespace AnalizaSprzedazy
                 FileStream fs1 = new FileStream(gdzie, FileMode.Create);
                 Document document = new Document();
                 PdfWriter pw = PdfWriter.GetInstance(document, fs1);
-                pw.SetPdfVersion(PdfName.VERSION);
+                pw.SetPdfVersion(PdfName.Version);
                 pw.PageEvent = new peh();
 
                 document.AddAuthor("Example Company");
@@ -89,9 +81,9 @@ namespace AnalizaSprzedazy
                 // in the tables.
                 iTextSharp.text.FontFactory.RegisterDirectory(@"c:\windows\Fonts");
 
-                iTextSharp.text.Font normalFont = FontFactory.GetFont("Times New Roman", "Cp1250", true, 12, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                iTextSharp.text.Font bigFont = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                iTextSharp.text.Font tableFont = FontFactory.GetFont("Times New Roman", "Cp1250", true, 8, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
+                iTextSharp.text.Font normalFont = FontFactory.GetFont("Times New Roman", "Cp1250", true, 12, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                iTextSharp.text.Font bigFont = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                iTextSharp.text.Font tableFont = FontFactory.GetFont("Times New Roman", "Cp1250", true, 8, iTextSharp.text.Font.NORMAL, BaseColor.Black);
                 Paragraph tytul = new Paragraph(Lang.linieParagonoweZwrotowDziennie.Replace("&", ""), normalFont);
                 tytul.Alignment = Element.ALIGN_CENTER;
                 document.Add(tytul);
@@ -120,7 +112,7 @@ namespace AnalizaSprzedazy
                     parTable.AddCell(new iTextSharp.text.Phrase(sa1[1], tableFont));
                 }
                 parametry.Add(parTable);
-                parametry.Add(new Chunk(Chunk.NEWLINE));
+                parametry.Add(new Chunk(Chunk.Newline));
 
                 //dane
                 parTable = new PdfPTable(2);
@@ -139,7 +131,7 @@ namespace AnalizaSprzedazy
                 //dane tabeli
                 Paragraph tabela = new Paragraph("", normalFont);
                 tabela.Add(Lang.linieParagonoweZwrotowDziennie.Replace("&", ""));
-                tabela.Add(new Chunk(Chunk.NEWLINE));
+                tabela.Add(new Chunk(Chunk.Newline));
 
                 // These are relative column widths, one per header cell. The extra 20f column
                 // carries the registration number for virtual register data, and the header cells
@@ -307,7 +299,7 @@ namespace AnalizaSprzedazy
                 FileStream fs1 = new FileStream(gdzie, FileMode.Create);
                 Document document = new Document();
                 PdfWriter pw = PdfWriter.GetInstance(document, fs1);
-                pw.SetPdfVersion(PdfName.VERSION);
+                pw.SetPdfVersion(PdfName.Version);
                 pw.PageEvent = new peh();
 
                 document.AddAuthor("Example Company");
@@ -318,9 +310,9 @@ namespace AnalizaSprzedazy
 
                 iTextSharp.text.FontFactory.RegisterDirectory(@"c:\windows\Fonts");
 
-                iTextSharp.text.Font normalFont = FontFactory.GetFont("Times New Roman", "Cp1250", true, 12, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                iTextSharp.text.Font bigFont = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                iTextSharp.text.Font tableFont = FontFactory.GetFont("Times New Roman", "Cp1250", true, 8, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
+                iTextSharp.text.Font normalFont = FontFactory.GetFont("Times New Roman", "Cp1250", true, 12, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                iTextSharp.text.Font bigFont = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                iTextSharp.text.Font tableFont = FontFactory.GetFont("Times New Roman", "Cp1250", true, 8, iTextSharp.text.Font.NORMAL, BaseColor.Black);
                 Paragraph tytul = new Paragraph(Lang.linieParagonoweZwrotowDzienPoDniu.Replace("&", ""), normalFont);
                 tytul.Alignment = Element.ALIGN_CENTER;
                 document.Add(tytul);
@@ -344,7 +336,7 @@ namespace AnalizaSprzedazy
                     parTable.AddCell(new Phrase(sa1[1], tableFont));
                 }
                 parametry.Add(parTable);
-                parametry.Add(new Chunk(Chunk.NEWLINE));
+                parametry.Add(new Chunk(Chunk.Newline));
                 // Only the selection parameters go on the first page. Each day's details are
                 // printed with its own table below.
                 document.Add(parametry);
@@ -466,7 +458,7 @@ namespace AnalizaSprzedazy
 
                     document.Add(tablica);
                     // Days are separated by a blank line only, not by a page break.
-                    document.Add(new Chunk(Chunk.NEWLINE));
+                    document.Add(new Chunk(Chunk.Newline));
                 }
 
                 document.Close();

@@ -167,11 +167,13 @@ namespace AnalizaSprzedazy
         }
     }
 
+#if false // the public copy is daneUslugiCzasowej.cs
     internal class daneUslugiCzasowej
     {
         public int liczbaWystawionych;
         public int liczbaAnulowanych;
     }
+#endif
 
     internal class obslugaUslugCzasowych
     {

@@ -229,11 +229,12 @@ namespace AnalizaSprzedazy {
                 odczyt = rejestr.odczytRejestru("sdist");
                 opcjeProgramu.sdist = odczyt;
 
-                // Size and position are touched only when the saved state is "max". int.Parse
-                // throws on a missing or non-numeric value, which is logged and leaves the current
-                // size and location.
-                if (opcjeProgramu.stanOkna == "max") {
-                    if (opcjeProgramu.autoSRestore == "1") {
+                // A saved "max" state maximizes the window when sizes are restored; otherwise the
+                // saved size and position are restored as the options say. int.Parse throws on a
+                // missing or non-numeric value, which is logged and leaves the current size and
+                // location.
+                if (opcjeProgramu.stanOkna != "") {
+                    if (opcjeProgramu.stanOkna == "max" && opcjeProgramu.autoSRestore == "1") {
                         this.WindowState = FormWindowState.Maximized;
                     }
                     else {
@@ -314,7 +315,7 @@ namespace AnalizaSprzedazy {
             if (jezyk != "") {
                 foreach (string nKey in plikiLngJezykow.Keys) {
                     if ((string)plikiLngJezykow[nKey] == jezyk) {
-                        this.activeLanguage = this.aktywnyJezyk = nKey;
+                        activeLanguage = this.aktywnyJezyk = nKey;
                         zmienJezyk();
                         break;
                     }
@@ -338,7 +339,7 @@ namespace AnalizaSprzedazy {
                     foreach (string nKey in plikiLngJezykow.Keys) {
                         if (s.StartsWith(nKey.ToLower())) {
                             fileFunctions.loguj("p lang:::" + nKey);
-                            this.activeLanguage = this.aktywnyJezyk = nKey;
+                            activeLanguage = this.aktywnyJezyk = nKey;
                             zmienJezyk();
                             zn = true;
                             break;
@@ -347,7 +348,7 @@ namespace AnalizaSprzedazy {
                     if (!zn) {
                         foreach (string nKey in plikiLngJezykow.Keys) {
                             if (nKey.ToLower().StartsWith("english")) {
-                                this.activeLanguage = this.aktywnyJezyk = nKey;
+                                activeLanguage = this.aktywnyJezyk = nKey;
                                 zmienJezyk();
                                 break;
                             }
@@ -371,10 +372,10 @@ namespace AnalizaSprzedazy {
         /// a file for an older program, then rebuilds the interface.
         /// </summary>
         private void zmienJezyk() {
-            string jezyk = this.activeLanguage;
-            rejestr.zapisRejestru("languageKey", (string)plikiLngJezykow[this.activeLanguage]);
+            string jezyk = activeLanguage;
+            rejestr.zapisRejestru("languageKey", (string)plikiLngJezykow[activeLanguage]);
             // activeLanguage is cleared right after use, so it only carries a pending request.
-            this.activeLanguage = "";
+            activeLanguage = "";
             if (jezyk.Equals("polski", StringComparison.InvariantCultureIgnoreCase)) {
                 Lang.jezykPodstawowy = true;
             }
@@ -432,7 +433,7 @@ namespace AnalizaSprzedazy {
 
         private void tj_Click(object sender, EventArgs e) {
             // The menu item text is the dictionary key.
-            this.activeLanguage = (sender as ToolStripMenuItem).Text;
+            activeLanguage = (sender as ToolStripMenuItem).Text;
             fLanguageChange(null);
         }
 
@@ -449,11 +450,11 @@ namespace AnalizaSprzedazy {
 
 
         private bool preanaliza(string sciezka) {
-            this.daneZKasyOnline = false;
+            daneZKasyOnline = false;
             // A path beginning with \\.\ is a Win32 device path. It becomes the only entry of
             // pliki, and the folder check and file watcher are skipped for it.
-            this.daneZKasyOnlineZDysku = sciezka.StartsWith(@"\\.\");
-            if (this.daneZKasyOnlineZDysku) {
+            daneZKasyOnlineZDysku = sciezka.StartsWith(@"\\.\");
+            if (daneZKasyOnlineZDysku) {
                 cDaneZKasyWirtualnej.Checked = false;
             }
             daneTowarow.Rows.Clear();
@@ -655,7 +656,7 @@ namespace AnalizaSprzedazy {
                     weryfikacjaKartyToolStripMenuItem.Enabled = false;
                     
                     sprawdzenieSpójnościKartyToolStripMenuItem.Enabled = false;
-                    this.daneZKasyOnline = true;
+                    daneZKasyOnline = true;
                     cDaneZKasyWirtualnej.Checked = false;
                     foreach (string p in pliki) {
                         // The virtual register box is ticked when any file name contains PM_EBR,

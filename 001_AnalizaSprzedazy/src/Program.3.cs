@@ -340,7 +340,7 @@ namespace AnalizaSprzedazy
                 FileStream fs = new FileStream(nazwa, FileMode.Create);
                 iTextSharp.text.Document document = new iTextSharp.text.Document();
                 iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(document, fs);
-                writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.VERSION);
+                writer.SetPdfVersion(iTextSharp.text.pdf.PdfName.Version);
                 document.AddAuthor("Example Corp");
                 document.AddSubject(Lang.Analiza_sprzedazy);
                 document.AddTitle(Lang.Wydruk_z_kopii);

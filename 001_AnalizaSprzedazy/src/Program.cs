@@ -6,7 +6,6 @@ using System.Threading;
 using Microsoft.Win32.TaskScheduler;
 using System.Linq;
 using System.Management;
-using pdfw;
 using System.Drawing.Drawing2D;
 using System.Text.RegularExpressions;
 using System.Net.Mail;

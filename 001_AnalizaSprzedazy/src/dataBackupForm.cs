@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.IO;
-using printer;
 
 namespace AnalizaSprzedazy
 {

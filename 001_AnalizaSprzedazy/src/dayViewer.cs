@@ -895,7 +895,7 @@ namespace AnalizaSprzedazy {
                 FileStream fs = new FileStream(filePdf, FileMode.Create);
                 Document document = new Document();
                 PdfWriter writer = PdfWriter.GetInstance(document, fs);
-                writer.SetPdfVersion(PdfName.VERSION);
+                writer.SetPdfVersion(PdfName.Version);
                 writer.PageEvent = new peh();
                 document.AddAuthor("Northwind Software");
                 document.AddSubject(Lang.Analiza_sprzedazy);
@@ -904,12 +904,12 @@ namespace AnalizaSprzedazy {
                 document.Open();
                 // CP1250 is used so that Polish characters are encoded in the PDF. The true
                 // argument embeds the font.
-                iTextSharp.text.Font bigFont = FontFactory.GetFont("Times New Roman", iTextSharp.text.pdf.BaseFont.CP1250, true, 14f, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                iTextSharp.text.Font smallFont = FontFactory.GetFont("Courier New", iTextSharp.text.pdf.BaseFont.CP1250, true, 9f, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
-                iTextSharp.text.Font cFont = FontFactory.GetFont("Courier", iTextSharp.text.pdf.BaseFont.CP1250, true, 9f, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
-                iTextSharp.text.Font fontLogo = FontFactory.GetFont("Courier", iTextSharp.text.pdf.BaseFont.CP1250, true, 12.1f, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                iTextSharp.text.Font fontPogrubiona = FontFactory.GetFont("Courier", iTextSharp.text.pdf.BaseFont.CP1250, true, 9.9f, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-                iTextSharp.text.Font fontNaglowek = FontFactory.GetFont("Courier", iTextSharp.text.pdf.BaseFont.CP1250, true, 15.15f, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
+                iTextSharp.text.Font bigFont = FontFactory.GetFont("Times New Roman", iTextSharp.text.pdf.BaseFont.CP1250, true, 14f, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                iTextSharp.text.Font smallFont = FontFactory.GetFont("Courier New", iTextSharp.text.pdf.BaseFont.CP1250, true, 9f, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+                iTextSharp.text.Font cFont = FontFactory.GetFont("Courier", iTextSharp.text.pdf.BaseFont.CP1250, true, 9f, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+                iTextSharp.text.Font fontLogo = FontFactory.GetFont("Courier", iTextSharp.text.pdf.BaseFont.CP1250, true, 12.1f, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                iTextSharp.text.Font fontPogrubiona = FontFactory.GetFont("Courier", iTextSharp.text.pdf.BaseFont.CP1250, true, 9.9f, iTextSharp.text.Font.BOLD, BaseColor.Black);
+                iTextSharp.text.Font fontNaglowek = FontFactory.GetFont("Courier", iTextSharp.text.pdf.BaseFont.CP1250, true, 15.15f, iTextSharp.text.Font.BOLD, BaseColor.Black);
                 Paragraph mojParagraph = new Paragraph(Lang.Kopie_wydrukow.ToUpper() + "\n", bigFont);
                 mojParagraph.Alignment = Element.ALIGN_CENTER;
                 document.Add(mojParagraph);

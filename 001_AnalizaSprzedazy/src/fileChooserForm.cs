@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using comm;
+using static AnalizaSprzedazy.comm;
 using System.Drawing;
 using System.IO;
 

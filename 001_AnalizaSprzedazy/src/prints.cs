@@ -339,7 +339,7 @@ namespace AnalizaSprzedazy
                         wydrukTekstu(text, rtf, false, ref dummy);
                         if (dummy != null)
                         {
-                            iTextSharp.text.Image pdfBitmap = iTextSharp.text.Image.GetInstance(dummy, iTextSharp.text.BaseColor.WHITE);
+                            iTextSharp.text.Image pdfBitmap = iTextSharp.text.Image.GetInstance(iTextZgodnosc.png(dummy));
                             graphics.DrawImage(dummy, xPos, yPos);
                             height += dummy.Height + 10;
                             xPos += dummy.Width;
@@ -479,7 +479,7 @@ namespace AnalizaSprzedazy
         public static Bitmap qrBitmap(string data)
         {
             // A 100 by 100 code with no quiet zone, so the surrounding text supplies the margin.
-            IBarcodeWriter barcodeWriter = new ZXing.BarcodeWriter
+            var barcodeWriter = new ZXing.BarcodeWriter
             {
                 Format = BarcodeFormat.QR_CODE,
                 Options = new ZXing.QrCode.QrCodeEncodingOptions
@@ -804,12 +804,12 @@ namespace AnalizaSprzedazy
             // The Windows font folder is registered so Courier New and Times New Roman can be
             // embedded with the Cp1250 code page.
             FontFactory.RegisterDirectory("c:\\windows\\Fonts");
-            iTextSharp.text.Font headerFont = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, 1, iTextSharp.text.BaseColor.BLACK);
-            iTextSharp.text.Font f_main = FontFactory.GetFont("Courier New", "Cp1250", true, 9, 0, iTextSharp.text.BaseColor.BLACK);
-            iTextSharp.text.Font f_mainCourier = FontFactory.GetFont("Courier", "Cp1250", true, 9, 0, iTextSharp.text.BaseColor.BLACK);
-            iTextSharp.text.Font f_bold = FontFactory.GetFont("Courier", "Cp1250", true, 12.1f, 1, iTextSharp.text.BaseColor.BLACK);
-            iTextSharp.text.Font f_boldLow = FontFactory.GetFont("Courier", "Cp1250", true, 9.9f, 1, iTextSharp.text.BaseColor.BLACK);
-            iTextSharp.text.Font f_bold24 = FontFactory.GetFont("Courier", "Cp1250", true, 15.15f, 1, iTextSharp.text.BaseColor.BLACK);
+            iTextSharp.text.Font headerFont = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, 1, iTextSharp.text.BaseColor.Black);
+            iTextSharp.text.Font f_main = FontFactory.GetFont("Courier New", "Cp1250", true, 9, 0, iTextSharp.text.BaseColor.Black);
+            iTextSharp.text.Font f_mainCourier = FontFactory.GetFont("Courier", "Cp1250", true, 9, 0, iTextSharp.text.BaseColor.Black);
+            iTextSharp.text.Font f_bold = FontFactory.GetFont("Courier", "Cp1250", true, 12.1f, 1, iTextSharp.text.BaseColor.Black);
+            iTextSharp.text.Font f_boldLow = FontFactory.GetFont("Courier", "Cp1250", true, 9.9f, 1, iTextSharp.text.BaseColor.Black);
+            iTextSharp.text.Font f_bold24 = FontFactory.GetFont("Courier", "Cp1250", true, 15.15f, 1, iTextSharp.text.BaseColor.Black);
 
             // Simple paragraph
             Paragraph paragraph = new Paragraph();
@@ -840,7 +840,7 @@ namespace AnalizaSprzedazy
                     wydrukTekstu(line, rtf, false, ref dummy);
                     if (dummy != null)
                     {
-                        iTextSharp.text.Image pdfBitmap = iTextSharp.text.Image.GetInstance(dummy, iTextSharp.text.BaseColor.WHITE);
+                        iTextSharp.text.Image pdfBitmap = iTextSharp.text.Image.GetInstance(iTextZgodnosc.png(dummy));
                         paragraph.Add(pdfBitmap);
                         continue;
                     }
@@ -936,7 +936,7 @@ namespace AnalizaSprzedazy
                     }
                     phrase.Add(new Chunk(chunk.txt.Replace(((char)254), '~').Replace('§', '~'), currFont));
                 }
-                phrase.Add(Chunk.NEWLINE);
+                phrase.Add(Chunk.Newline);
                 paragraph.Add(phrase);
             }
             return paragraph;

@@ -1,4 +1,3 @@
-using pdfr;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -3,7 +3,7 @@ namespace AnalizaSprzedazy
     /// <summary>
     /// Only an empty constructor; constructing one has no effect.
     /// </summary>
-    class texts
+    partial class texts
     {
         public texts()
         {

@@ -10,7 +10,7 @@ using OfficeOpenXml;
 
 namespace elnip
 {
-    class Program
+    public class Program
     {
         /// <summary>
         /// Lista paragonów zawierających szukany tekst.

@@ -16,7 +16,7 @@ namespace memconv
     /// Writes a .dat of printouts and an .xml for each day, plus index.xml and metryka.txt in the
     /// output folder and historia\&lt;serial&gt;.xml for the fiscal memory.
     /// </summary>
-    class Program
+    public class Program
     {
         private enum GeneratorStyle : byte
         {
