@@ -94,7 +94,7 @@ namespace AnalizaSprzedazy
 					}
 					d1 = data1.Value.ToShortDateString();
 					d2 = data2.Value.ToShortDateString();
-					if (rDaty.Checked && d1.CompareTo(d2) > 0) {
+					if (rDaty.Checked && data1.Value.Date > data2.Value.Date) {
 						blad(Lang.Blednie_ustawione_daty_raportow);
 						data1.Focus();
 						return;

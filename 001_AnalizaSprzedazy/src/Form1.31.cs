@@ -216,6 +216,37 @@ namespace AnalizaSprzedazy
         }
 
         /// <summary>
+        /// Choosing another day shows its goods and packaging; the list is disabled while it is
+        /// being read.
+        /// </summary>
+        private void listaDob_SelectionChanged(object sender, EventArgs e)
+        {
+            if (listaDob.CurrentRow == null || !listaDob.Enabled || Disposing || IsDisposed) return;
+            wierszDoby = wybranyRzad = listaDob.CurrentRow.Index;
+            wpiszDane(wybranyRzad);
+        }
+
+        /// <summary>
+        /// Lists the folders Odczyt keeps in folder_history under the history menu; choosing one
+        /// opens it as the folder dialog does.
+        /// </summary>
+        private void plikToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
+        {
+            historiaWczytywanychFolderowMenuItem.DropDownItems.Clear();
+            foreach (string folder in rejestr.odczytRejestru("folder_history").Split('|'))
+            {
+                if (folder == "") continue;
+                historiaWczytywanychFolderowMenuItem.DropDownItems.Add(folder, null, (o, a) =>
+                {
+                    if (vuoleBR) { mostraBR(); return; }
+                    tSciezka.Text = sciezka = folder;
+                    preanaliza(folder);
+                });
+            }
+            historiaWczytywanychFolderowMenuItem.Enabled = historiaWczytywanychFolderowMenuItem.DropDownItems.Count > 0;
+        }
+
+        /// <summary>
         /// Resets the floating-point unit after the chart library; there is no msvcrt on Mono,
         /// and the callers catch that.
         /// </summary>

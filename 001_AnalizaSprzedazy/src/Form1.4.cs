@@ -216,6 +216,8 @@ namespace AnalizaSprzedazy
 		private void sprzedazLaczna_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e) 
 		{
 			DataGridViewRow r = sprzedazLaczna.Rows[e.RowIndex];
+			// Mono raises RowsAdded before the new row's values are set; the row is handled once they are.
+			if (r.Cells[0].Value == null) { BeginInvoke((MethodInvoker)(() => { if (!IsDisposed && e.RowIndex < sprzedazLaczna.RowCount) sprzedazLaczna_RowsAdded(sender, e); })); return; }
 			if (anulowaneNazwy.Contains((string)r.Cells[0].Value)) 
 			{
 				if (opcjeProgramu.cancelCheck == "1")
@@ -516,6 +518,8 @@ namespace AnalizaSprzedazy
 		private void daneTowarow_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e) 
 		{
 			DataGridViewRow r = daneTowarow.Rows[e.RowIndex];
+			// Mono raises RowsAdded before the new row's values are set; the row is handled once they are.
+			if (r.Cells[0].Value == null) { BeginInvoke((MethodInvoker)(() => { if (!IsDisposed && e.RowIndex < daneTowarow.RowCount) daneTowarow_RowsAdded(sender, e); })); return; }
 			if ((bool) r.Cells[4].Value && opcjeProgramu.cancelCheck == "1") 
 			{
 				r.DefaultCellStyle.BackColor = kolorAnulowany;

@@ -2256,7 +2256,7 @@ namespace AnalizaSprzedazy
             string sRet = codePage.GetString(buffer, 0, i - (2 + 1));
             // Drops STX and the command ID up to FS. Without an FS, IndexOf gives -1, so the whole
             // text is kept.
-            sRet = sRet.Substring(sRet.IndexOf((char)TelnelixSTXProtocol.FS) + 1);   //lub raport dobowy
+            sRet = sRet.Substring(Array.IndexOf(buffer, (byte)TelnelixSTXProtocol.FS, 0, i - 3) + 1);   //lub raport dobowy; FS looked up in the bytes: Mono's cp852 decodes 0x1C as U+007F
             string[] pola = sRet.Split((char)TelnelixSTXProtocol.GS);
                                     
             if (pola.Length > 0 && !String.IsNullOrEmpty(pola[0]))

@@ -865,7 +865,7 @@ namespace ReadOnlineCR
         {
             try
             {
-                string baza = Path.GetFullPath(katalogBazowy).TrimEnd('\\') + "\\";
+                string baza = Path.GetFullPath(katalogBazowy).TrimEnd('\\', Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar; // Path.DirectorySeparatorChar: under Mono GetFullPath gives '/'
                 string pelna = Path.GetFullPath(sciezka);
                 return pelna.StartsWith(baza, StringComparison.OrdinalIgnoreCase);
             }

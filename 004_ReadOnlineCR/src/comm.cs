@@ -592,7 +592,7 @@ namespace ReadOnlineCR
 
             // Fields are what follows FS, split at GS. Field 0 is the device's error code and is
             // empty on success; every caller checks it through vs[0].
-            string[] vs = ciagSTX.Substring(ciagSTX.IndexOf((char)TelnelixSTXProtocol.FS) + 1).
+            string[] vs = ciagSTX.Substring(Array.IndexOf(buffer, (byte)TelnelixSTXProtocol.FS, 0, i - 3) + 1). // FS looked up in the bytes: Mono's cp852 decodes 0x1C as U+007F
                         Split(new char[] { (char)TelnelixSTXProtocol.GS });
 
             // The error context text is replaced only when a reply carries an error code.

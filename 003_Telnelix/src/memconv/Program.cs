@@ -1006,7 +1006,7 @@ namespace memconv
                     {
                         line.Substring(0, line.Length - 1);
                     }
-                    byte[] lineTab = Encoding.Default.GetBytes(line);
+                    byte[] lineTab = iso8859.GetBytes(line);
                     String retLine = "";
                     int subpon = -1;//pozycja szukania
                     while (subpon < lineTab.Length - 1)
