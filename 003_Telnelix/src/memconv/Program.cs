@@ -986,12 +986,12 @@ namespace memconv
 
         /// <summary>
         /// Strips printer control sequences so only the printed text remains. Each line is turned
-        /// into ANSI bytes, and bytes and characters are indexed alike. That holds while every
-        /// character is a single byte in that code page. After ESC, code 33 drops one parameter
-        /// byte and 34 drops two. Code 37 expands to a run of one character. Any other code drops
-        /// only itself. Every line of the result, the last included, ends with "\n". If a sequence
-        /// runs past the end of a line, the exception is logged and the whole printout comes back
-        /// as "".
+        /// into ISO-8859-2 bytes, the code page of the .dat, and bytes and characters are indexed
+        /// alike, which holds because it is single-byte (Encoding.Default is UTF-8 on Mono). After
+        /// ESC, code 33 drops one parameter byte and 34 drops two. Code 37 expands to a run of one
+        /// character. Any other code drops only itself. Every line of the result, the last
+        /// included, ends with "\n". If a sequence runs past the end of a line, the exception is
+        /// logged and the whole printout comes back as "".
         /// </summary>
         public static string paragonRzeczywisty(String wydruk)//usuwa kody sterujące z wydruku
         {
@@ -1147,7 +1147,8 @@ namespace memconv
                     }
                     if (str.Equals("---nw"))//nie pokazuj okna
                     {
-                        ShowWindow(GetConsoleWindow(), SW_HIDE);
+                        // Mono has no kernel32/user32 to hide the console with; the run goes on.
+                        try { ShowWindow(GetConsoleWindow(), SW_HIDE); } catch (Exception) { }
                         continue;
                     }
                     // -kw, which is not listed in the usage text, starts MemServiceVR.exe instead
@@ -1197,10 +1198,12 @@ namespace memconv
 
                 try
                 {
+                    // The tool is looked for beside memconv.exe, as Windows does for a bare name;
+                    // Mono would look only in the current folder.
                     if (gre)
-                        msr = new MemSerivice("MemServiceVR.exe");
+                        msr = new MemSerivice(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MemServiceVR.exe"));
                     else
-                        msr = new MemSerivice("MemService.exe");
+                        msr = new MemSerivice(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MemService.exe"));
                     msr.Start();
                     // The fiscal memory history is built and the FM file closed before the
                     // protected memory file is opened.
@@ -1329,7 +1332,7 @@ namespace memconv
                             }
                         }
                         msr.CloseFMFile();
-                        string nazwa_kat2 = loc + "\\historia\\";
+                        string nazwa_kat2 = Path.Combine(loc, "historia") + Path.DirectorySeparatorChar;
                         if (!Directory.Exists(nazwa_kat2))
                         {
                             Directory.CreateDirectory(nazwa_kat2);
@@ -1596,7 +1599,7 @@ namespace memconv
                                 // under dziennik. The day number is required: int.Parse throws
                                 // without it.
                                 nazwapliku = unique.Replace(" ", "") + "_" + data_plik + "_" + godz_plik + "_" + numer.PadLeft(4, '0');
-                                nazwakatalogu = loc + "\\dziennik\\" + pobierzKatalog(int.Parse(numer)) + "\\";
+                                nazwakatalogu = Path.Combine(loc, "dziennik", pobierzKatalog(int.Parse(numer))) + Path.DirectorySeparatorChar;
                                 if (!Directory.Exists(nazwakatalogu))
                                 {
                                     Directory.CreateDirectory(nazwakatalogu);
@@ -1808,9 +1811,9 @@ namespace memconv
                                             action.listaZnacznikow.Add(new obiektZnacznik("itmvat", lp.vat));
                                             action.listaZnacznikow.Add(new obiektZnacznik("itmname", lp.nazwa));
                                             action.listaZnacznikow.Add(new obiektZnacznik("itmtype", lp.typ));
-                                            action.listaZnacznikow.Add(new obiektZnacznik("itmval", lp.wartosc));
                                             action.listaZnacznikow.Add(new obiektZnacznik("itmprice", lp.cena));
                                             action.listaZnacznikow.Add(new obiektZnacznik("itmquantity", lp.ilosc));
+                                            action.listaZnacznikow.Add(new obiektZnacznik("itmval", lp.wartosc));
                                         }
                                     }
                                 }
@@ -1950,9 +1953,9 @@ namespace memconv
                                         action.listaZnacznikow.Add(new obiektZnacznik("itmvat", lp.vat));
                                         action.listaZnacznikow.Add(new obiektZnacznik("itmname", lp.nazwa));
                                         action.listaZnacznikow.Add(new obiektZnacznik("itmtype", lp.typ));
-                                        action.listaZnacznikow.Add(new obiektZnacznik("itmval", lp.wartosc));
                                         action.listaZnacznikow.Add(new obiektZnacznik("itmprice", lp.cena));
                                         action.listaZnacznikow.Add(new obiektZnacznik("itmquantity", lp.ilosc));
+                                        action.listaZnacznikow.Add(new obiektZnacznik("itmval", lp.wartosc));
                                     }
                                     else if (obj2.Name.Equals("PMContainerPayment"))
                                     {
@@ -2053,8 +2056,8 @@ namespace memconv
                     {
                         msr.Stop();
                     }
-                    string ijx = loc + "\\index.xml";
-                    string mf = loc + "\\metryka.txt";
+                    string ijx = Path.Combine(loc, "index.xml");
+                    string mf = Path.Combine(loc, "metryka.txt");
                     // Saves the day still open when the loop ends, which holds the lowest-numbered
                     // documents.
                     if (!epust && xml != null)
