@@ -1304,8 +1304,8 @@ namespace AnalizaSprzedazy
         {
             try
             {
-                string baza = Path.GetFullPath(katalogBazowy).TrimEnd('\\') + "\\";
-                string pelna = Path.GetFullPath(sciezka).TrimEnd('\\') + "\\";
+                string baza = Path.GetFullPath(katalogBazowy).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                string pelna = Path.GetFullPath(sciezka).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                 return pelna.StartsWith(baza, StringComparison.OrdinalIgnoreCase);
             }
             catch

@@ -438,6 +438,7 @@ namespace AnalizaSprzedazy {
                 polaczonyZKasaPrzezWifi = true;
                 //
                 if (!comm.openSocket(tIPWifi.Text, (int)nPortwifi.Value)) {
+                    polaczonyZKasaPrzezWifi = false;
                     blad("Błąd: " + comm.wyjscieRaportu);
                     return;
                 }

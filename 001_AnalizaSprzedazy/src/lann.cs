@@ -156,6 +156,7 @@ namespace AnalizaSprzedazy
             {
                 // Index 1 is counted after the two leading bytes were removed in odbierzDane.
                 comm.typPodlaczonejKasy = comm.models[daneOdebrane[1]];               
+                comm.model = daneOdebrane[1];
                 return true;
             }
             else
