@@ -317,7 +317,7 @@ namespace AnalizaSprzedazy
             {
                 Thread.Sleep(500);
             }
-            Process.Start(@"Analiza sprzedazy.exe", "ASupd!!!");
+            Process.Start(Application.ExecutablePath, "ASupd!!!");
         }
 
         private void numer1_ValueChanged(object sender, EventArgs e)
