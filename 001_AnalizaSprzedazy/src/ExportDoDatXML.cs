@@ -106,7 +106,9 @@ namespace AnalizaSprzedazy {
             if (cDaneZKasyWirtualnej.Checked) argumenty += " -kw";
             if (cTextBezKodow.Checked) argumenty += " -text";
 
-            process.StartInfo.FileName = "memconv.exe";
+            // memconv is started from the program's folder, where Windows finds the bare name;
+            // Mono would look only in the current folder.
+            process.StartInfo.FileName = Path.Combine(Application.StartupPath, "memconv.exe");
             process.StartInfo.Arguments = argumenty;
 
             process.StartInfo.UseShellExecute = false;

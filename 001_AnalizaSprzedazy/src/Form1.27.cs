@@ -889,12 +889,12 @@ namespace AnalizaSprzedazy
                 return;
             List<daneDoPodsumowania> daneDoPodsumowania = new List<daneDoPodsumowania>();
             t1 = new Thread(pokazSplash);
-            ustawSplash(Lang.Czekaj_trwa_tworzenie_raportu, 0, listaDob.RowCount);
             t1.Start();
             do
             {
             } while (!t1.IsAlive);
             Thread.Sleep(200);
+            ustawSplash(Lang.Czekaj_trwa_tworzenie_raportu, 0, listaDob.RowCount);
 
             string nip = "";
             string nrUnikatowyKasy = "";

@@ -1161,7 +1161,8 @@ namespace AnalizaSprzedazy
                 System.Security.Cryptography.X509Certificates.X509Certificate2 baseCertificate = new System.Security.Cryptography.X509Certificates.X509Certificate2(cert2);
                 RSACryptoServiceProvider publicKey = (RSACryptoServiceProvider)baseCertificate.PublicKey.Key;
 
-                bool verifyResult = publicKey.VerifyHash(hash, "SHA256", podpis);
+                // The hash is named by its OID: Mono, unlike .NET, does not take the name "SHA256".
+                bool verifyResult = publicKey.VerifyHash(hash, CryptoConfig.MapNameToOID("SHA256"), podpis);
                 if (verifyResult)
                 {
                     info(Lang.memViewerWeryfikacjaOK);
