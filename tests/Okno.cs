@@ -98,6 +98,7 @@ namespace Tests
         public void Dispose()
         {
             zegar.Stop();
+            Pole<System.IO.FileSystemWatcher>("fileWatcher").Dispose();
             Form.Close();
             Form.Dispose();
         }

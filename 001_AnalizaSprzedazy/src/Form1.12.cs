@@ -73,7 +73,7 @@ namespace AnalizaSprzedazy
 					ustawSplash("", j, 0);
 				}
 				var listaKwitow = obslugaUslugCzasowych.getIloscKwitowDlaCennikaCalosc();
-				TXT += "\r\n"+ Lang.Blad_rozszerzony + "\r\n" + Lang.exportLinieParagonoweNazwa.PadRight(40) + "|" + Lang.exportLinieParagonoweIlość.PadLeft(kolumna_pJPK) + "|" + Lang.UslugiCzasowe_wystawionych.PadLeft(15) + "|" + Lang.UslugiCzasowe_anulowanych.PadLeft(15) + "\r\n";
+				TXT += "\r\n"+ Lang.UslugiCzasowe_lacznie.Replace("&", "") + "\r\n" + Lang.exportLinieParagonoweNazwa.PadRight(40) + "|" + Lang.exportLinieParagonoweIlość.PadLeft(kolumna_pJPK) + "|" + Lang.UslugiCzasowe_wystawionych.PadLeft(15) + "|" + Lang.UslugiCzasowe_anulowanych.PadLeft(15) + "\r\n";
 				
 				// An empty key is labelled with Lang.Paragonow. The total column is cancelled plus
 				// issued, so 3 issued and 1 cancelled prints 4.
@@ -531,8 +531,7 @@ namespace AnalizaSprzedazy
 				if (nazwaPliku == "") return;
 				t1.Start();
 				Thread.Sleep(100);
-				// The meta charset comes from Lang.windows and must name the same code page as
-				// Encoding.Default used when writing.
+				// The meta charset comes from Lang.windows, the code page the file is written in.
 				string HTML = "<html><head><title>" + Lang.__Analiza_sprzedazy + "</title><meta http-equiv=\"Content-Type\" content=\"text/html; charset=" + Lang.windows + "\"/><meta name=\"Author\" content=\"Przyklad S.A.\" /><meta http-equiv=\"Reply-To\" content=\"pomoc@przyklad.example\" /></head><body bgcolor=#B5F1B1><h1 align=center>" + Lang.pozycje_anulowane_wybrany_dzien.Replace("&","") + "</h1><br><br>";
 				HTML += komentarz.Replace("\n", "<br>");
 				if (komentarz != "") HTML += "<br><br>";
@@ -584,7 +583,7 @@ namespace AnalizaSprzedazy
 				// saved message.
 				if (wykonano)
 				{
-					StreamWriter sw = new StreamWriter(nazwaPliku, false, Encoding.Default);
+					StreamWriter sw = new StreamWriter(nazwaPliku, false, Encoding.GetEncoding(Lang.windows));
 					sw.Write(HTML);
 					sw.Flush();
 					sw.Close();
@@ -680,7 +679,7 @@ namespace AnalizaSprzedazy
 				}
 				if (wykonano)
 				{
-					StreamWriter sw = new StreamWriter(nazwaPliku, false, Encoding.Default);
+					StreamWriter sw = new StreamWriter(nazwaPliku, false, Encoding.GetEncoding(Lang.windows));
 					sw.Write(HTML);
 					sw.Flush();
 					sw.Close();
@@ -774,7 +773,7 @@ namespace AnalizaSprzedazy
 				HTML += "</table></body></html>";
 				if (wykonano)
 				{
-					StreamWriter sw = new StreamWriter(nazwaPliku, false, Encoding.Default);
+					StreamWriter sw = new StreamWriter(nazwaPliku, false, Encoding.GetEncoding(Lang.windows));
 					sw.Write(HTML);
 					sw.Flush();
 					sw.Close();

@@ -146,9 +146,9 @@ namespace AnalizaSprzedazy
 
                 tablica += "</table></body></html>";
 
-                // Encoding.Default writes in the system ANSI code page. The charset in the meta
-                // tag must name the same code page, or browsers misread non-ASCII letters.
-                System.IO.StreamWriter plik = new System.IO.StreamWriter(zapis, false, Encoding.Default);
+                // The page is written in the code page its meta tag names, or browsers misread
+                // non-ASCII letters.
+                System.IO.StreamWriter plik = new System.IO.StreamWriter(zapis, false, Encoding.GetEncoding(Lang.windows));
 
                 plik.Write(tablica);
                 plik.Flush();
@@ -211,7 +211,7 @@ namespace AnalizaSprzedazy
                 System.GC.Collect();
                 // The file is opened before the table is built, because this report is written in
                 // pieces as each part is finished.
-                System.IO.StreamWriter plik = new System.IO.StreamWriter(zapis, false, Encoding.Default);
+                System.IO.StreamWriter plik = new System.IO.StreamWriter(zapis, false, Encoding.GetEncoding(Lang.windows));
 
                 t1.Start();
                 Thread.Sleep(100);
@@ -514,7 +514,7 @@ namespace AnalizaSprzedazy
                 tablica += "</table></body></html>";
 
                 // The whole page is held in memory and written in one call.
-                System.IO.StreamWriter plik = new System.IO.StreamWriter(zapis, false, Encoding.Default);
+                System.IO.StreamWriter plik = new System.IO.StreamWriter(zapis, false, Encoding.GetEncoding(Lang.windows));
 
                 plik.Write(tablica);
                 plik.Flush();
@@ -673,7 +673,7 @@ namespace AnalizaSprzedazy
 
                 tablica += "</table></body></html>";
 
-                System.IO.StreamWriter plik = new System.IO.StreamWriter(zapis, false, Encoding.Default);
+                System.IO.StreamWriter plik = new System.IO.StreamWriter(zapis, false, Encoding.GetEncoding(Lang.windows));
 
                 plik.Write(tablica);
                 plik.Flush();
@@ -777,7 +777,7 @@ namespace AnalizaSprzedazy
 
                 tablica += "</table></body></html>";
 
-                System.IO.StreamWriter plik = new System.IO.StreamWriter(zapis, false, Encoding.Default);
+                System.IO.StreamWriter plik = new System.IO.StreamWriter(zapis, false, Encoding.GetEncoding(Lang.windows));
 
                 plik.Write(tablica);
                 plik.Flush();

@@ -123,7 +123,7 @@ namespace AnalizaSprzedazy
                 // file. The charset declared in the meta tag from Lang.windows must name the same
                 // code page, or non-ASCII letters in names and labels will be misread by the
                 // browser.
-                StreamWriter writer = new StreamWriter(path, false, Encoding.Default);
+                StreamWriter writer = new StreamWriter(path, false, Encoding.GetEncoding(Lang.windows));
                 writer.Write(str3);
                 writer.Flush();
                 writer.Close();
@@ -251,7 +251,7 @@ namespace AnalizaSprzedazy
                     }
                     str3 = str3 + "</table></body></html>";
                 }
-                StreamWriter writer = new StreamWriter(path, false, Encoding.Default);
+                StreamWriter writer = new StreamWriter(path, false, Encoding.GetEncoding(Lang.windows));
                 writer.Write(str3);
                 writer.Flush();
                 writer.Close();
@@ -365,7 +365,7 @@ namespace AnalizaSprzedazy
                     }
                 }
                 str3 = str3 + "</table></body></html>";
-                StreamWriter writer = new StreamWriter(path, false, Encoding.Default);
+                StreamWriter writer = new StreamWriter(path, false, Encoding.GetEncoding(Lang.windows));
                 writer.Write(str3);
                 writer.Flush();
                 writer.Close();
@@ -467,7 +467,7 @@ namespace AnalizaSprzedazy
                     }
                 }
                 str3 = str3 + "</table></body></html>";
-                StreamWriter writer = new StreamWriter(path, false, Encoding.Default);
+                StreamWriter writer = new StreamWriter(path, false, Encoding.GetEncoding(Lang.windows));
                 writer.Write(str3);
                 writer.Flush();
                 writer.Close();
@@ -591,7 +591,7 @@ namespace AnalizaSprzedazy
                     str2 = str2 + "<tr><td>" + (str9.Equals("") ? Lang.Paragonow : str9) + "</td><td>" + (dictionary[str9].liczbaWystawionych + dictionary[str9].liczbaAnulowanych).ToString() + "</td><td>" + dictionary[str9].liczbaWystawionych.ToString() + "</td><td>" + dictionary[str9].liczbaAnulowanych.ToString() + "</td></tr>";
                 }
                 str2 = str2 + "</table></body></html>";
-                StreamWriter writer = new StreamWriter(path, false, Encoding.Default);
+                StreamWriter writer = new StreamWriter(path, false, Encoding.GetEncoding(Lang.windows));
                 writer.Write(str2);
                 writer.Flush();
                 writer.Close();

@@ -115,10 +115,9 @@ namespace AnalizaSprzedazy {
                         "</td></tr>";
                 }
                 content += "</table></body></html>";
-                // Encoding.Default is the system ANSI code page. The meta charset built from
-                // Lang.windows must name the same page, or non-ASCII labels will display wrongly
-                // in a browser.
-                StreamWriter sw = new StreamWriter(nazwaPliku, false, System.Text.Encoding.Default);
+                // The page is written in the code page its meta charset names (Lang.windows), or
+                // non-ASCII labels will display wrongly in a browser.
+                StreamWriter sw = new StreamWriter(nazwaPliku, false, System.Text.Encoding.GetEncoding(Lang.windows));
                 sw.Write(content);
                 sw.Flush();
                 sw.Close();
@@ -213,7 +212,7 @@ namespace AnalizaSprzedazy {
                         "</td></tr>";
                 }
                 content += "</table></body></html>";
-                StreamWriter sw = new StreamWriter(nazwaPliku, false, System.Text.Encoding.Default);
+                StreamWriter sw = new StreamWriter(nazwaPliku, false, System.Text.Encoding.GetEncoding(Lang.windows));
                 sw.Write(content);
                 sw.Flush();
                 sw.Close();
@@ -295,7 +294,7 @@ namespace AnalizaSprzedazy {
                     ustawSplash("", i, 0);
                 }
                 content += "</table></body></html>";
-                StreamWriter sw = new StreamWriter(nazwaPliku, false, System.Text.Encoding.Default);
+                StreamWriter sw = new StreamWriter(nazwaPliku, false, System.Text.Encoding.GetEncoding(Lang.windows));
                 sw.Write(content);
                 sw.Flush();
                 sw.Close();
@@ -394,7 +393,7 @@ namespace AnalizaSprzedazy {
                     memSerice.Stop();
                 }
                 content += "</table></body></html>";
-                StreamWriter sw = new StreamWriter(nazwaPliku, false, System.Text.Encoding.Default);
+                StreamWriter sw = new StreamWriter(nazwaPliku, false, System.Text.Encoding.GetEncoding(Lang.windows));
                 sw.Write(content);
                 sw.Flush();
                 sw.Close();
@@ -479,7 +478,7 @@ namespace AnalizaSprzedazy {
                     memSerice.Stop();
                 }
                 content += "</table></body></html>";
-                StreamWriter sw = new StreamWriter(nazwaPliku, false, System.Text.Encoding.Default);
+                StreamWriter sw = new StreamWriter(nazwaPliku, false, System.Text.Encoding.GetEncoding(Lang.windows));
                 sw.Write(content);
                 sw.Flush();
                 sw.Close();
@@ -565,7 +564,7 @@ namespace AnalizaSprzedazy {
                     memSerice.Stop();
                 }
                 content += "</table></body></html>";
-                StreamWriter sw = new StreamWriter(nazwaPliku, false, System.Text.Encoding.Default);
+                StreamWriter sw = new StreamWriter(nazwaPliku, false, System.Text.Encoding.GetEncoding(Lang.windows));
                 sw.Write(content);
                 sw.Flush();
                 sw.Close();

@@ -494,7 +494,7 @@ namespace AnalizaSprzedazy
 				
 				string[] napisy = new string[wszystkieOpakowania.Count];
 				for (int i=0; i<napisy.Length; i++)
-					napisy[i] = wszystkieOpakowania[i].PadRight(18);
+					napisy[i] = wszystkieOpakowania[i] + ";";
 				double[] indeksy1 = new double[wszystkieOpakowania.Count];
 				double[] indeksy2 = new double[wszystkieOpakowania.Count];
 				double[] indeksy3 = new double[wszystkieOpakowania.Count];
@@ -516,7 +516,7 @@ namespace AnalizaSprzedazy
 						object[] tablica = (object[])daneOpakowan[wszystkieOpakowania[j]];
 						if (tablica==null || tablica.Length==0)
 						{
-							napisy[j] += "".PadLeft(10*6);
+							napisy[j] += ";;;;";
 							continue;
 						}
 						napisy[j] += String.Format("{0:# ### ### ##0.###}", ((Double)tablica[0])) + ";";

@@ -217,7 +217,7 @@ namespace AnalizaSprzedazy
 
                 // Fonts are looked up by name in this directory. Cp1250 with embedding set lets
                 // Polish diacritics print in the PDF.
-                iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");
+                czcionkiPDF.RegisterDirectory("c:\\windows\\Fonts");
                 iTextSharp.text.Font czcionka = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 12, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
                 iTextSharp.text.Font czcionkaMala = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
                 iTextSharp.text.Font czcionkaWMV = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
@@ -380,7 +380,7 @@ namespace AnalizaSprzedazy
                 document.AddCreationDate();
                 document.Open();
 
-                iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");
+                czcionkiPDF.RegisterDirectory("c:\\windows\\Fonts");
                 iTextSharp.text.Font czcionka = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 12, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
                 iTextSharp.text.Font czcionkaMala = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
                 iTextSharp.text.Font czcionkaWMV = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);

@@ -60,7 +60,7 @@ namespace AnalizaSprzedazy
                 // The Windows font folder is registered so that GetFont can find Times New Roman
                 // by name. Cp1250 with embedding set to true lets Central European letters print.
                 // Style 1 is bold and 0 is normal.
-                iTextSharp.text.FontFactory.RegisterDirectory("C:\\WINDOWS\\Fonts");
+                czcionkiPDF.RegisterDirectory("C:\\WINDOWS\\Fonts");
                 iTextSharp.text.Font Font = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, 1, iTextSharp.text.BaseColor.Black);
                 iTextSharp.text.Font Font1 = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, 1, iTextSharp.text.BaseColor.Black);
                 iTextSharp.text.Font Font2 = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, 0, iTextSharp.text.BaseColor.Black);
@@ -233,7 +233,7 @@ namespace AnalizaSprzedazy
                 pdf.AddCreationDate();
 
                 pdf.Open();
-                iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");
+                czcionkiPDF.RegisterDirectory("c:\\windows\\Fonts");
                 iTextSharp.text.Font Font = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, 1, iTextSharp.text.BaseColor.Black);
                 iTextSharp.text.Font Font1 = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, 1, iTextSharp.text.BaseColor.Black);
                 iTextSharp.text.Font Font2 = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, 0, iTextSharp.text.BaseColor.Black);
@@ -411,7 +411,7 @@ namespace AnalizaSprzedazy
                 pdf.AddCreationDate();
 
                 pdf.Open();
-                iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");
+                czcionkiPDF.RegisterDirectory("c:\\windows\\Fonts");
                 iTextSharp.text.Font Font = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, 1, iTextSharp.text.BaseColor.Black);
                 iTextSharp.text.Font Font1 = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, 1, iTextSharp.text.BaseColor.Black);
                 iTextSharp.text.Font Font2 = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, 0, iTextSharp.text.BaseColor.Black);

@@ -58,7 +58,7 @@ namespace AnalizaSprzedazy
                 // Registering the system font folder lets "Times New Roman" be found by name.
                 // Cp1250 is the Central European code page, needed for Polish letters, and the
                 // font is embedded.
-                FontFactory.RegisterDirectory(@"c:\windows\Fonts");
+                czcionkiPDF.RegisterDirectory(@"c:\windows\Fonts");
                 iTextSharp.text.Font fbold = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
                 iTextSharp.text.Font fn = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
                 iTextSharp.text.Font font = FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, iTextSharp.text.Font.NORMAL, BaseColor.Black);
@@ -278,7 +278,7 @@ namespace AnalizaSprzedazy
                 document.AddCreationDate();
 
                 document.Open();
-                FontFactory.RegisterDirectory(@"c:\windows\Fonts");
+                czcionkiPDF.RegisterDirectory(@"c:\windows\Fonts");
                 iTextSharp.text.Font fbold = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
                 iTextSharp.text.Font fn = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
                 iTextSharp.text.Font font = FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, iTextSharp.text.Font.NORMAL, BaseColor.Black);
@@ -433,7 +433,7 @@ namespace AnalizaSprzedazy
                 document.AddCreationDate();
 
                 document.Open();
-                FontFactory.RegisterDirectory(@"c:\windows\Fonts");
+                czcionkiPDF.RegisterDirectory(@"c:\windows\Fonts");
                 iTextSharp.text.Font fbold = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
                 iTextSharp.text.Font fn = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
                 iTextSharp.text.Font font = FontFactory.GetFont("Times New Roman", "Cp1250", true, 10, iTextSharp.text.Font.NORMAL, BaseColor.Black);

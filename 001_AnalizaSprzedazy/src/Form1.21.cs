@@ -48,7 +48,7 @@ namespace AnalizaSprzedazy
                 document.Open();
                 // Fonts are registered before GetFont looks up "Times New Roman" by name. Cp1250
                 // with embedding keeps Polish characters in the PDF.
-                iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");
+                czcionkiPDF.RegisterDirectory("c:\\windows\\Fonts");
                 iTextSharp.text.Font font1 =
                 iTextSharp.text.FontFactory.GetFont(
                 "Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD,
@@ -201,7 +201,7 @@ namespace AnalizaSprzedazy
                 document.AddTitle(Lang.uslugaCzasowa.Replace("&", "")); 
                 document.AddCreationDate();
                 document.Open();
-                iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");
+                czcionkiPDF.RegisterDirectory("c:\\windows\\Fonts");
                 iTextSharp.text.Font font1 =
                 iTextSharp.text.FontFactory.GetFont(
                 "Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD,
@@ -336,7 +336,7 @@ namespace AnalizaSprzedazy
                 document.AddTitle(Lang.uslugaCzasowa.Replace("&", "")); 
                 document.AddCreationDate();
                 document.Open();
-                iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");
+                czcionkiPDF.RegisterDirectory("c:\\windows\\Fonts");
                 iTextSharp.text.Font font1 =
                 iTextSharp.text.FontFactory.GetFont(
                 "Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD,

@@ -105,6 +105,22 @@ namespace AnalizaSprzedazy {
 			drukowanieZFiltrem(false, false);
 		}
 
+		private void wydrukNaDrukarke_Click(object sender, EventArgs e) {
+			if (vuoleBR) {
+				mostraBR();
+				return;
+			}
+			drukowanieZFiltrem(true, false);
+		}
+
+		private void wydrukDoPdfa_Click(object sender, EventArgs e) {
+			if (vuoleBR) {
+				mostraBR();
+				return;
+			}
+			drukowanieZFiltrem(true, true);
+		}
+
 		#region zapis
 		private void wszystkoToolStripMenuItem_Click(object sender, EventArgs e) {
 			string dk = zapiszPlik(saveFileType.xlsx);

@@ -168,7 +168,7 @@ namespace AnalizaSprzedazy
             string content = "";
 
             //PDF:
-            FontFactory.RegisterDirectory("c:\\windows\\Fonts");
+            czcionkiPDF.RegisterDirectory("c:\\windows\\Fonts");
             // The fonts are embedded with Cp1250 so Polish characters render in the PDF.
             Font czcionka = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
             Font drukarka2 = FontFactory.GetFont("Courier New", "Cp1250", true, 9, iTextSharp.text.Font.NORMAL, BaseColor.Black);

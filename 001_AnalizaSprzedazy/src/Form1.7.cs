@@ -127,7 +127,7 @@ namespace AnalizaSprzedazy
                     zwrotyIlosciowoSuma = new double[wszystkieOpakowania.Count];
                     zwrotyWartoscioweSuma = new double[wszystkieOpakowania.Count];
 
-                    ws.Cells[iter - 2, 1].Value = Lang.Nazwa_opakowania;
+                    ws.Cells[i + 1, 1].Value = Lang.Nazwa_opakowania;
 
                     for (int k = 0; k <= listaDob.RowCount - 1; k++)
                     {
@@ -355,9 +355,8 @@ namespace AnalizaSprzedazy
                     }
                     ws.Column(7).Width = 50;
 
-                    // The grid's last row and last two columns are not exported. Row k goes to
-                    // sheet row k+i+1.
-                    for (int k = 0; k <= sprzedazLaczna.RowCount - 2; k++)
+                    // The grid's last two columns are not exported. Row k goes to sheet row k+i+1.
+                    for (int k = 0; k <= sprzedazLaczna.RowCount - 1; k++)
                     {
                         ExcelRange range = ws.Cells[k + i + 1, 1, k + i + 1, sprzedazLaczna.ColumnCount - 2];
                         if (k % 2 == 0)

@@ -79,7 +79,7 @@ namespace AnalizaSprzedazy
                 // The Windows font folder is registered so that "Times New Roman" can be found by
                 // name. The Cp1250 encoding with embedding lets Central European characters print
                 // in the tables.
-                iTextSharp.text.FontFactory.RegisterDirectory(@"c:\windows\Fonts");
+                czcionkiPDF.RegisterDirectory(@"c:\windows\Fonts");
 
                 iTextSharp.text.Font normalFont = FontFactory.GetFont("Times New Roman", "Cp1250", true, 12, iTextSharp.text.Font.BOLD, BaseColor.Black);
                 iTextSharp.text.Font bigFont = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);
@@ -308,7 +308,7 @@ namespace AnalizaSprzedazy
                 document.AddCreationDate();
                 document.Open();
 
-                iTextSharp.text.FontFactory.RegisterDirectory(@"c:\windows\Fonts");
+                czcionkiPDF.RegisterDirectory(@"c:\windows\Fonts");
 
                 iTextSharp.text.Font normalFont = FontFactory.GetFont("Times New Roman", "Cp1250", true, 12, iTextSharp.text.Font.BOLD, BaseColor.Black);
                 iTextSharp.text.Font bigFont = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, iTextSharp.text.Font.BOLD, BaseColor.Black);

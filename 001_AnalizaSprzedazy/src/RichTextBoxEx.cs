@@ -63,11 +63,13 @@ namespace AnalizaSprzedazy
 
         /// <summary>
         /// Fills the page within its margins. A wrapped line is kept on one page; one taller than a
-        /// whole page is cut at its bottom.
+        /// whole page runs past its bottom.
         /// </summary>
         private void pdoc_PrintPage(object sender, PrintPageEventArgs e)
         {
             Graphics g = e.Graphics;
+            // Mono's printer graphics take a page unit for a point, not for 1/100 inch.
+            if (Type.GetType("Mono.Runtime") != null) g.ScaleTransform(0.72f, 0.72f);
             RectangleF obszar = e.MarginBounds;
             float wysokoscLinii = czcionkaWydruku.GetHeight(g);
             float y = obszar.Top;
@@ -81,7 +83,8 @@ namespace AnalizaSprzedazy
                 if (y + wysokosc > obszar.Bottom && cosNaStronie)
                     break;
                 if (linia.Length > 0)
-                    g.DrawString(linia, czcionkaWydruku, Brushes.Black, new RectangleF(obszar.Left, y, obszar.Width, Math.Min(wysokosc, obszar.Bottom - y)));
+                    // Unclipped: Mono's printer graphics clip away all text drawn in a rectangle.
+                    g.DrawString(linia, czcionkaWydruku, Brushes.Black, new RectangleF(obszar.Left, y, obszar.Width, wysokosc), new StringFormat(StringFormatFlags.NoClip));
                 y += wysokosc;
                 cosNaStronie = true;
                 nastepnaLinia++;

@@ -173,6 +173,8 @@ namespace AnalizaSprzedazy
         private void pdoc_PrintPage(object sender, PrintPageEventArgs e)
         {
             Graphics graph = e.Graphics;
+            // Mono's printer graphics take a page unit for a point, not for 1/100 inch.
+            if (Type.GetType("Mono.Runtime") != null) graph.ScaleTransform(0.72f, 0.72f);
             int currentLineNumber = 0;
             int currentColumnNumber = 0;
 
@@ -803,7 +805,7 @@ namespace AnalizaSprzedazy
 
             // The Windows font folder is registered so Courier New and Times New Roman can be
             // embedded with the Cp1250 code page.
-            FontFactory.RegisterDirectory("c:\\windows\\Fonts");
+            czcionkiPDF.RegisterDirectory("c:\\windows\\Fonts");
             iTextSharp.text.Font headerFont = FontFactory.GetFont("Times New Roman", "Cp1250", true, 14, 1, iTextSharp.text.BaseColor.Black);
             iTextSharp.text.Font f_main = FontFactory.GetFont("Courier New", "Cp1250", true, 9, 0, iTextSharp.text.BaseColor.Black);
             iTextSharp.text.Font f_mainCourier = FontFactory.GetFont("Courier", "Cp1250", true, 9, 0, iTextSharp.text.BaseColor.Black);
