@@ -99,6 +99,10 @@ namespace Tests
         {
             zegar.Stop();
             Pole<System.IO.FileSystemWatcher>("fileWatcher").Dispose();
+            // Dialogs the program shows and drops are left to the finalizer, which on Mono takes
+            // them out of their owner from the finalizer thread: they are disposed here.
+            foreach (Form f in widziane.Keys)
+                if (!f.IsDisposed) f.Dispose();
             Form.Close();
             Form.Dispose();
         }
