@@ -25,6 +25,20 @@ namespace Tests
         public Func<Form, bool> Odpowiedz = f => false;
         readonly Timer zegar = new Timer { Interval = 100 };
         readonly Dictionary<Form, DateTime> widziane = new Dictionary<Form, DateTime>();
+        static Exception bladProgramu;
+
+        static Okno()
+        {
+            // An exception thrown while a window handles a message shows Mono's exception dialog,
+            // and a user goes on with its Continue; with no desktop session Mono ends the
+            // application instead. The tests go on too: libgdiplus now and then fails a paint of
+            // Mono's own controls, but an exception thrown in the program's code fails the test.
+            Application.ThreadException += (s, e) =>
+            {
+                Console.WriteLine(e.Exception);
+                if (e.Exception.StackTrace?.Contains("AnalizaSprzedazy.") == true) bladProgramu = e.Exception;
+            };
+        }
 
         public Okno(params string[] args)
         {
@@ -105,6 +119,9 @@ namespace Tests
                 if (!f.IsDisposed) f.Dispose();
             Form.Close();
             Form.Dispose();
+            Exception blad = bladProgramu;
+            bladProgramu = null;
+            if (blad != null) throw new Exception("The program failed in a window's message", blad);
         }
     }
 }
