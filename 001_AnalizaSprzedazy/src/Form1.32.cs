@@ -36,7 +36,6 @@ namespace AnalizaSprzedazy
                 znaneNazwy.Add(n.Split('\0')[0]);
             // The longest name first, so "WODA GAZOWANA" is not taken for "WODA".
             znaneNazwy.Sort((a, b) => b.Length.CompareTo(a.Length));
-            string[] opakowania = Lang.OPAK_ZW_OPAKZWROTNE_.Split('|');
 
             string[] linie = (jestKopiaSTX ? paragonRzeczywisty(tekst) : tekst).Split('\n');
             LiniaParagonowa ostatnia = null;
@@ -96,9 +95,7 @@ namespace AnalizaSprzedazy
 
                 bool storno = wielkie.StartsWith("STORNO");
                 if (storno) linia = linia.Substring(6).Trim();
-                bool opakowanie = false;
-                foreach (string o in opakowania)
-                    if (o != "" && linia.StartsWith(o)) opakowanie = true;
+                bool opakowanie = zaczynaSieOd(linia, Lang.OPAK_ZW_OPAKZWROTNE_);
                 string nazwa = null;
                 if (!opakowanie)
                 {

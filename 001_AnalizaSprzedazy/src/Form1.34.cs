@@ -68,18 +68,7 @@ namespace AnalizaSprzedazy
                 tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
                 pdf.Add(tresc1);
 
-                String[] opcje = opcjeWyboru.Split('\n');
-                tresc1 = new iTextSharp.text.Paragraph(opcje[0], Font);
-                tabela1 = new iTextSharp.text.pdf.PdfPTable(2);
-                for (int i = 1; i < opcje.Length; i++)
-                {
-                    String[] un = opcje[i].Split('\t');
-                    tabela1.AddCell(new iTextSharp.text.Phrase(un[0], Font2));
-                    tabela1.AddCell(new iTextSharp.text.Phrase(un[1], Font2));
-                }
-                tresc1.Add(tabela1);
-                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
-                pdf.Add(tresc1);
+                pdf.Add(akapitOpcji(Font, Font2));
                 pdf.NewPage();
 
                 tresc1 = new iTextSharp.text.Paragraph(Lang.Informacja_o_sprzedazy, Font);
@@ -151,6 +140,25 @@ namespace AnalizaSprzedazy
         }
 
         /// <summary>
+        /// The read's options: their heading, then a table of their "label\tvalue" lines.
+        /// </summary>
+        iTextSharp.text.Paragraph akapitOpcji(iTextSharp.text.Font naglowek, iTextSharp.text.Font tekst)
+        {
+            String[] opcje = opcjeWyboru.Split('\n');
+            iTextSharp.text.Paragraph akapit = new iTextSharp.text.Paragraph(opcje[0], naglowek);
+            iTextSharp.text.pdf.PdfPTable tabela = new iTextSharp.text.pdf.PdfPTable(2);
+            for (int i = 1; i < opcje.Length; i++)
+            {
+                String[] un = opcje[i].Split('\t');
+                tabela.AddCell(new iTextSharp.text.Phrase(un[0], tekst));
+                tabela.AddCell(new iTextSharp.text.Phrase(un[1], tekst));
+            }
+            akapit.Add(tabela);
+            akapit.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
+            return akapit;
+        }
+
+        /// <summary>
         /// PDF of zero or negative quantity lines of every day in listaDob, in one table with the
         /// register's unique number.
         /// </summary>
@@ -194,21 +202,10 @@ namespace AnalizaSprzedazy
                     iTextSharp.text.Paragraph parDane = new iTextSharp.text.Paragraph(komentarz + "\r\n");
                     document.Add(parDane);
                 }
-                string[] parstringi = opcjeWyboru.Split('\n');
-                iTextSharp.text.Paragraph par = new iTextSharp.text.Paragraph(parstringi[0], czcionka);
-                iTextSharp.text.pdf.PdfPTable tbl = new iTextSharp.text.pdf.PdfPTable(2);
-                for (int x = 1; x < parstringi.Length; x++)
-                {
-                    string[] zm = parstringi[x].Split('\t');
-                    tbl.AddCell(new iTextSharp.text.Phrase(zm[0], czcionkaWMV));
-                    tbl.AddCell(new iTextSharp.text.Phrase(zm[1], czcionkaWMV));
-                }
-                par.Add(tbl);
-                par.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
-                document.Add(par);
+                document.Add(akapitOpcji(czcionka, czcionkaWMV));
 
                 document.NewPage();
-                tbl = new iTextSharp.text.pdf.PdfPTable(new float[] { 40f, 15f, 15f, 15f, 15f, 15f, 12f, 18f, 15f, 20f, 10f });
+                iTextSharp.text.pdf.PdfPTable tbl = new iTextSharp.text.pdf.PdfPTable(new float[] { 40f, 15f, 15f, 15f, 15f, 15f, 12f, 18f, 15f, 20f, 10f });
                 foreach (string naglowek in new string[] { Lang.exportLinieParagonoweNazwa, Lang.exportLinieParagonoweIlość, Lang.exportLinieParagonoweCena,
                     Lang.exportLinieParagonoweWartość, Lang.exportLinieParagonoweStawka, Lang.exportLinieParagonoweNumerParagonu, Lang.exportLinieParagonoweNumerDoby,
                     Lang.exportLinieParagonoweData, Lang.exportLinieParagonoweCzas, Lang.exportLinieParagonoweNumerUnikatowy, Lang.kasjer })
@@ -312,19 +309,9 @@ namespace AnalizaSprzedazy
                     pdf.Add(informacja);
                 }
 
-                String[] opcje = opcjeWyboru.Split('\n');
-                iTextSharp.text.Paragraph tresc1 = new iTextSharp.text.Paragraph(opcje[0], Font);
-                iTextSharp.text.pdf.PdfPTable tab_opcje = new iTextSharp.text.pdf.PdfPTable(2);
-                for (int i = 1; i < opcje.Length; i++)
-                {
-                    String[] un = opcje[i].Split('\t');
-                    tab_opcje.AddCell(new iTextSharp.text.Phrase(un[0], Font2));
-                    tab_opcje.AddCell(new iTextSharp.text.Phrase(un[1], Font2));
-                }
-                tresc1.Add(tab_opcje);
-                tresc1.Add(new iTextSharp.text.Chunk(iTextSharp.text.Chunk.Newline));
-                pdf.Add(tresc1);
+                pdf.Add(akapitOpcji(Font, Font2));
                 pdf.NewPage();
+                iTextSharp.text.Paragraph tresc1;
 
                 Double sumaNaleznosci = 0, sumaWartosci = 0;
                 for (int i = 0; i < listaDob.RowCount; i++)
@@ -339,7 +326,7 @@ namespace AnalizaSprzedazy
                     iTextSharp.text.Paragraph d = new iTextSharp.text.Paragraph("", Font);
                     d.Add(dd.numerUnikatowy + "; " + Lang.doba_numer + " " + dd.numerDoby + " " + Lang._z_dnia + " " + dd.koniecDoby + "\n\n");
                     pdf.Add(d);
-                    tab_opcje = new iTextSharp.text.pdf.PdfPTable(new float[] { 50f, 10f, 20f, 20f });
+                    iTextSharp.text.pdf.PdfPTable tab_opcje = new iTextSharp.text.pdf.PdfPTable(new float[] { 50f, 10f, 20f, 20f });
                     tab_opcje.AddCell(new iTextSharp.text.Phrase(Lang.Nazwa_towaru, Font));
                     tab_opcje.AddCell(new iTextSharp.text.Phrase(Lang.Stawka_VAT, Font));
                     tab_opcje.AddCell(new iTextSharp.text.Phrase(Lang.__Ilosc, Font));

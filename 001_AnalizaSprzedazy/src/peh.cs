@@ -1,28 +1,9 @@
-using System;
-using iTextSharp.text;
-using iTextSharp.text.pdf;
-
 namespace AnalizaSprzedazy
 {
     /// <summary>
-    /// Writes "Strona N" on every page, because iText raises OnEndPage as each page is finished.
+    /// The page footer of the PDF exports: elnip's, which writes "Strona N" on every page.
     /// </summary>
-    public class peh : PdfPageEventHelper
+    public class peh : elnip.PageFooterHelper
     {
-        public override void OnEndPage(PdfWriter writer, Document document)
-        {
-            PdfContentByte cb = writer.DirectContent;
-            cb.SaveState();
-            String text = "Strona " + writer.PageNumber.ToString();
-            BaseFont bf = BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.CP1252, true);
-            cb.SetFontAndSize(bf, 10);
-            cb.BeginText();
-            // The text starts at the horizontal middle of the page, 20 points below the bottom
-            // margin.
-            cb.SetTextMatrix(document.PageSize.Width / 2, document.Bottom - 20);
-            cb.ShowText(text);
-            cb.EndText();
-            cb.RestoreState();
-        }
     }
 }

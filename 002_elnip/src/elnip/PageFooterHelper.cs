@@ -7,7 +7,7 @@ namespace elnip
     /// <summary>
     /// Writes "Strona N" on every page, because iText raises OnEndPage as each page is finished.
     /// </summary>
-    class PageFooterHelper : PdfPageEventHelper
+    public class PageFooterHelper : PdfPageEventHelper
     {
         public override void OnEndPage(iTextSharp.text.pdf.PdfWriter writer, iTextSharp.text.Document document)
         {

@@ -82,6 +82,20 @@ namespace elnip
 
         static List<X10Line> printOuts = new List<X10Line>();
         /// <summary>
+        /// Registers a fonts folder for the PDFs; without the Windows fonts, Debian's
+        /// fonts-liberation of the same metrics stand in under their names.
+        /// </summary>
+        public static void zarejestrujCzcionki(string katalog)
+        {
+            iTextSharp.text.FontFactory.RegisterDirectory(katalog);
+            if (!iTextSharp.text.FontFactory.IsRegistered("Times New Roman"))
+            {
+                iTextSharp.text.FontFactory.Register("/usr/share/fonts/truetype/liberation/LiberationSerif-Regular.ttf", "Times New Roman");
+                iTextSharp.text.FontFactory.Register("/usr/share/fonts/truetype/liberation/LiberationMono-Regular.ttf", "Courier New");
+            }
+        }
+
+        /// <summary>
         /// Tells whether receipt lines carry STX escape sequences to decode (true) or are plain
         /// text (false). The checks run in order. "Mini+" matches "+" first and returns true, while
         /// "Mini" returns false. Unknown models default to true. The "+" must not be the first
@@ -461,13 +475,7 @@ namespace elnip
                 {
                     // Registering the Windows font folder lets "Times New Roman" and "Courier New"
                     // be found by name. They are embedded with Cp1250 so Polish letters print.
-                    iTextSharp.text.FontFactory.RegisterDirectory("c:\\windows\\Fonts");
-                    // Without the Windows fonts, Debian's fonts-liberation of the same metrics stand in.
-                    if (!iTextSharp.text.FontFactory.IsRegistered("Times New Roman"))
-                    {
-                        iTextSharp.text.FontFactory.Register("/usr/share/fonts/truetype/liberation/LiberationSerif-Regular.ttf", "Times New Roman");
-                        iTextSharp.text.FontFactory.Register("/usr/share/fonts/truetype/liberation/LiberationMono-Regular.ttf", "Courier New");
-                    }
+                    zarejestrujCzcionki("c:\\windows\\Fonts");
                     iTextSharp.text.Font grubyTimesNewRomanCp1250 = iTextSharp.text.FontFactory.GetFont("Times New Roman", "Cp1250", true, 14.0F, iTextSharp.text.Font.BOLD, BaseColor.Black);
                     iTextSharp.text.Font fCourierNewChunk = iTextSharp.text.FontFactory.GetFont("Courier New", "Cp1250", true, 9.0F, iTextSharp.text.Font.NORMAL, BaseColor.Black);
                     iTextSharp.text.Font fCourierChunk = iTextSharp.text.FontFactory.GetFont("Courier", "Cp1250", true, 9.0F, iTextSharp.text.Font.NORMAL, BaseColor.Black);
