@@ -90,6 +90,7 @@ namespace Tests
         [Theory]
         [InlineData("daty", "Chleb żytni;Kawa mielona;Masło śmietankowe;Woda")]
         [InlineData("numery", "Chleb żytni;Masło śmietankowe;Piwo jasne;Woda")]
+        [InlineData("dokumenty", "Chleb żytni;Kawa mielona;Masło śmietankowe;Woda")]
         [InlineData("etykieta", "Chleb żytni;Kawa mielona;Masło śmietankowe;Woda")]
         [InlineData("stawka", "Kawa mielona;Masło śmietankowe")]
         [InlineData("nazwa", "Chleb żytni")]
@@ -109,6 +110,12 @@ namespace Tests
                         f.Pole<RadioButton>("rNumery").Checked = true;
                         f.Pole<NumericUpDown>("numer1").Value = 1;
                         f.Pole<NumericUpDown>("numer2").Value = 1;
+                        break;
+                    case "dokumenty":
+                        // Printouts 2 and 3: a receipt of day 1 (3 is its cancelled one), a receipt and the invoice of day 2.
+                        f.Pole<RadioButton>("rNumeryDokumentow").Checked = true;
+                        f.Pole<NumericUpDown>("numer1").Value = 2;
+                        f.Pole<NumericUpDown>("numer2").Value = 3;
                         break;
                     case "etykieta":
                         f.Pole<CheckBox>("cEtykieta").Checked = true;
@@ -211,9 +218,14 @@ namespace Tests
                 o.Pole<TabControl>("taby").SelectedTab = o.Pole<TabPage>("tabOpakowaniaLacznie");
                 DataGridView opak = o.Pole<DataGridView>("opakowaniaLacznie");
                 opak.CurrentCell = opak.Rows[0].Cells[0];
+                Form zwroty = null;
+                o.Odpowiedz = f => { zwroty = zwroty ?? f; return false; };
                 typeof(AnalizaSprzedazy.Form1).GetMethod("opakowaniaLacznie_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o.Form, new object[] { opak, null });
                 o.Czekaj(() => o.Okna.Count > 0, 3000);
                 Assert.Contains(o.Okna, t => t.Contains("OPAK.ZWROTNE #1 BUTELKA") && t.Contains("16.01.2024"));
+                // Day 1 issued the two bottles and day 2 took them back: returned, then issued.
+                Assert.Equal(new[] { "15.01.2024 0 0,00 2 1,00", "16.01.2024 2 1,00 0 0,00" }, Okno.Wszystkie<DataGridView>(zwroty).Single().Rows.Cast<DataGridViewRow>()
+                    .Select(r => string.Join(" ", Enumerable.Range(0, 6).Where(i => i != 1).Select(i => ("" + r.Cells[i].Value).Trim()))));
             }
         }
 

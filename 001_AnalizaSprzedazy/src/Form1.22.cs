@@ -780,14 +780,14 @@ namespace AnalizaSprzedazy {
                     // jeżeli w dobie znaleziona dana nazwa to dodaj dobę na listę
                     if (zwroty != null
                         && zwroty.Contains(klucz)) {
-                        // Packaging entries hold [0] returned quantity, [1] returned value, [2]
-                        // issued quantity and [3] issued value. No cancelled or prepaid rule
+                        // Packaging entries hold [0] issued quantity, [1] issued value, [2]
+                        // returned quantity and [3] returned value. No cancelled or prepaid rule
                         // applies to them.
                         object[] wartosci = (object[])zwroty[klucz];
                         // format koniecDoby,nrDoby,iloscZw,WartoscZw,iloscWyd,WartoscWyd,wiersz
                         listaVdoby.Add(new String[] {daneDoby.koniecDoby,daneDoby.numerDoby,
-                            string.Format("{0:# ### ##0.#####}",(Double)wartosci[0]),string.Format("{0:# ### ##0.00}",(Double)wartosci[1]),
-                            string.Format("{0:# ### ##0.#####}",(Double)wartosci[2]),string.Format("{0:# ##0.00}",(Double)wartosci[3]),
+                            string.Format("{0:# ### ##0.#####}",(Double)wartosci[2]),string.Format("{0:# ### ##0.00}",(Double)wartosci[3]),
+                            string.Format("{0:# ### ##0.#####}",(Double)wartosci[0]),string.Format("{0:# ##0.00}",(Double)wartosci[1]),
                             i.ToString()}); 
                     }
                 }

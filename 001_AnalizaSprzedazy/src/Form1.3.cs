@@ -493,6 +493,13 @@ namespace AnalizaSprzedazy
 											if (cpomin)
 												continue;
 										}
+										// The document-number filter keeps only the printouts in range, as analizaDanych does.
+										if (jestFiltrNumerowDokumentow) {
+											System.Xml.XmlNode nrWydruku = i.SelectSingleNode("day_n.printouts");
+											int nr = nrWydruku == null ? 0 : int.Parse(nrWydruku.InnerText);
+											if (nr < numer1.Value || nr > numer2.Value)
+												continue;
+										}
 										foreach (System.Xml.XmlNode j in xndl3) {
 											if (j.Name == "itmname") {
 												nazwa = convert(bezCydzyslowu(j.InnerText));

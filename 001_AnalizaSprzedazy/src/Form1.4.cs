@@ -831,6 +831,9 @@ namespace AnalizaSprzedazy
 						analizowanaLinia.czas = czasSprzedazy;
 						analizowanaLinia.numerParagonu = Int32.Parse(numerParagonu);
 						analizowanaLinia.numerFaktury = Int32.Parse(numerFaktury);
+						analizowanaLinia.numerWydruku = numerWydruku == "" ? 0 : Int32.Parse(numerWydruku);
+						// As for memory data, only the documents whose printout number is in range stay.
+						if (jestFiltrNumerowDokumentow && (analizowanaLinia.numerWydruku < numer1.Value || analizowanaLinia.numerWydruku > numer2.Value)) {continue;}
                         
 						// Tworzenie danych o fakturach na potrzeby Sigmy
 						if (model.ToUpper().Contains("SIGMA") && analizowanaLinia.numerFaktury != -1 && !analizowanaLinia.anulowany) 
