@@ -181,17 +181,6 @@ namespace Tests
             return Program("gs", "-q -dNOPAUSE -dBATCH -sDEVICE=txtwrite -sOutputFile=- \"" + plik + "\"");
         }
 
-        /// <summary>
-        /// The folder the PDF printer (cups-pdf) writes to: Out of its settings, ${HOME} being
-        /// the user's home.
-        /// </summary>
-        static string FolderDrukarkiPdf()
-        {
-            string folder = File.ReadLines("/etc/cups/cups-pdf.conf").Select(l => l.Trim()).Where(l => l.StartsWith("Out "))
-                .Select(l => l.Substring(4).Trim()).DefaultIfEmpty("${HOME}/PDF").Last();
-            return folder.Replace("${HOME}", File.ReadLines("/etc/passwd").Select(l => l.Split(':')).First(p => p[0] == Environment.UserName)[5]);
-        }
-
         static string Wiersz(ExcelWorksheet ws, int r) =>
             string.Join("|", Enumerable.Range(1, ws.Dimension.End.Column).Select(c => Convert.ToString(ws.Cells[r, c].Value, System.Globalization.CultureInfo.InvariantCulture))).TrimEnd('|');
 
@@ -313,6 +302,9 @@ namespace Tests
             string folder = ProgramRun.NewFolder();
             using (Okno o = Odczyt(Dane))
             {
+                // A payment-lines export before it leaves the amounts as they were.
+                Uruchom(o, "dotxtToolStripMenuItem2", new Odpowiedzi { Wariant = "rLiniePlatnosci", Plik = Plik(folder, "platnosci.txt") });
+                File.Delete(Plik(folder, "platnosci.txt"));
                 foreach (string w in Warianty)
                     Uruchom(o, "exportDoPdfToolButton", new Odpowiedzi { Wariant = w, Plik = Plik(folder, w + ".pdf") });
                 Uruchom(o, "dopdfToolStripMenuItem2", new Odpowiedzi { Wariant = "rPozycjeAnulowaneLacznie" });
@@ -332,6 +324,7 @@ namespace Tests
             Assert.Matches(@"Woda\s+-1\s+2\s+-2\s+A\s+1\s+1", anulowane);
             Assert.Matches(@"Chleb żytni\s+0\s+0\s+-0,9\s+A\s+1\s+2", anulowane);
             Assert.Matches(@"Chleb żytni\s+3\s+12,60", TekstPdf(Plik(folder, "rLaczna.pdf")));
+            Assert.Matches(@"10:15:00\s+-1\.50\s+Reszta", TekstPdf(Plik(folder, "rLiniePlatnosci.pdf")));
         }
 
         [Fact]
@@ -437,32 +430,23 @@ namespace Tests
         [Fact]
         public void TheDayViewerPrintsTheDaysPrintouts()
         {
-            // The viewer prints on the PDF printer, which writes its PDF once the job is done.
-            string drukarka = FolderDrukarkiPdf();
-            Directory.CreateDirectory(drukarka);
-            string[] byly = Directory.GetFiles(drukarka);
+            string folder = ProgramRun.NewFolder();
             using (Okno o = Odczyt(Dane))
             {
+                // Printing to a file, Mono's print progress asks for the file's name.
                 Kroki kroki = null;
                 Uruchom(o, "menuDobyPokazWydruki", new Odpowiedzi
                 {
-                    Wydruk = "",
+                    Wydruk = Plik(folder, "doba.ps"),
+                    Plik = Plik(folder, "doba.ps"),
                     Inne = f => f is dayViewer && (kroki = kroki ?? new Kroki(() => Klik(f, "bDukuj"))).Wykonaj(f)
                 });
             }
-            string wydruk = null;
-            Stopwatch czas = Stopwatch.StartNew();
-            while (wydruk == null && czas.ElapsedMilliseconds < 30000)
-            {
-                System.Threading.Thread.Sleep(200);
-                wydruk = Directory.GetFiles(drukarka, "*.pdf").Except(byly).FirstOrDefault(p => TekstPdf(p).Contains("Kasjer"));
-            }
-            Assert.NotNull(wydruk);
-            string tekst = TekstPdf(wydruk);
+            string tekst = TekstWydruku(Plik(folder, "doba.ps"), out int strony);
             Assert.Contains("PARAGON FISKALNY", tekst);
-            Assert.Contains("Chleb", tekst);
+            Assert.Contains("Chleb żytni", tekst);
+            Assert.Contains("Masło śmietankowe", tekst);
             Assert.DoesNotContain("Kawa", tekst);
-            File.Delete(wydruk);
         }
 
         [Fact]

@@ -495,7 +495,7 @@ namespace AnalizaSprzedazy
                         {
                             new PdfPCell (new Phrase (lp.data, font)),
                             new PdfPCell (new Phrase (lp.czas, font)),
-                            new PdfPCell (new Phrase (String.Format("{0}.{1:00}", lp.kwota/100, lp.kwota%100), font)),
+                            new PdfPCell (new Phrase (String.Format("{0}{1}.{2:00}", lp.kwota < 0 ? "-" : "", Math.Abs(lp.kwota / 100), Math.Abs(lp.kwota % 100)), font)),
                             new PdfPCell (new Phrase (lp.nazwa, font)),
                             new PdfPCell (new Phrase (String.Format("{0:0000}/{1}", p.numerParagonu, daneDoby.numerDoby.PadLeft(4,'0')), font )),
                             new PdfPCell (new Phrase (p.kasjer, font ))

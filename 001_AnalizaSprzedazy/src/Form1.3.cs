@@ -364,7 +364,7 @@ namespace AnalizaSprzedazy
 								string sygnatura = xndl2.Item(0).Attributes.GetNamedItem("data.sign").InnerText.Substring(1);
 								waluta = xndl2.Item(0).Attributes.GetNamedItem("currency").InnerText;
 								string stawki = xndl2.Item(0).Attributes.GetNamedItem("vat_rates").InnerText;
-								stawki = stawki.Replace("¹¹¹¹", "=REZ.").Replace("====", "=ZW.");
+								stawki = stawki.Replace("¹¹¹¹", "=REZ.").Replace("????", "=REZ.").Replace("====", "=ZW.");
 								string[] _tblst = stawki.Split('/');
 								aktualneStawkiVAT = _tblst;
 								stawki = "";

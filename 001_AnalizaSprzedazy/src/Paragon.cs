@@ -122,8 +122,7 @@ namespace AnalizaSprzedazy
 
             if (kwota < 0)
             {
-                kwota = -kwota;
-                return string.Format("-{0},{1:00}", (kwota / 100), (kwota % 100));
+                return string.Format("-{0},{1:00}", (-kwota / 100), (-kwota % 100));
             }
             else
             {

@@ -16,6 +16,16 @@ namespace AnalizaSprzedazy
         private Font czcionkaWydruku;
 
         /// <summary>
+        /// Mono writes a character above 0xFF as \' and its code in three or four hex digits ("ł" as
+        /// \'142), and its own reader takes two of them: such a code is read here as \uN? instead.
+        /// </summary>
+        public new string Rtf
+        {
+            get { return base.Rtf; }
+            set { base.Rtf = System.Text.RegularExpressions.Regex.Replace(value, @"\\'(2[0-9A-F]{3}|[1-7][0-9A-F]{2})", m => "\\u" + Convert.ToInt32(m.Groups[1].Value, 16) + "?"); }
+        }
+
+        /// <summary>
         /// Asks for the printer and prints. The font is the one of the selection when the whole
         /// selection has one font, otherwise a monospaced one, so padded columns stay aligned.
         /// </summary>
