@@ -51,6 +51,8 @@ namespace Tests
             Assert.Equal(new[] { "", "rcpt", "rcpt", "rcpt", "inv", "rep.day" }, actions.Select(a => (string)a.Attribute("PrintoutName")));
             Assert.Equal("Y", (string)actions[3].Attribute("Canceled"));
             Assert.Equal("Masło śmietankowe", actions[1].Elements("itmname").ElementAt(1).Value);
+            // VatNo 1 is rate A, as in the window: Masło's 2 is B.
+            Assert.Equal("B", actions[1].Elements("itmvat").ElementAt(1).Value);
             Assert.Equal("+35,49/+26,10/+0,00/+0,00/+0,00/+0,00/+0,00", actions[5].Element("day.rcpt_tot.v").Value);
             // The action's span of the .dat is its printout (EndPosition inclusive).
             int begin = (int)actions[2].Attribute("BeginPosition"), end = (int)actions[2].Attribute("EndPosition");

@@ -121,6 +121,9 @@ namespace Tests
                 Assert.Equal(new Dictionary<string, string> {
                     { "Chleb żytni", "1/4,50" }, { "Masło śmietankowe", "2/14,00" }, { "Woda gazowana", "1/2,50" }, { "Kawa ziarnista", "1/32,99" },
                     { "Cukier biały", "2/7,60" }, { "Naprawa chłodziarki", "1/123,00" } }, Wiersze(o, "daneTowarow"));
+                // VatNo 1 is rate A (23%), 2 is B.
+                Assert.Equal("A B", string.Join(" ", new[] { "Kawa ziarnista", "Masło śmietankowe" }.Select(n =>
+                    o.Pole<DataGridView>("daneTowarow").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == n).Cells[1].Value)));
                 Assert.Equal("3/98,97", Wiersze(o, "sprzedazLaczna")["Kawa ziarnista"]);
                 Assert.Equal("6/3,60", Wiersze(o, "sprzedazLaczna")["Bułka kajzerka"]);
                 DaneDoby doba = (DaneDoby)dni[0].Cells[7].Value;

@@ -146,6 +146,8 @@ namespace AnalizaSprzedazy {
         /// close again.
         /// </summary>
         void process_Exited(object sender, EventArgs e) {
+            // Exited can come before the last output lines: they are all shown before the dialog may close.
+            process.WaitForExit();
             trwaKonwersja = false;
             bUruchomKonwersje.Enabled = bSciezka.Enabled = bPchr.Enabled = bPF.Enabled = true;
             if (process.ExitCode != 0)

@@ -1884,9 +1884,9 @@ namespace memconv
                                         {
                                             if (pr2.Name.Equals("NationalBaseDataRcptPositionCommon.VatNo"))
                                             {
-                                                // Only the first character of VatNo is used: "0"
-                                                // gives 'A', "2" gives 'C'. An empty value throws.
-                                                char vat = (char)(pobierzWartosc(pr2)[0] - '0' + 'A');
+                                                // Only the first character of VatNo is used: "1"
+                                                // gives 'A', "3" gives 'C'. An empty value throws.
+                                                char vat = (char)(pobierzWartosc(pr2)[0] - '1' + 'A');
 
                                                 lp.vat = vat.ToString();
                                             }
