@@ -141,6 +141,15 @@ namespace Tests
                 Assert.Equal("127.0.0.1|" + k.Port + "|" + Haslo + "|1|9600", rejestr.odczytRejestru("connectLAN"));
                 Assert.Equal(new[] { "LAN 09 A8 00", "LAN 03", "LAN 04 05 00", "LAN 05 05 00", "LAN 09 28 00", "LAN 1B 94", "LAN 1B FE", "LAN 1B 71" }, k.Komendy);
             }
+            // From the letter C on, the unique number comes in two parts.
+            using (var k = new Kasa("-model=141 -unique=XYZ98765432"))
+            using (var o = new Okno())
+            {
+                Polacz(o, k, Haslo);
+                Assert.Equal("Delta Max E 40959 PLU/127.0.0.1:" + k.Port, Status(o));
+                Assert.Contains(o.Okna, t => t.Contains("XYZ98765432"));
+                Assert.Equal("LAN 1B 65", k.Komendy.Last());
+            }
         }
 
         [Fact]

@@ -413,8 +413,11 @@ static class Register
             case 0xFE:   // model and program version
                 r.AddRange(new[] { (byte)model, (byte)1 });
                 return r;
-            case 0x71:   // unique number
-                r.AddRange(Encoding.ASCII.GetBytes(unique));
+            case 0x71:   // unique number; from letter C on without its 4th and 5th characters,
+                r.AddRange(Encoding.ASCII.GetBytes(unique[0] >= 'C' ? unique.Remove(3, 2) : unique));
+                return r;
+            case 0x65:   // which this gives after the first three
+                r.AddRange(Encoding.ASCII.GetBytes(unique.Substring(0, 5)));
                 return r;
             case 0x94:   // status
                 return new List<byte> { 0 };
