@@ -81,7 +81,8 @@ namespace Tests
             string pm = Path.Combine(mem, "PM1.txt"), fm = Path.Combine(mem, "FM.txt");
             using (var r = new StandIn(work, "-model=266 -mem=" + mem))
             {
-                Assert.Equal(0, Ocr(work, Lan(r) + " -path=" + dir));
+                // -nowindow: no console window to hide under Mono, the copy runs as without it.
+                Assert.Equal(0, Ocr(work, Lan(r) + " -nowindow -path=" + dir));
                 AssertBackup(Path.Combine(dir, "ABC12345678", "PF"), "FM", fm);
                 AssertBackup(Path.Combine(dir, "ABC12345678", "PCHR1"), "PM", pm);
 

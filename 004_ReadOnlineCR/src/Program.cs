@@ -141,8 +141,9 @@ namespace ReadOnlineCR
                                     chowajOkno = true;
                                     comm.loguj("Argument -nowindow: program window will be hidden");
                                     // The window is hidden once, at the first -nowindow. Later
-                                    // lines don't show it again.
-                                    ShowWindow(GetConsoleWindow(), SW_HIDE);
+                                    // lines don't show it again. Mono has no kernel32/user32
+                                    // to hide the console with; the run goes on.
+                                    try { ShowWindow(GetConsoleWindow(), SW_HIDE); } catch (Exception) { }
                                 }
                                 wyswietlInformacje = true;
                             }
