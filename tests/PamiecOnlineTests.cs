@@ -105,6 +105,12 @@ namespace Tests
             o.Czekaj(() => false, 300);
         }
 
+        /// <summary>Each day's number, end date, report total and range of documents.</summary>
+        static IEnumerable<string> Doby(Okno o) => o.Pole<DataGridView>("listaDob").Rows.Cast<DataGridViewRow>()
+            .Select(r => $"{r.Cells[0].Value} {r.Cells[1].Value} {r.Cells[5].Value} {r.Cells[10].Value}-{r.Cells[11].Value}");
+
+        static readonly string[] DobyPm = { "1 11.03.2024 184,59 1-6", "2 12.03.2024 75,07 7-9" };
+
         [Fact]
         public void OdczytOfPmFilesListsTheDaysWithTheirGoodsPaymentsAndPrintouts()
         {
@@ -112,9 +118,7 @@ namespace Tests
             {
                 Assert.Contains(o.Okna, t => t.Contains("Odczytano 2 poz."));
                 var dni = o.Pole<DataGridView>("listaDob").Rows.Cast<DataGridViewRow>().ToList();
-                // Day number, end date, report total and the day's range of documents.
-                Assert.Equal(new[] { "1 11.03.2024 184,59 1-6", "2 12.03.2024 75,07 7-9" },
-                    dni.Select(r => $"{r.Cells[0].Value} {r.Cells[1].Value} {r.Cells[5].Value} {r.Cells[10].Value}-{r.Cells[11].Value}"));
+                Assert.Equal(DobyPm, Doby(o));
                 Assert.Contains("Ostatni paragon:\t3/0001 (11.03.2024, g. 11:40:00)", (string)dni[0].Cells[4].Value);
                 Assert.Contains("NIP\t1234563218", (string)dni[0].Cells[4].Value);
                 // The cancelled receipt of Ser żółty is left out of day 1.
@@ -502,6 +506,80 @@ namespace Tests
                     "7 Paragon 12.03.2024 08:30:00;8 Paragon 12.03.2024 10:10:00" }, wydruki);
                 Assert.Contains("Kawa ziarnista         2 x 32,99   65,98 A\n", tekst);
             }
+        }
+
+        /// <summary>
+        /// Does kroki in the window while the removable drives (the setting KARTY_SD) are one
+        /// card holding the protected memory, which the drive list names \\.\PHYSICALDRIVE0.
+        /// </summary>
+        static void ZKarta(Action<Okno> kroki)
+        {
+            string karta = Path.Combine(ProgramRun.NewFolder(), "KARTA1");
+            Directory.CreateDirectory(karta);
+            File.Copy(Pm, Path.Combine(karta, Path.GetFileName(Pm)));
+            Environment.SetEnvironmentVariable("KARTY_SD", Path.GetDirectoryName(karta));
+            try
+            {
+                using (Okno o = new Okno()) kroki(o);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("KARTY_SD", null);
+            }
+        }
+
+        static bool Dysk(Form f) => f is listaDyskowForm && Wybierz(f, "bWybierz");
+
+        [Fact]
+        public void OdczytOfTheCardOfAnOnlineRegisterGivesItsTotals()
+        {
+            ZKarta(o =>
+            {
+                Odpowiadaj(o, Dysk);
+                o.Kliknij("wybierzDyskZKartaOnline");
+                o.Czekaj(() => o.Pole<Button>("pOdczyt").Enabled);
+                Assert.Equal(@"\\.\PHYSICALDRIVE0", o.Pole<TextBox>("tSciezka").Text);
+                o.Pole<CheckBox>("cAnulowane").Checked = false;
+                o.Kliknij("pOdczyt");
+                o.Czekaj(() => o.Okna.Any(t => t.Contains("Odczytano") || t.Contains("ąd")));
+                Assert.Contains(o.Okna, t => t.Contains("Odczytano 2 poz."));
+                Assert.Equal(DobyPm, Doby(o));
+            });
+        }
+
+        [Fact]
+        public void TheMemoryViewerFromTheCardListsItsDocuments()
+        {
+            ZKarta(o =>
+            {
+                List<int> jpk = null;
+                Podglad(o, "odczytPlikuPChrToolStripMenuItem", null, f => f is onlinePMViewChooser && Wybierz(f, "bZKarty") || Dysk(f),
+                    v => jpk = Obiekty(v).Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells["JPK"].Value).Distinct().ToList());
+                Assert.Equal(Enumerable.Range(1, 10), jpk);
+            });
+        }
+
+        [Fact]
+        public void TheDumpOfTheCardWritesAPmFileThatOdczytReads()
+        {
+            string folder = ProgramRun.NewFolder();
+            ZKarta(o =>
+            {
+                // Mono's folder dialog: the folder is chosen and OK pressed.
+                Odpowiadaj(o, f =>
+                {
+                    if (Dysk(f)) return true;
+                    if (f.GetType().Name != "DialogForm" || !(Pole<object>(f, "owner") is FolderBrowserDialog d)) return false;
+                    d.SelectedPath = folder;
+                    Pole<Button>(d, "okButton").PerformClick();
+                    return true;
+                });
+                o.Kliknij("menuZrzutPlikiPChrZKarty");
+                o.Czekaj(() => o.Okna.Any(t => t.Contains(Lang.Dane_zostaly_zapisane) || t.Contains("ąd")));
+            });
+            Assert.Matches(@"PM_ABC12345678_\d{8}_\d{6}\.bin$", Directory.GetFiles(folder).Single());
+            using (Okno o = Odczyt(folder))
+                Assert.Equal(DobyPm, Doby(o));
         }
 
         [Fact]

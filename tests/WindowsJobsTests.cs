@@ -16,7 +16,7 @@ namespace Tests
     /// kept by stubs/TaskScheduler), help, the update check against the FTP server .ci/run starts
     /// (vsftpd on 127.0.0.1:2121 serving tests/data/update/AnalizaSprzedazy.zip as stara.zip, dated
     /// 10.01.2024, and nowa.zip, dated 02.06.2025; the program's version is of 16.02.2024) and the
-    /// SD card of an online register.
+    /// list of drives to choose an online register's SD card from (WMI, stubs/Management).
     /// </summary>
     public class WindowsJobsTests
     {
@@ -320,12 +320,33 @@ namespace Tests
         }
 
         [Fact]
-        public void TheDiskListOfTheSDCardJobsComesFromWMIWhichMonoLacks()
+        public void TheDiskListShowsTheRemovableDrivesAndLetsOneBeChosenOnlyWhenThereIsOne()
         {
-            // Form1's "card of an online register" jobs choose the card here; its list is built
-            // from WMI's Win32_DiskDrive, which Mono's System.Management does not implement.
-            using (listaDyskowForm ld = new listaDyskowForm())
-                Assert.Throws<NotImplementedException>(() => ld.Show());
+            // Form1's "card of an online register" jobs choose the card here, from WMI's removable
+            // drives: the entries of the stand-in's folder KARTY_SD. The card jobs themselves are
+            // in PamiecOnlineTests.
+            string karty = ProgramRun.NewFolder(), karta = Path.Combine(karty, "KARTA1");
+            Directory.CreateDirectory(karta);
+            Environment.SetEnvironmentVariable("KARTY_SD", karty);
+            try
+            {
+                using (listaDyskowForm ld = new listaDyskowForm())
+                {
+                    ld.Show();
+                    Application.DoEvents();
+                    DataGridView dyski = Pole<DataGridView>(ld, "dgvDyski");
+                    Assert.Equal(karta + " " + @"\\.\PHYSICALDRIVE0 KARTA1", string.Join(" ", new[] { "Litera", "NazwaDysku", "Model" }.Select(k => dyski.Rows[0].Cells[k].Value)));
+                    Assert.True(Pole<Button>(ld, "bWybierz").Enabled);
+                    Directory.Delete(karta);
+                    Kliknij(ld, "bOdswiez");
+                    Assert.Equal(0, dyski.RowCount);
+                    Assert.False(Pole<Button>(ld, "bWybierz").Enabled);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("KARTY_SD", null);
+            }
         }
     }
 }

@@ -28,6 +28,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace MemService
 {
@@ -69,7 +70,7 @@ namespace MemService
             switch (command)
             {
                 case "OpenPMFile": OpenPM(ToLocalPath(argument), false); break;
-                case "OpenSDCard": OpenPM(ToLocalPath(argument), true); break;
+                case "OpenSDCard": OpenPM(ToLocalPath(CardPath(argument)), true); break;
                 case "OpenFMFile": OpenFM(ToLocalPath(argument)); break;
                 case "ClosePMFile":
                 case "CloseSDCard":
@@ -141,6 +142,20 @@ namespace MemService
             return Path.DirectorySeparatorChar == '/' ? path.Replace('\\', '/') : path;
         }
 
+        /// <summary>
+        /// A drive \\.\PHYSICALDRIVEn is the n-th entry, by name, of the folder KARTY_SD: the
+        /// removable drives the System.Management stand-in lists. Other paths stay as they are.
+        /// </summary>
+        static string CardPath(string path)
+        {
+            Match drive = Regex.Match(path, @"^\\\\\.\\PHYSICALDRIVE(\d+)$", RegexOptions.IgnoreCase);
+            string folder = Environment.GetEnvironmentVariable("KARTY_SD");
+            if (!drive.Success || string.IsNullOrEmpty(folder) || !Directory.Exists(folder)) return path;
+            string[] cards = Directory.GetFileSystemEntries(folder).OrderBy(c => Path.GetFileName(c), StringComparer.Ordinal).ToArray();
+            int n = int.Parse(drive.Groups[1].Value);
+            return n < cards.Length ? cards[n] : path;
+        }
+
         // The text of an error reply must hold no comma, or the caller reads another field.
         static void Reply(string reply)
         {
@@ -159,7 +174,8 @@ namespace MemService
 
         /// <summary>
         /// OpenPMFile reads the file given. OpenSDCard takes a card's folder, where it reads the
-        /// PM_*.bin whose name sorts last, or a card image, which is read as a PM file.
+        /// PM_*.bin whose name sorts last, or a card image, which is read as a PM file; a drive
+        /// \\.\PHYSICALDRIVEn stands for one of them (CardPath).
         /// </summary>
         static void OpenPM(string path, bool card)
         {
