@@ -25,11 +25,14 @@ namespace System.Management
 
         public ManagementObjectCollection Get()
         {
-            string[] karty = Karty();
+            bool dyski = Regex.IsMatch(query, @"^SELECT \* FROM Win32_DiskDrive$", RegexOptions.IgnoreCase);
             Match dysk = Regex.Match(query, @"PHYSICALDRIVE(\d+).*Win32_DiskDriveToDiskPartition", RegexOptions.IgnoreCase);
             Match partycja = Regex.Match(query, @"Disk #(\d+).*Win32_LogicalDiskToPartition", RegexOptions.IgnoreCase);
+            if (!dyski && !dysk.Success && !partycja.Success)
+                throw new NotImplementedException();
+            string[] karty = Karty();
             var wynik = new List<ManagementObject>();
-            if (Regex.IsMatch(query, @"^SELECT \* FROM Win32_DiskDrive$", RegexOptions.IgnoreCase))
+            if (dyski)
             {
                 for (int i = 0; i < karty.Length; i++)
                 {
@@ -44,14 +47,12 @@ namespace System.Management
                 if (int.Parse(dysk.Groups[1].Value) < karty.Length)
                     wynik.Add(new ManagementObject("Win32_DiskPartition.DeviceID=\"Disk #" + dysk.Groups[1].Value + ", Partition #0\""));
             }
-            else if (partycja.Success)
+            else
             {
                 int i = int.Parse(partycja.Groups[1].Value);
                 if (i < karty.Length)
                     wynik.Add(new ManagementObject("Win32_LogicalDisk.DeviceID=\"" + karty[i] + "\"", "Name", karty[i]));
             }
-            else
-                throw new NotImplementedException();
             return new ManagementObjectCollection(wynik);
         }
 
