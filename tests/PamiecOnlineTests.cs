@@ -553,9 +553,16 @@ namespace Tests
             ZKarta(o =>
             {
                 List<int> jpk = null;
-                Podglad(o, "odczytPlikuPChrToolStripMenuItem", null, f => f is onlinePMViewChooser && Wybierz(f, "bZKarty") || Dysk(f),
-                    v => jpk = Obiekty(v).Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells["JPK"].Value).Distinct().ToList());
-                Assert.Equal(Enumerable.Range(1, 10), jpk);
+                Podglad(o, "odczytPlikuPChrToolStripMenuItem", null, f =>
+                {
+                    if (f is onlinePMViewChooser) { Pole<CheckBox>(f, "cFiltrDanych").Checked = true; return Wybierz(f, "bZKarty"); }
+                    if (!(f is memoryViewerFilter)) return Dysk(f);
+                    Pole<RadioButton>(f, "rWgNumerow").Checked = true;
+                    Pole<NumericUpDown>(f, "nDo").Value = 9;
+                    Pole<NumericUpDown>(f, "nOd").Value = 7;
+                    return Wybierz(f, "bOK");
+                }, v => jpk = Obiekty(v).Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells["JPK"].Value).Distinct().ToList());
+                Assert.Equal(new[] { 7, 8, 9 }, jpk);
             });
         }
 

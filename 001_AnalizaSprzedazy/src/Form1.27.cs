@@ -639,7 +639,7 @@ namespace AnalizaSprzedazy
                         if (mvf.ShowDialog() == DialogResult.Cancel)
                             return;
                         daneFiltra = mvf.daneFiltra;
-                        if (daneFiltra.wyborRodzajuFiltra == 0)
+                        if (daneFiltra.wWyborZakresuFiltra == 0)
                             daneFiltra = null;
                     }
                     memoryViewer mV = new memoryViewer(ld.nazwa, false, daneFiltra, false);
