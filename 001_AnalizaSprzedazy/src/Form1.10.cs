@@ -463,8 +463,8 @@ namespace AnalizaSprzedazy
 
                     dane.Clear();
 
-                    // A day with no sales data is skipped entirely. It adds no cells to any row
-                    // and gives no progress update.
+                    // A day with no sales data gets blank cells in every row and gives no
+                    // progress update.
                     if (doba.sprzedaz != null)
                     {
                         // new Hashtable copies the entries, so the dane.Clear() on the next pass
@@ -500,6 +500,11 @@ namespace AnalizaSprzedazy
                             }
                         }
                         ustawSplash("", i, 0);
+                    }
+                    else
+                    {
+                        for (int j = 0; j < wChara.Length; j++)
+                            wChara[j] += "|".PadLeft(8) + "|".PadLeft(kolumna_kJPK) + "|".PadLeft(kolumna_kJPK);
                     }
                 }
                 for (int i = 0; i < wChara.Length; i++)
@@ -647,6 +652,11 @@ namespace AnalizaSprzedazy
                             }
                         }
                         ustawSplash("", i, 0);
+                    }
+                    else
+                    {
+                        for (int j = 0; j < wChara.Length; j++)
+                            wChara[j] += "|".PadLeft(16) + "|".PadLeft(16) + "|".PadLeft(16) + "|".PadLeft(16);
                     }
                 }
                 for (int i = 0; i < wChara.Length; i++)
