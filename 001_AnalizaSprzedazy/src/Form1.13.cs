@@ -331,6 +331,10 @@ namespace AnalizaSprzedazy
 
                         ustawSplash("", i, 0);
                     }
+                    else
+                    {
+                        for (int j = 0; j < wiersze.Length; j++) wiersze[j] += "<td></td><td></td><td></td>";
+                    }
                 }
 
                 for (int i = 0; i < wiersze.Length; i++)
@@ -496,6 +500,10 @@ namespace AnalizaSprzedazy
                         }
 
                         ustawSplash("", i, 0);
+                    }
+                    else
+                    {
+                        for (int j = 0; j < wiersze1.Length; j++) wiersze1[j] += "<td></td><td></td><td></td><td></td>";
                     }
                 }
 
