@@ -120,9 +120,9 @@ namespace AnalizaSprzedazy
                             string pozycja = memoryViewer.pozycjaBuforaParagonowego(obj,numerMetody);
                             if (pozycja != null)
                             {
-                                // Fields arrive tab-separated and are written with semicolons. No
-                                // "\n" is added here, unlike in the other two exports.
-                                pt.Add(pozycja.Replace('\t', ';'));
+                                // Fields arrive tab-separated and are written with semicolons.
+                                // "\n" puts each entry on its own line, as in the other two exports.
+                                pt.Add(pozycja.Replace('\t', ';')+"\n");
                             }
 
                             ustawSplash("", numer - pJPK);
