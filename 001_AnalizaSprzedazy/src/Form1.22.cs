@@ -655,6 +655,8 @@ namespace AnalizaSprzedazy {
             }
             // pobierz wskaźnik do wrszka
             DataGridViewRow rzadek = sprzedazLaczna.CurrentRow;
+            if (rzadek == null)
+                return;
             // pobierz nazwę artkułu (klucz w hasla listaDob)
             String klucz = rzadek.Cells[0].Value.ToString();
             // buduj listę dob dla wybranego artykułu
@@ -888,8 +890,10 @@ namespace AnalizaSprzedazy {
                 }
             }
             // wykonaj automatyczną preanalizę
-            if (!preanaliza(fileWatcher.Path))
+            if (!preanaliza(fileWatcher.Path)) {
+                wZmianie = false;
                 return;
+            }
             // poinformuj, że zmiana w danych nie została spowodowana skasowaniem pliku z danymi
             poKasowaniu = false;
             // zapytaj o przeprowadzenie odczytu danych
