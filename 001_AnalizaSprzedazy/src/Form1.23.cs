@@ -157,7 +157,7 @@ namespace AnalizaSprzedazy {
 					ustawSplash(Lang.Czekaj_trwa_zapis, 1, listaDob.RowCount);
 					r++;
 					bool color1 = true;
-					for (int i = 0; i < listaDob.RowCount; i++) {
+					for (int i = 0; i < listaDob.RowCount && bledy == ""; i++) {
 						DaneDoby dd = (DaneDoby)listaDob.Rows[i].Cells[7].Value;
 						List<Paragon> listaPar = dd.listaParagonow;
 						if (listaPar.Count > 0) {
@@ -222,7 +222,7 @@ namespace AnalizaSprzedazy {
 						Application.DoEvents();
 					}
 					for (int j = 1; j <= kolumna_kJPK; j++) oSheet.Column(j).AutoFit();
-					excelfile.Save();
+					if (bledy == "") excelfile.Save();
 				}
 			} catch (Exception ex) {
 				fileFunctions.loguj(ex.ToString());
@@ -262,7 +262,7 @@ namespace AnalizaSprzedazy {
 					// receipts carrying a tax number gets no sheet, so a sheet's number need not
 					// match its day's position.
 					int sheet = 1;
-					for (int i = 0; i < listaDob.RowCount; i++) {
+					for (int i = 0; i < listaDob.RowCount && bledy == ""; i++) {
 						// r stays at 1, so every sheet has its header in row 1 and its data from
 						// row 2.
 						int r2 = r + 1;
@@ -344,7 +344,7 @@ namespace AnalizaSprzedazy {
 						// oSheet is null for days that produced no sheet.
 						if (oSheet != null) for (int j = 1; j <= kolumna_kJPK; j++) oSheet.Column(j).AutoFit();
 					}
-					excelfile.Save();
+					if (bledy == "") excelfile.Save();
 				}
 			} catch (Exception ex) {
 				fileFunctions.loguj(ex.ToString());
