@@ -101,14 +101,18 @@ namespace AnalizaSprzedazy
                 wyszukiwanieAND = dpf.wyszukiwanieAND;
             }
             // Keeps the watcher from reacting to day files while they are read. The finally block
-            // below turns it back on.
+            // below turns it back on; a cancelled dialog leaves it as it was.
+            bool watcherWlaczony = fileWatcher.EnableRaisingEvents;
             fileWatcher.EnableRaisingEvents = false;
             string saveToPDF = "";
             if (wydrukDoPDFa)
             {
                 saveToPDF=zapiszPlik(saveFileType.pdf);
                 if (String.IsNullOrWhiteSpace(saveToPDF))
+                {
+                    fileWatcher.EnableRaisingEvents = watcherWlaczony;
                     return;
+                }
             }
             else
             {
@@ -123,6 +127,7 @@ namespace AnalizaSprzedazy
                 }
                 else
                 {
+                    fileWatcher.EnableRaisingEvents = watcherWlaczony;
                     return;
                 }
             }
