@@ -154,7 +154,7 @@ namespace AnalizaSprzedazy
 				{
 					nazwyTowarow=null;
 				}
-
+				else
 	      			foreach(DataGridViewRow d in daneTowarow.Rows)
 	            	{
 	            		if(d.Visible){nazwyTowarow.Add(d.Cells[0].Value.ToString());}
@@ -360,7 +360,7 @@ namespace AnalizaSprzedazy
             
             string dzienDoby=listaDob.CurrentRow.Cells[1].Value.ToString();
             List<zmianaCeny> lfiltr=new List<zmianaCeny>();
-            foreach(zmianaCeny zmiana in l)
+            foreach(zmianaCeny zmiana in (l ?? new List<zmianaCeny>()))
             {
 	            // This is a substring match, so any change whose date text contains the day's text
 	            // counts as that day.
