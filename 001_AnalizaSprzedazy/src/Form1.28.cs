@@ -609,6 +609,7 @@ namespace AnalizaSprzedazy
 					}
 					catch (Exception ex)
 					{
+						doby.Clear();
 						this.blad(ex.Message);
 					}
 					finally
