@@ -84,6 +84,7 @@ namespace AnalizaSprzedazy
 				string numerSeryjnyUC = "";
 				string numerSeryjnyUK = "";
 				string numerSeryjny = "";
+				bool bladAnalizy = false;
 
 				try {
 					t1.Start();
@@ -317,8 +318,9 @@ namespace AnalizaSprzedazy
 					}
 					#region wydruk
 				} catch (Exception ex) {
-					// The finally block still runs after this return, so the report is built and
-					// shown with whatever was collected before the error.
+					// The finally block still runs after this return; it closes the file and the
+					// splash but shows no report.
+					bladAnalizy = true;
 					blad(ex.Message);
 					return;
 				} finally {
@@ -448,9 +450,11 @@ namespace AnalizaSprzedazy
 						zamknijSpl();
 					}
 					// The whole report is passed as a single page.
-					wydruki w = new wydruki(true, new string[] { s }, "", false, false, true);
-					w.ustawTytul(Lang.raport_z_pamieci_fiskalnej_raport);
-					w.ShowDialog(this);
+					if (!bladAnalizy) {
+						wydruki w = new wydruki(true, new string[] { s }, "", false, false, true);
+						w.ustawTytul(Lang.raport_z_pamieci_fiskalnej_raport);
+						w.ShowDialog(this);
+					}
 					#endregion wydruk
 				}
 			}
