@@ -221,7 +221,7 @@ namespace Tests
             {
                 ExcelWorksheet ws = p.Workbook.Worksheets[1];
                 Assert.Contains("Chleb żytni|A|1|4.5|A|2|8.1|||||3||12.6", Wiersze(ws));
-                Assert.Contains("|||||||||||Łączna suma||65.6", Wiersze(ws));
+                Assert.Contains("|Łączna suma: 25,50|||Łączna suma: 40,10|||||||Łączna suma||65.6", Wiersze(ws));
             }
             using (ExcelPackage p = new ExcelPackage(new FileInfo(Plik(folder, "rLaczna.xlsx"))))
             {

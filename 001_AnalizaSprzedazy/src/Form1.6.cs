@@ -635,10 +635,10 @@ namespace AnalizaSprzedazy
                             // Placeholders with no digit still leave their spaces, so Trim removes
                             // the leading ones. For example, 1234.5 becomes "1 234.50", with the
                             // current culture's decimal mark.
-                            worksheet.Cells[sss.Length, 3 * i + 2].Value = Lang.Naleznosc + ": " + string.Format("{0:# ### ### ##0.00}", naleznosc).Trim();
-                            worksheet.Cells[sss.Length, 3 * i + 2].StyleName = "c4";
-                            worksheet.Cells[sss.Length + 1, 3 * i + 2].Value = Lang._Laczna_suma + ": " + string.Format("{0:# ### ### ##0.00}", sWartosci).Trim();
-                            worksheet.Cells[sss.Length + 1, 3 * i + 2].StyleName = "c4";
+                            worksheet.Cells[sss.Length + 2, 3 * i + 2].Value = Lang.Naleznosc + ": " + string.Format("{0:# ### ### ##0.00}", naleznosc).Trim();
+                            worksheet.Cells[sss.Length + 2, 3 * i + 2].StyleName = "c4";
+                            worksheet.Cells[sss.Length + 3, 3 * i + 2].Value = Lang._Laczna_suma + ": " + string.Format("{0:# ### ### ##0.00}", sWartosci).Trim();
+                            worksheet.Cells[sss.Length + 3, 3 * i + 2].StyleName = "c4";
                             sumaNaleznosci += naleznosc;
                             sumaWartosci += sWartosci;
                             skok = 20;
