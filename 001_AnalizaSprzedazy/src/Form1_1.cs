@@ -212,6 +212,8 @@ namespace AnalizaSprzedazy
                         LiniaParagonowa liniaPar = dokument.listaZwrotow[j];
 
                         PdfPCell[] wiersz = new PdfPCell[kolumna_pJPK];
+                        if (daneZKasyWirtualnej)
+                            wiersz = new PdfPCell[kolumna_kJPK];
                         wiersz[0] = new PdfPCell(new Phrase(liniaPar.nazwa, tableFont));
                         wiersz[1] = new PdfPCell(new Phrase(liniaPar.ilosc.ToString(), tableFont));
                         wiersz[2] = new PdfPCell(new Phrase(liniaPar.cena.ToString(), tableFont));
@@ -222,6 +224,8 @@ namespace AnalizaSprzedazy
                         wiersz[7] = new PdfPCell(new Phrase(dokument.data, tableFont));
                         wiersz[8] = new PdfPCell(new Phrase(dokument.czas, tableFont));
                         wiersz[9] = new PdfPCell(new Phrase(dokument.kasjer, tableFont));
+                        if (daneZKasyWirtualnej)
+                            wiersz[kolumna_pJPK] = new PdfPCell(new Phrase(dokument.numerRejestracyjny, tableFont));
                         //kolorwanie komorek
                         foreach (PdfPCell k in wiersz)
                         {
@@ -429,6 +433,8 @@ namespace AnalizaSprzedazy
                             LiniaParagonowa liniaPar = dokument.listaZwrotow[j];
 
                             PdfPCell[] wiersz = new PdfPCell[kolumna_pJPK];
+                            if (daneZKasyWirtualnej)
+                                wiersz = new PdfPCell[kolumna_kJPK];
                             wiersz[0] = new PdfPCell(new Phrase(liniaPar.nazwa, tableFont));
                             wiersz[1] = new PdfPCell(new Phrase(liniaPar.ilosc.ToString(), tableFont));
                             wiersz[2] = new PdfPCell(new Phrase(liniaPar.cena.ToString(), tableFont));
@@ -439,6 +445,8 @@ namespace AnalizaSprzedazy
                             wiersz[7] = new PdfPCell(new Phrase(dokument.data, tableFont));
                             wiersz[8] = new PdfPCell(new Phrase(dokument.czas, tableFont));
                             wiersz[9] = new PdfPCell(new Phrase(dokument.kasjer, tableFont));
+                            if (daneZKasyWirtualnej)
+                                wiersz[kolumna_pJPK] = new PdfPCell(new Phrase(dokument.numerRejestracyjny, tableFont));
                             //kolorwanie komorek
                             foreach (PdfPCell k in wiersz)
                             {
