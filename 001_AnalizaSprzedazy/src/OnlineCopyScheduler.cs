@@ -440,9 +440,9 @@ namespace AnalizaSprzedazy
 			// wpiszDaneHarmonogramu. Only the letter reaches the task arguments.
 			dz.parzystosc = "N";
 			if (cParzystosc.SelectedIndex == 1) {
-				dz.parzystosc = "E";
-			} else if (cParzystosc.SelectedIndex == 2) {
 				dz.parzystosc = "O";
+			} else if (cParzystosc.SelectedIndex == 2) {
+				dz.parzystosc = "E";
 			}
 			dz.ipPolaczeniaLAN = tIPWifi.Text;
 			dz.portPolaczeniaLAN = nPortwifi.Value.ToString();
@@ -480,9 +480,9 @@ namespace AnalizaSprzedazy
 			cPorty.Text = dz.nazwaPortuCOM;
 			cPredkosc.Text = dz.predkoscPolaczeniaCOM;
 			cParzystosc.SelectedIndex = 0;
-			if (dz.parzystosc.Equals("E")) {
+			if (dz.parzystosc.Equals("O")) {
 				cParzystosc.SelectedIndex = 1;
-			} else if (dz.parzystosc.Equals("O")) {
+			} else if (dz.parzystosc.Equals("E")) {
 				cParzystosc.SelectedIndex = 2;
 			}
 			tIPWifi.Text = dz.ipPolaczeniaLAN;
