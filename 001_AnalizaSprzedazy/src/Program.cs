@@ -470,15 +470,15 @@ namespace AnalizaSprzedazy
                                             // to fit taxi.
                                             int taryfaNr = int.Parse(Regex.Replace(p.Name, "[^0-9]", ""));
 
-                                            if (p.Name.Equals(String.Format("[RcptRideData[.Tariffs {0}.ChargePerKm.number", taryfaNr)))
+                                            if (p.Name.Equals(String.Format("[RcptRideData].Tariffs {0}.ChargePerKm.number", taryfaNr)))
                                             {
                                                 taxi[taryfaNr].number = memoryViewer.pobierzWartosc(p); ;
                                             }
-                                            else if (p.Name.Equals(String.Format("[RcptRideData[.Tariffs {0}.ChargePerKm.precision", taryfaNr)))
+                                            else if (p.Name.Equals(String.Format("[RcptRideData].Tariffs {0}.ChargePerKm.precision", taryfaNr)))
                                             {
                                                 taxi[taryfaNr].precision = memoryViewer.pobierzWartosc(p); ;
                                             }
-                                            else if (p.Name.Equals(String.Format("[RcptRideData[.Tariffs {0}.ChargePerKm.comma", taryfaNr)))
+                                            else if (p.Name.Equals(String.Format("[RcptRideData].Tariffs {0}.ChargePerKm.comma", taryfaNr)))
                                             {
                                                 taxi[taryfaNr].comma = memoryViewer.pobierzWartosc(p); ;
                                             }
