@@ -785,13 +785,15 @@ namespace AnalizaSprzedazy
                                     }
                                     else
                                     {
-                                        if (plik.CanWrite && !przerwano)
+                                        if (!plik.CanWrite || przerwano)
                                         {
-                                            plik.Write(odczyt, 0, odczyt.Length);
-                                            zapisDlPFTablica += odczyt.Length;
-                                            poczatekOdczytu += odczyt.Length;
-                                            ilosc_bajtow_pobranych_ogolem += odczyt.Length;
+                                            zakoncz = true;
+                                            return;
                                         }
+                                        plik.Write(odczyt, 0, odczyt.Length);
+                                        zapisDlPFTablica += odczyt.Length;
+                                        poczatekOdczytu += odczyt.Length;
+                                        ilosc_bajtow_pobranych_ogolem += odczyt.Length;
                                     }
                                 }
                             }).Start();
@@ -1137,6 +1139,8 @@ namespace AnalizaSprzedazy
                     fs.Write(bufor, 0, bufor.Length);
                 fs.SetLength(67108864);
             }
+
+            podpiszPlik(nazwaPlikuPamieci);
         }
 
         private long znajdzIZamienNajwiekszyPlik(string poczatekNazwyPliku, string nazwaZapisywanegoPliku, out string nazwaNajwiekszegoPliku)
