@@ -530,6 +530,8 @@ namespace AnalizaSprzedazy
                     if (receiveSTX())
                     {
                         string[] pola = split(dane);
+                        verOK = false;
+                        wyjscieRaportu = Lang.Bledna_odpowiedz;
                         foreach (string p in pola)
                         {
                             // Only the first field starting with "F" decides. A field that is just
@@ -784,7 +786,7 @@ namespace AnalizaSprzedazy
             {
                 zamknijPort();
             }
-            return true;
+            return false;
         }
 
         /// <summary>
@@ -2710,6 +2712,8 @@ namespace AnalizaSprzedazy
                         int i = s.IndexOf('?');
                         if (i > 0)
                             s = s.Substring(0, i) + s[i - 1] + s.Substring(i + 1);
+                        else
+                            break;
                     }
                     // An odd length gets one '=' before decoding. Invalid Base64 ends in the
                     // catch, which returns false.
