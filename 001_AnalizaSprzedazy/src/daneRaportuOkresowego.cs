@@ -288,6 +288,7 @@ namespace AnalizaSprzedazy
                         pojedynczeStawki[i] = pojedynczeStawki[i].Trim();
                     dgvDaneRaportow.Rows.Add();
                     DataGridViewRow dgvr = dgvDaneRaportow.Rows[dgvDaneRaportow.RowCount - 1];
+                    dgvr.Tag = objects.IndexOf(dd);
                     //SPRZEDAŻ
                     dgvr.Cells["SumaPlatnosci"].Value = wartoscLiczby((dd.sumaPlatnosci / 100.0));
                     // sumaPlatnosci is already in hundredths. Dividing by 100.0 forces floating
@@ -408,9 +409,12 @@ namespace AnalizaSprzedazy
                 }
             }
             // Taken from the first and last grid rows, so they follow the input list order, not
-            // the report numbers. If no entry yields a row, the grid is empty and Rows[0] throws.
-            pierwszyNumer = dgvDaneRaportow.Rows[0].Cells["NumerRD"].Value.ToString();
-            ostatniNumer = dgvDaneRaportow.Rows[dgvDaneRaportow.RowCount - 1].Cells["NumerRD"].Value.ToString();
+            // the report numbers. If no entry yields a row, both numbers stay empty.
+            if (dgvDaneRaportow.RowCount > 0)
+            {
+                pierwszyNumer = dgvDaneRaportow.Rows[0].Cells["NumerRD"].Value.ToString();
+                ostatniNumer = dgvDaneRaportow.Rows[dgvDaneRaportow.RowCount - 1].Cells["NumerRD"].Value.ToString();
+            }
         }
 
         String wartoscLiczby(double x)
@@ -462,12 +466,11 @@ namespace AnalizaSprzedazy
         private void dgvDaneRaportow_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             // Column 0 is the Oko image column.
-            if (e.ColumnIndex == 0)
+            if (e.ColumnIndex == 0 && e.RowIndex >= 0)
             {
-                // e.RowIndex indexes daneRaportow. That only matches while every entry has
-                // produced a row: an entry without a PMDailyFiscalReport object adds no row and
-                // shifts every later row.
-                pokazRaport(e.RowIndex);
+                // Each row's Tag holds the index in daneRaportow of the entry it was built from,
+                // because entries without a PMDailyFiscalReport object add no row.
+                pokazRaport((int)dgvDaneRaportow.Rows[e.RowIndex].Tag);
             }
         }
 
