@@ -135,6 +135,7 @@ namespace AnalizaSprzedazy
             wyszukiwanieAND = rAND.Checked;
 
             string napis = tTekstyDoZnalezienia.Text;
+            listaTekstowDoZnalezienia.Clear();
 
             // Blank lines and a trailing newline produce empty entries, which are skipped below.
             string[] napisK = napis.Split('\n');
@@ -154,7 +155,8 @@ namespace AnalizaSprzedazy
 
                     // Texts are stored lowercase, so anything compared against them must be
                     // lowercased as well.
-                    listaTekstowDoZnalezienia.Add(s2.ToLower());
+                    if (s2.Length > 0)
+                        listaTekstowDoZnalezienia.Add(s2.ToLower());
                 }
             }
 
