@@ -283,6 +283,7 @@ namespace AnalizaSprzedazy {
             if (!toSaDaneZKartyOnline && !System.IO.File.Exists(plik)) {
                 blad(String.Format(Lang.Plik__nie_istnieje, plik));
                 this.Close();
+                return;
             }
 
             if (!toJestKasaOnline) {
@@ -962,7 +963,7 @@ namespace AnalizaSprzedazy {
                                 }
                                 // In memory mode, the text comes from the memory list rather than
                                 // from the file.
-                                zawartosc += listaWydrukowOnline[row.Index].tekstWydruku;
+                                zawartosc += listaWydrukowOnline[int.Parse(row.Cells[KOLUMNA_POCZATEK_WYDRUKU].Value.ToString())].tekstWydruku;
                                 coSztukijuz = true;
                             }
                         }
