@@ -318,7 +318,11 @@ class dobaSprzedazy
             if (zmianaStawek)
             {
                 for (int i = 0; i < stawki.Length; i++)
-                    wynik += dobaSprzedazy.liniaStawki((char)(65 + i), Int32.Parse(stawki[i]));
+                {
+                    int stawka;
+                    if (Int32.TryParse(stawki[i], out stawka))
+                        wynik += dobaSprzedazy.liniaStawki((char)(65 + i), stawka);
+                }
                 wynik += liniaPodzialu();
             }      
         }
