@@ -30,6 +30,7 @@ namespace AnalizaSprzedazy
         public static string opisBledu = "";
         public static string devNotSupported = ""; //jeżeli urządzenie nie odpowiada - jest to puste, jeżeli kasa tak, a protokół nie to jest zawartość tej zmiennej
         private static byte[] bytesGot;
+        private static bool ponowneLogowanie = false;
         private static byte bajt0 = 0;
         public static String xx = "";
 
@@ -259,17 +260,25 @@ namespace AnalizaSprzedazy
             {
                 // A socket failure reopens the connection and logs in again. autoryzuj itself
                 // sends through this method.
+                if (ponowneLogowanie) throw;
+                byte[] wyslane = (byte[])data.Clone();
                 try
                 {
+                    ponowneLogowanie = true;
                     fileFunctions.loguj(er.ToString());
                     sck.Close();
                     openSocket();
                     autoryzuj();
+                    sck.Send(wyslane);
                 }
                 catch (Exception er2)
                 {
                     fileFunctions.loguj(er2.ToString());
                     throw (er2);
+                }
+                finally
+                {
+                    ponowneLogowanie = false;
                 }
             }
         }
@@ -280,6 +289,7 @@ namespace AnalizaSprzedazy
 
             if (!dekodujDane(true))
             {
+                daneOdebrane.Clear();
                 comm.wyjscieRaportu = Lang.Blad_odebranych_danych;
                 return false;
             }
@@ -299,7 +309,12 @@ namespace AnalizaSprzedazy
                     daneDoWysylki.AddRange(new byte[] { (byte)(byteType & 0xDF), 0, (byte)0, (byte)0, 0x08 });
                     wyslijDane();
                     readData();
-                    dekodujDane(false);
+                    if (!dekodujDane(false))
+                    {
+                        daneOdebrane.Clear();
+                        comm.wyjscieRaportu = Lang.Blad_odebranych_danych;
+                        return false;
+                    }
                     daneOdebrane.RemoveRange(ile, 2);
                     // Cleared so callers treat the joined reply as a success. dekodujDane has just
                     // overwritten the status from the second frame.
