@@ -464,6 +464,7 @@ namespace AnalizaSprzedazy
                     this.ostatniJPK = listaObiektow[listaObiektow.Count - 1].JPK;
                     
                     listaDanychPChr = new BindingList<DanePChr>(listaWszystkichDanychPChr);
+                    listaDanychdoBufora = listaWszystkichDanychPChr.Where(d => !d.isForJPK).ToList();
                     fileFunctions.loguj("## ustawiam dane=" + listaDanychPChr.Count);
                     dgvListaGlowna.DataSource = listaDanychPChr;
                     dgvListaGlowna.Columns["Klasa"].HeaderText = Lang.memViewerKlasa;
@@ -1043,6 +1044,7 @@ namespace AnalizaSprzedazy
             int uzytyCert = -1;
             Byte[] podpis = null;
             bool podpisWersja2 = false;
+            kasaZEparagonem = false;
             foreach (obiektPamieci o in lista)
             {
                 if (!o.danePrawidlowe)
@@ -1950,7 +1952,7 @@ namespace AnalizaSprzedazy
             }
 
 
-            bool faktury = int.Parse(InvoiceNo) != 0 || int.Parse(InvoiceCancelNo) != 0;
+            bool faktury = (InvoiceNo != null && int.Parse(InvoiceNo) != 0) || (InvoiceCancelNo != null && int.Parse(InvoiceCancelNo) != 0);
             bool oplaty = int.Parse(PharmTotSuma) != 0;
 
             String linie = "".PadLeft(szerokoscLinii, '~') + "\n";
