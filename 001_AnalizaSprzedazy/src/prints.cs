@@ -318,6 +318,7 @@ namespace AnalizaSprzedazy
                 // right part always ends at the same column whatever its font.
                 float referenceLen = graphics.MeasureString(sampleLine.Substring(0, 42), f_main).Width;
                 graphics.DrawString(xml.printLine[2].txt, f2, Brushes.Black, xPos + referenceLen - wypustLen, yPos);
+                height += Math.Max(graphics.MeasureString(xml.printLine[0].txt, f0).Height, graphics.MeasureString(xml.printLine[2].txt, f2).Height);
 
             }
             else
@@ -336,9 +337,12 @@ namespace AnalizaSprzedazy
                     {
                         Bitmap dummy = null;
                         // wydrukTekstu also replaces the static fonts and appends this text to
-                        // printOuts; liczbaLinii was fixed in the constructor, so the appended
-                        // lines are not printed.
+                        // printOuts, so both are put back after the call.
+                        Font savedMain = f_main, savedBold = f_bold, savedBoldLow = f_boldLow, savedBold24 = f_bold24;
+                        int savedCount = printOuts.Count;
                         wydrukTekstu(text, rtf, false, ref dummy);
+                        printOuts.RemoveRange(savedCount, printOuts.Count - savedCount);
+                        f_main = savedMain; f_bold = savedBold; f_boldLow = savedBoldLow; f_bold24 = savedBold24;
                         if (dummy != null)
                         {
                             iTextSharp.text.Image pdfBitmap = iTextSharp.text.Image.GetInstance(iTextZgodnosc.png(dummy));
@@ -360,9 +364,9 @@ namespace AnalizaSprzedazy
                         {
                             graphics.DrawString(text, f_boldLow, Brushes.Black, xPos, yPos);
                             // The advance is measured on the same number of sample characters, so
-                            // it depends only on text length; text longer than 45 characters makes
-                            // Substring throw here and in the other non-default cases.
-                            SizeF sizeO = graphics.MeasureString(sampleLine.Substring(0, text.Length), f_boldLow);
+                            // it depends only on text length; text of 45 characters or more is
+                            // measured itself, here and in the other cases.
+                            SizeF sizeO = text.Length < sampleLine.Length ? graphics.MeasureString(sampleLine.Substring(0, text.Length), f_boldLow) : graphics.MeasureString(text, f_boldLow);
                             xPos += sizeO.Width;
                             height += sizeO.Height;
                             break;
@@ -390,7 +394,7 @@ namespace AnalizaSprzedazy
                             else
                                 graphics.DrawString(text, f_bold24, Brushes.Black, xPos, yPos - 5);
 
-                            SizeF sizeN = graphics.MeasureString(sampleLine.Substring(0, text.Length), f_bold24);
+                            SizeF sizeN = text.Length < sampleLine.Length ? graphics.MeasureString(sampleLine.Substring(0, text.Length), f_bold24) : graphics.MeasureString(text, f_bold24);
                             xPos += sizeN.Width;
                             height += sizeN.Height;
                             break;
@@ -399,7 +403,7 @@ namespace AnalizaSprzedazy
                     case (byte)GeneratorStyle.genWideHigh:
                         {
                             graphics.DrawString(text, f_boldLow, Brushes.Black, xPos, yPos);
-                            SizeF sizeNH = graphics.MeasureString(sampleLine.Substring(0, text.Length), f_boldLow);
+                            SizeF sizeNH = text.Length < sampleLine.Length ? graphics.MeasureString(sampleLine.Substring(0, text.Length), f_boldLow) : graphics.MeasureString(text, f_boldLow);
                             xPos += sizeNH.Width;
                             height += sizeNH.Height;
                             break;
@@ -407,8 +411,8 @@ namespace AnalizaSprzedazy
                     default:  //Generator42
                         {
                             graphics.DrawString(text, f_main, Brushes.Black, xPos, yPos);
-                            // Only this case measures the text itself when it reaches 45
-                            // characters or more.
+                            // Like the other cases, this measures the text itself when it
+                            // reaches 45 characters or more.
                             SizeF sizeG = text.Length < sampleLine.Length ? graphics.MeasureString(sampleLine.Substring(0, text.Length), f_main) : graphics.MeasureString(text, f_main);
                             xPos += sizeG.Width;
                             height += sizeG.Height;
