@@ -352,8 +352,8 @@ namespace AnalizaSprzedazy
         private void pytanieXLS_Load(object sender, EventArgs e)
         {
             // Load runs after the constructor, so this sets the online buffer options' Enabled
-            // state from Form1.daneZKasyOnline whatever the constructor set.
-            rBuforPozycjiOnlineWybranyDzien.Enabled = rBuforPozycjiOnlineDzienPoDniu.Enabled = rBuforPozycjiParagonowychLacznie.Enabled = Form1.daneZKasyOnline;
+            // state from Form1.daneZKasyOnline, keeping them disabled for printing.
+            rBuforPozycjiOnlineWybranyDzien.Enabled = rBuforPozycjiOnlineDzienPoDniu.Enabled = rBuforPozycjiParagonowychLacznie.Enabled = Form1.daneZKasyOnline && typEksportu != Form1.saveFileType.drukowanie;
         }
 
         private void rWybrany_CheckedChanged(object sender, EventArgs e)
