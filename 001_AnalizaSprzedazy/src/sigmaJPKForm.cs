@@ -63,7 +63,7 @@ namespace AnalizaSprzedazy
 				wynik += "<Podmiot1>\r\n";
 				wynik += "<IdentyfikatorPodmiotu>\r\n";
 				wynik += "<etd:NIP>" + NIP + "</etd:NIP>\r\n";
-				wynik += "<etd:PelnaNazwa>" + nazwaFirmy + "</etd:PelnaNazwa>\r\n";
+				wynik += "<etd:PelnaNazwa>" + System.Security.SecurityElement.Escape(nazwaFirmy) + "</etd:PelnaNazwa>\r\n";
 				wynik += "<etd:REGON>" + REGON + "</etd:REGON>\r\n";
 				wynik += "</IdentyfikatorPodmiotu>\r\n";
 				wynik += "<AdresPodmiotu>\r\n";
@@ -135,9 +135,9 @@ namespace AnalizaSprzedazy
 				// P_8A is omitted when blank and P_10 when there is no discount. Quantity uses the
 				// default number format, so it has no fixed decimals.
 				return "<FakturaWiersz typ=\"G\">\r\n" +
-					"<P_2B>" + numerFaktury + "</P_2B>\r\n" +
-					"<P_7>" + nazwaTowaru + "</P_7>\r\n" +
-					(String.IsNullOrWhiteSpace(miara) ? "" : "<P_8A>" + miara + "</P_8A>\r\n") +
+					"<P_2B>" + System.Security.SecurityElement.Escape(numerFaktury) + "</P_2B>\r\n" +
+					"<P_7>" + System.Security.SecurityElement.Escape(nazwaTowaru) + "</P_7>\r\n" +
+					(String.IsNullOrWhiteSpace(miara) ? "" : "<P_8A>" + System.Security.SecurityElement.Escape(miara) + "</P_8A>\r\n") +
 					"<P_8B>" + ilosc.ToString().Replace(',', '.') + "</P_8B>\r\n" +
 					"<P_9A>" + cena(cenaNetto) + "</P_9A>\r\n" +
 					"<P_9B>" + cena(cenaBrutto) + "</P_9B>\r\n" +
@@ -608,7 +608,7 @@ namespace AnalizaSprzedazy
 					String wartosc = row.Cells[nazwaKolumny].Value.ToString();
 					if (!String.IsNullOrWhiteSpace(wartosc))
 					{
-						return "<" + znacznik + ">" + wartosc.Replace(',', '.') + "</" + znacznik + ">\r\n";
+						return "<" + znacznik + ">" + System.Security.SecurityElement.Escape(wartosc).Replace(',', '.') + "</" + znacznik + ">\r\n";
 					}
 					else
 					{
@@ -619,7 +619,7 @@ namespace AnalizaSprzedazy
 				String danePolaLogicznego(String nazwaKolumny, String znacznik)
 				{
 					DataGridViewCheckBoxCell dgcb = row.Cells[nazwaKolumny] as DataGridViewCheckBoxCell;
-					bool wart = (dgcb.Value == dgcb.TrueValue);
+					bool wart = dgcb.Value != null && dgcb.Value.ToString().Equals(Boolean.TrueString, StringComparison.OrdinalIgnoreCase);
 					return "<" + znacznik + ">" + (wart ? "true" : "false") + "</" + znacznik + ">\r\n";
 				}
 
@@ -628,12 +628,12 @@ namespace AnalizaSprzedazy
 				String d = row.Cells["P1"].Value.ToString();
 				DateTime dt = DateTime.ParseExact(d, "d.M.yyyy", System.Globalization.CultureInfo.InvariantCulture);
 				t += String.Format("<P_1>{0:0000}-{1:00}-{2:00}</P_1>\r\n", dt.Year, dt.Month, dt.Day);
-				t += "<P_2A>" + row.Cells["P2A"].Value.ToString() + "</P_2A>\r\n";
+				t += "<P_2A>" + System.Security.SecurityElement.Escape(row.Cells["P2A"].Value.ToString()) + "</P_2A>\r\n";
 				t += danePola("P3A", "P_3A");
 				t += danePola("P3B", "P_3B");
 				// Seller name, address and NIP are repeated from the header in every invoice.
 				// lokal is not part of P_3D.
-				t += "<P_3C>" + n.nazwaFirmy + "</P_3C>\r\n";
+				t += "<P_3C>" + System.Security.SecurityElement.Escape(n.nazwaFirmy) + "</P_3C>\r\n";
 				t += "<P_3D>" + n.kodPocztowy + " " + n.miasto + ", " + n.ulica + " " + n.numer + "</P_3D>\r\n";
 				t += "<P_4B>" + n.NIP + "</P_4B>\r\n";
 				d = row.Cells["P6"].Value.ToString();
@@ -714,6 +714,7 @@ namespace AnalizaSprzedazy
 
 			// WartoscWierszyFaktur must be the sum of the net values of the lines written below,
 			// so both come from the same list in one pass.
+			DgvFaktury_SelectionChanged(this, EventArgs.Empty);
 			double pozycjeNetto = 0;
 			foreach (daneLiniiFaktury lf in danePozycjiFaktur)
 			{
@@ -902,11 +903,10 @@ namespace AnalizaSprzedazy
 			foreach (DataGridViewRow rf in dgvFaktury.Rows)
 			{
 				// Column 0 is the image column and is skipped, leaving t[0] null. The array is a
-				// String[], so every stored cell value must be a string or null; any other type
-				// throws ArrayTypeMismatchException.
+				// String[], so every cell value is stored as its text, or null when empty.
 				object[] t = new String[rf.Cells.Count];
 				for (int i = 1; i < t.Length; i++)
-					t[i] = rf.Cells[i].Value;
+					t[i] = rf.Cells[i].Value?.ToString();
 				dz.faktury.Add(t);
 			}
 
