@@ -763,7 +763,7 @@ namespace memconv
             }
             // Invoice rows and the rate list appear only when invoices or cancelled invoices were
             // counted. The fee section appears only when its total is not zero.
-            bool dok = int.Parse(liczba) != 0 || int.Parse(fv_anul) != 0;
+            bool dok = (liczba != null && int.Parse(liczba) != 0) || (fv_anul != null && int.Parse(fv_anul) != 0);
             bool dok2 = int.Parse(liczba_12) != 0;
             string s2 = kr;
             string[] tt = Program.poprawDate(data_czas);
@@ -2021,7 +2021,6 @@ namespace memconv
                                         {
                                             if (precision != "0")
                                             {
-                                                int precisionInt = Int32.Parse(precision);
                                                 ratio = amountChange(ratio);
                                             }
                                             value = name + ";" + amount + ";" + ratio + ";" + amountChange(equivalent);
