@@ -1892,13 +1892,8 @@ namespace memconv
                                             }
                                             else if (pr2.Name.Equals("NationalBaseDataRcptPositionCommon.ArticleName"))
                                             {
-                                                String s = pobierzWartosc(pr2);
-                                                // '&' is replaced first so the '&' in "&gt;" and
-                                                // "&lt;" is not escaped a second time. Only the
-                                                // article name is escaped here.
-                                                s = s.Replace("&", "&amp;").Replace(">", "&gt;").Replace("<", "&lt;");
-
-                                                lp.nazwa = s;
+                                                // obiektZnacznik escapes the name when it is written.
+                                                lp.nazwa = pobierzWartosc(pr2);
                                             }
                                             else if (pr2.Name.Equals("NationalBaseDataRcptPositionCommon.Flags.ReturnMarker"))
                                             {

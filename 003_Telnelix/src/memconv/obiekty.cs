@@ -2,8 +2,8 @@ using System.Collections.Generic;
 
 namespace memconv {
   /// <summary>
-  /// Holds one child element rendered as an XML tag; the name and the value are written as given,
-  /// with no escaping.
+  /// Holds one child element rendered as an XML tag; the name is written as given and the value is
+  /// XML-escaped.
   /// </summary>
   internal class obiektZnacznik {
     public string nazwa = "";
@@ -18,13 +18,12 @@ namespace memconv {
     /// For "Nr" and "12" this returns "&lt;Nr&gt;12&lt;/Nr&gt;" followed by a newline.
     /// </summary>
     public string getValue() {
-      return "<" + nazwa + ">" + wartosc + "</" + nazwa + ">\n";
+      return "<" + nazwa + ">" + System.Security.SecurityElement.Escape(wartosc) + "</" + nazwa + ">\n";
     }
   }
 
   /// <summary>
-  /// Holds one XML attribute; the value is written verbatim inside double quotes, so a quote in the
-  /// value ends the attribute early.
+  /// Holds one XML attribute; the value is XML-escaped and written inside double quotes.
   /// </summary>
   internal class obiektAtrybut {
     public string nazwa = "";
@@ -40,7 +39,7 @@ namespace memconv {
     }
 
     public string getValue() {
-      return nazwa + "=\"" + wartosc + "\"";
+      return nazwa + "=\"" + System.Security.SecurityElement.Escape(wartosc) + "\"";
     }
   }
 
