@@ -367,6 +367,9 @@ namespace ReadOnlineCR
                                         // into the starting directory.
                                         sciezka = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
                                     }
+                                    // A relative path resolves against the starting directory,
+                                    // also for the later lines of the options file.
+                                    sciezka = Path.GetFullPath(Path.Combine(comm.katalogPoczatkowy, sciezka));
                                     if (!Directory.Exists(sciezka))
                                     {
                                         Directory.CreateDirectory(sciezka);
@@ -669,7 +672,7 @@ namespace ReadOnlineCR
                                                                 // the card's time so the next comparison is exact. A
                                                                 // one-hour shift, such as a daylight-saving change,
                                                                 // therefore doesn't force a re-download.
-                                                                if (!czyData && (Math.Abs((int.Parse(p.data.Substring(8, 2)) - int.Parse(data.Substring(8, 2)))) == 1))
+                                                                if (!czyData && p.data.Substring(0, 8) == data.Substring(0, 8) && p.data.Substring(10) == data.Substring(10) && (Math.Abs((int.Parse(p.data.Substring(8, 2)) - int.Parse(data.Substring(8, 2)))) == 1))
                                                                 {
                                                                     czyData = true;
 
