@@ -525,14 +525,20 @@ namespace ReadOnlineCR
                             return false;
                     }
 
-                    // Reading stops at ETX or when nothing more is available after a 15 ms pause.
-                    // A reply whose rest arrives later fails the ETX check below.
-                    while (comm.wifi.Available > 0)
+                    // Reading stops at ETX or when no further byte arrives within the same limit
+                    // as for the first byte. A reply whose rest never arrives fails the ETX check below.
+                    j = 0;
+                    while (comm.wifi.Available > 0 || j <= typK10Rumunska)
                     {
-                        ilosc += portRead(dane, ilosc, comm.wifi.Available);
-                        if (dane[ilosc - 1] == (byte)TelnelixSTXProtocol.ETX)
-                            break;
+                        if (comm.wifi.Available > 0)
+                        {
+                            ilosc += portRead(dane, ilosc, comm.wifi.Available);
+                            if (dane[ilosc - 1] == (byte)TelnelixSTXProtocol.ETX)
+                                break;
+                            j = 0;
+                        }
                         Thread.Sleep(15);
+                        j += 15;
                     }
 
                     if (dane[0] != (byte)TelnelixSTXProtocol.STX)
