@@ -149,7 +149,9 @@ namespace Tests
                     Assert.Equal(new[] { "Kasa 2" }, lista.Items.Cast<string>());
                     lista.SelectedIndex = 0;
                     Assert.True(Pole<RadioButton>(f, "rPolaczenieRS").Checked);
-                    Assert.Equal(1, Pole<ComboBox>(f, "cParzystosc").SelectedIndex);
+                    Assert.Equal("Parzyste (E)", Pole<ComboBox>(f, "cParzystosc").Text);
+                    // The connection test opens the port with the parity of the chosen entry.
+                    Assert.Equal(System.IO.Ports.Parity.Even, new OpcjePolaczenia { parzystosc = Pole<ComboBox>(f, "cParzystosc").SelectedIndex }.getParzystosc());
                     Assert.True(Pole<CheckBox>(f, "cCzytajTylkoPF").Checked);
                     Assert.False(Pole<CheckBox>(f, "cCzytajTylkoPChr").Enabled);
                     Assert.Equal(5, Pole<NumericUpDown>(f, "nPowtarzanie").Value);

@@ -1548,8 +1548,8 @@ namespace AnalizaSprzedazy
             Predkosc_transmisji = ustawTekst("connectDialogSpeedLabel");
             Parzystosc = ustawTekst("connectDialogParityLabel");
             ParzystoscBrak = ustawTekst("connectDialogParityNone");
-            ParzystoscNieparzyste = ustawTekst("connectDialogParityEven");
-            ParzystoscParzyste = ustawTekst("connectDialogParityOdd");
+            ParzystoscNieparzyste = ustawTekst("connectDialogParityOdd");
+            ParzystoscParzyste = ustawTekst("connectDialogParityEven");
             Numer_paragonu = ustawTekst("dayViewerColumnReceiptNumber");
             Faktura_VAT = ustawTekst("inv");
             Blad_autoryzacji_nieprawidlowe_kaslo = ustawTekst("lanAuthError");
