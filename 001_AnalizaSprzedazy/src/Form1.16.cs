@@ -401,7 +401,11 @@ namespace AnalizaSprzedazy
                     DaneDoby tabdoby = (DaneDoby)listaDob.Rows[i].Cells[7].Value;
 					dane.Clear();
 					if (tabdoby.sprzedaz==null)
+					{
+						for (int j=0; j<napisy.Length; j++)
+							napisy[j] += ";;;";
 						continue;
+					}
 					// Reading from a copy leaves tabdoby.sprzedaz untouched by anything done to
 					// dane.
 					dane = new Hashtable(tabdoby.sprzedaz);
@@ -503,11 +507,15 @@ namespace AnalizaSprzedazy
 				{
                     DaneDoby tabdoby = (DaneDoby)listaDob.Rows[i].Cells[7].Value;
 					// These collections are emptied for every day, and a day without return data
-					// is skipped.
+					// gets empty cells.
 					linieOpakowan.Clear();
 					daneOpakowan.Clear();
 					if (tabdoby.zwroty==null)
+					{
+						for (int j=0; j<napisy.Length; j++)
+							napisy[j] += ";;;;";
 						continue;
+					}
 					daneOpakowan = new Hashtable(tabdoby.zwroty);
 					for (int j=0; j<napisy.Length; j++)
 					{
