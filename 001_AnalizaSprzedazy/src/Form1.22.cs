@@ -769,6 +769,8 @@ namespace AnalizaSprzedazy {
             }
             // pobierz wskaźnik do wrszka
             DataGridViewRow rzadek = opakowaniaLacznie.CurrentRow;
+            if (rzadek == null)
+                return;
             // pobierz nazwę artkułu (klucz w hasla listaDob)
             String klucz = rzadek.Cells[0].Value.ToString();
             // buduj listę dob dla wybranego artykułu

@@ -344,6 +344,8 @@ namespace AnalizaSprzedazy
                 mostraBR();
                 return;
             }
+            if (listaDob.CurrentRow == null || daneTowarow.CurrentRow == null)
+                return;
 
             List<string> wydrukiLista = new List<string>();
             DaneDoby daneZiD = (DaneDoby)listaDob.CurrentRow.Cells[7].Value;
@@ -488,6 +490,8 @@ namespace AnalizaSprzedazy
                 mostraBR();
                 return;
             }
+            if (listaDob.CurrentRow == null || opakowania.CurrentRow == null)
+                return;
             List<string> wydrukiLista = new List<string>();
             DaneDoby daneZiD = (DaneDoby)listaDob.CurrentRow.Cells[7].Value;
 
