@@ -393,7 +393,7 @@ namespace AnalizaSprzedazy
 	       
             List<zmianaCeny> l=(List<zmianaCeny>)listaZmianCen[nazwaTowaru];
             // Passing null instead of a day shows the history over the whole period.
-            historySaleForm hf=new historySaleForm(l, nazwaTowaru,null);
+            historySaleForm hf=new historySaleForm(l ?? new List<zmianaCeny>(), nazwaTowaru,null);
             hf.ShowDialog(this);
         }
         #endregion
