@@ -2198,15 +2198,20 @@ namespace AnalizaSprzedazy
                     }
                 }
                 //kompletowanie danych
-                while (wifi.Available > 0)
+                // Collection stops as soon as the last byte received is ETX, or when no further
+                // byte arrives within the same limit as for the first byte.
+                timeCounter = 0;
+                while (wifi.Available > 0 || timeCounter <= timeLimit)
                 {
-                    count += portRead(dane, count, wifi.Available);
-
-                    // Collection stops as soon as the last byte received is ETX, or when the
-                    // socket has nothing more available.
-                    if (dane[count - 1] == (byte)TelnelixSTXProtocol.ETX)
-                        break;
+                    if (wifi.Available > 0)
+                    {
+                        count += portRead(dane, count, wifi.Available);
+                        if (dane[count - 1] == (byte)TelnelixSTXProtocol.ETX)
+                            break;
+                        timeCounter = 0;
+                    }
                     Thread.Sleep(15);
+                    timeCounter += 15;
                 }
                 if (dane[0] != (byte)TelnelixSTXProtocol.STX)
                     throw new Exception(Lang.Brak_STX_w_odpowiedzi);
