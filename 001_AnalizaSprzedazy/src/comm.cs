@@ -1057,7 +1057,8 @@ namespace AnalizaSprzedazy
             {
                 zamknijPort();
             }
-            return true;
+            wyjscieRaportu = Lang.Nie_mozna_wykonac_wydruku;
+            return false;
         }
 
         /// <summary>
