@@ -207,7 +207,7 @@ namespace AnalizaSprzedazy
                                         modificationDate.Month, modificationDate.Day, modificationDate.Hour, modificationDate.Minute, modificationDate.Second);
                                     bool sameDates = x.data == dataPliku;
                                     //poprawka na datę różniącą się o jedną godzinę
-                                    if (!sameDates && Math.Abs(int.Parse(x.data.Substring(8, 2)) - int.Parse(dataPliku.Substring(8, 2))) == 1)
+                                    if (!sameDates && x.data.Substring(0, 8) == dataPliku.Substring(0, 8) && x.data.Substring(10) == dataPliku.Substring(10) && Math.Abs(int.Parse(x.data.Substring(8, 2)) - int.Parse(dataPliku.Substring(8, 2))) == 1)
                                     {
                                         sameDates = true;
                                         fileFunctions.loguj("data samedates=" + x.data);
