@@ -163,7 +163,8 @@ namespace Tests
                 File.WriteAllLines(Path.Combine(work, "ocr_params.ini"), new[]
                 {
                     lan + " -path=" + Path.Combine(work, "one") + " -nopm",
-                    lan + " -path=" + Path.Combine(work, "two") + " -nofm",
+                    // A relative path is taken from the starting folder, not from the line before.
+                    lan + " -path=two -nofm",
                 });
                 Assert.Equal(0, Ocr(work, ""));
                 Assert.Equal(2, r.Commands.Count(c => c == "XTR"));
