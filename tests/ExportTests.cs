@@ -555,7 +555,7 @@ namespace Tests
                 Directory.SetCurrentDirectory(folder);
                 Assert.True(o.Pole<ToolStripButton>("bSigmaJPK").Enabled);
                 string[] pola = { "tNazwaFirmy", "tNIP", "tRegon", "tUlica", "tNumer", "tKodPocztowy", "tMiasto", "tPoczta", "tGmina", "tPowiat", "tWojewodztwo" };
-                string[] wartosci = { "Firma Przykładowa", "5260001246", "012345678", "Polna", "1", "00-001", "Warszawa", "Warszawa", "Warszawa", "Warszawa", "mazowieckie" };
+                string[] wartosci = { "Kowalski & Syn", "5260001246", "012345678", "Polna", "1", "00-001", "Warszawa", "Warszawa", "Warszawa", "Warszawa", "mazowieckie" };
                 Kroki kroki = null;
                 List<string> pozycje = new List<string>();
                 Uruchom(o, "bSigmaJPK", new Odpowiedzi
@@ -583,6 +583,9 @@ namespace Tests
                                 DataGridView faktury = (DataGridView)Pole(f, "dgvFaktury");
                                 faktury.CurrentCell = faktury.Rows[0].Cells[1];
                                 pozycje.AddRange(((DataGridView)Pole(f, "dgvPozycjeFaktur")).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["P7"].Value + "/" + r.Cells["P11"].Value));
+                                // A ticked field and a line edited just before the save.
+                                faktury.Rows[0].Cells["P16"].Value = true;
+                                ((DataGridView)Pole(f, "dgvPozycjeFaktur")).Rows[0].Cells["P7"].Value = "Masło extra";
                             },
                             () => Klik(f, "bZapisz"));
                         return kroki.Wykonaj(f);
@@ -614,7 +617,7 @@ namespace Tests
             ns.AddNamespace("etd", "http://crd.gov.pl/xml/schematy/dziedzinowe/mf/2018/08/24/eD/DefinicjeTypy/");
             Func<string, string> w = x => d.SelectSingleNode(x, ns)?.InnerText;
             Assert.Equal("1435", w("//j:KodUrzedu"));
-            Assert.Equal("Firma Przykładowa", w("//etd:PelnaNazwa"));
+            Assert.Equal("Kowalski & Syn", w("//etd:PelnaNazwa"));
             Assert.Equal("2024-01-17", w("//j:DataOd"));
             Assert.Equal("2/2024", w("//j:Faktura/j:P_2A"));
             Assert.Equal("Firma Przykładowa Sp. z o.o.", w("//j:Faktura/j:P_3A"));
@@ -622,7 +625,8 @@ namespace Tests
             Assert.Equal("1.04", w("//j:Faktura/j:P_14_2"));
             Assert.Equal("14.00", w("//j:Faktura/j:P_15"));
             Assert.Equal("1", w("//j:FakturaCtrl/j:LiczbaFaktur"));
-            Assert.Equal("Masło śmietankowe", w("//j:FakturaWiersz/j:P_7"));
+            Assert.Equal("true", w("//j:Faktura/j:P_16"));
+            Assert.Equal("Masło extra", w("//j:FakturaWiersz/j:P_7"));
             Assert.Equal("8", w("//j:FakturaWiersz/j:P_12"));
             Assert.Equal("12.96", w("//j:FakturaWierszCtrl/j:WartoscWierszyFaktur"));
         }
