@@ -19,11 +19,11 @@ namespace Tests
         static string Fm => Path.Combine(Data, "FM_ABC12345678_20240312_201500.bin");
         static readonly Encoding Iso = Encoding.GetEncoding("ISO-8859-2");
 
-        static string Convert(string options)
+        static string Convert(string options, string pm = null)
         {
             string dir = ProgramRun.NewFolder();
             string outDir = Path.Combine(dir, "wynik");
-            int rc = ProgramRun.Run("memconv.exe", $"{options} -plik={Pm} -sciezka={outDir} -a", dir, out string output);
+            int rc = ProgramRun.Run("memconv.exe", $"{options} -plik={pm ?? Pm} -sciezka={outDir} -a", dir, out string output);
             Assert.True(rc == 0, output);
             return outDir;
         }
@@ -31,8 +31,10 @@ namespace Tests
         [Fact]
         public void WritesTheDayFilesIndexAndHistory()
         {
-            // ---nw is what the analysis program always passes.
-            string outDir = Convert($"---nw -pf={Fm}");
+            // ---nw is what the analysis program always passes. The card payment is named "Karta & bon".
+            string pm = Path.Combine(ProgramRun.NewFolder(), Path.GetFileName(Pm));
+            File.WriteAllText(pm, File.ReadAllText(Pm).Replace("FormName:Karta,", "FormName:Karta & bon,"));
+            string outDir = Convert($"---nw -pf={Fm}", pm);
             string days = Path.Combine(outDir, "dziennik", "0000-0024");
             Assert.Equal(2, Directory.GetFiles(days, "*.dat").Length);
             string day1 = Path.Combine(days, "ABC12345678_20240311_200000_0001");
@@ -53,6 +55,7 @@ namespace Tests
             Assert.Equal("Masło śmietankowe", actions[1].Elements("itmname").ElementAt(1).Value);
             // VatNo 1 is rate A, as in the window: Masło's 2 is B.
             Assert.Equal("B", actions[1].Elements("itmvat").ElementAt(1).Value);
+            Assert.Equal("Karta & bon;40,59", actions[2].Element("payment").Value);
             Assert.Equal("+35,49/+26,10/+0,00/+0,00/+0,00/+0,00/+0,00", actions[5].Element("day.rcpt_tot.v").Value);
             // The action's span of the .dat is its printout (EndPosition inclusive).
             int begin = (int)actions[2].Attribute("BeginPosition"), end = (int)actions[2].Attribute("EndPosition");
