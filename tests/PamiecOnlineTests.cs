@@ -332,7 +332,26 @@ namespace Tests
                 o.Czekaj(() => o.Okna.Count > 0 && !o.Okna.Last().StartsWith("Otw"), 15000);
                 Assert.Contains("Data fiskalizacji: 11.03.2024, 08:00:00\nNIP: 1234563218", o.Okna.Last());
                 Assert.Contains("Stawki podatku: 23,00%, 8,00%, 5,00%, 0,00%, Zw., Rez., Rez.", o.Okna.Last());
+
+                // A value that doesn't parse shows the error and no report of what was read before it.
+                string zly = KopiaFm(l => l.Replace("OtherReportData.ReceiptNo:2,", "OtherReportData.ReceiptNo:x,"));
+                Raport(o, "raportOkresowyToolStripMenuItem", zly, f => Pole<RadioButton>(f, "rCalosc").Checked = true);
+                o.Czekaj(() => o.Okna.Any(t => t.Contains("Brak danych") || t.Contains("Łączna należność")), 15000);
+                Assert.Contains(o.Okna, t => t.StartsWith("Błąd: Input string"));
+                Assert.DoesNotContain(o.Okna, t => t.Contains("Łączna należność"));
+                o.Okna.Clear();
+                Odpowiadaj(o, f => f is memTypeChooser ? Wybierz(f, "bDaneZKasyOnline") : Plik(f, KopiaFm(l => l.Replace("m_TaxLevelsTable:2300", "m_TaxLevelsTable:abc"))));
+                o.Kliknij("statystykaPamięciToolStripMenuItem");
+                o.Czekaj(() => o.Okna.Any(t => t.Contains("Data fiskalizacji")), 5000);
+                Assert.StartsWith("Błąd", o.Okna.Last());
             }
+        }
+
+        static string KopiaFm(Func<string, string> zmiana)
+        {
+            string plik = Path.Combine(ProgramRun.NewFolder(), Path.GetFileName(Fm));
+            File.WriteAllLines(plik, File.ReadAllLines(Fm).Select(zmiana));
+            return plik;
         }
 
         [Fact]
