@@ -12,7 +12,7 @@ namespace AnalizaSprzedazy
 {
 	public partial class Form1 : Form
 	{
-#if false // declared in Form1.5.cs, Form1.13.cs and Form1.2.2.cs
+#if false // declared in Form1.ZdarzeniaSiatek.cs, Form1.ZapisHTML.Sprzedaz.cs and Form1.ZmiennePrywatne.cs
 		private bool daneZKasyWirtualnej;
 		private Splash splash;
 		public System.Threading.Thread t1;

@@ -25,12 +25,12 @@ namespace AnalizaSprzedazy
         /// </summary>
         private const int kolumna_pJPK = 10;
         private bool daneZKasyWirtualnej;
-#if false // declared in Form1.2.2.cs, Form1.13.cs and Form1.30.cs
+#if false // declared in Form1.ZmiennePrywatne.cs, Form1.ZapisHTML.Sprzedaz.cs and Form1.TypyIDodanieDoby.cs
         private Splash splash;
         public Thread t1;
 #endif
         private bool pozycjeAnulowane;
-#if false // declared in Form1.2.2.cs, Form1.13.cs and Form1.30.cs
+#if false // declared in Form1.ZmiennePrywatne.cs, Form1.ZapisHTML.Sprzedaz.cs and Form1.TypyIDodanieDoby.cs
         private DataGridView listaDob;
         private DataGridView daneTowarow;
         private DataGridView opakowania;
@@ -45,7 +45,7 @@ namespace AnalizaSprzedazy
         private DataGridViewTextBoxColumn ilosc;
         private DataGridViewTextBoxColumn wartosc;
 
-#if false // declared in Form1.2.2.cs, Form1.13.cs and Form1.30.cs
+#if false // declared in Form1.ZmiennePrywatne.cs, Form1.ZapisHTML.Sprzedaz.cs and Form1.TypyIDodanieDoby.cs
         private string opcjeWyboru;
 
         public static bool loguj;

@@ -10,7 +10,7 @@ namespace AnalizaSprzedazy
 {
     public partial class Form1 : Form
     {
-#if false // declared in Form1.2.2.cs
+#if false // declared in Form1.ZmiennePrywatne.cs
         public static bool loguj = false;
 #endif
         public static bool daneZKasyOnline = false;
@@ -344,7 +344,7 @@ namespace AnalizaSprzedazy
         }
         #endregion
 
-#if false // declared in Form1.2.cs
+#if false // declared in Form1.WyborDanych.cs
         private delegate void ustawSplashDelegate(string s, int i, int max);
 #endif
 
