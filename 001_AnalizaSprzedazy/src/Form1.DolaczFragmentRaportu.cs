@@ -7,8 +7,8 @@ namespace AnalizaSprzedazy
     public partial class Form1 : Form
     {
         /// <summary>
-        /// Hands one day read from protected memory to bt, which lists it in listaDob when it
-        /// passes the filters, then takes back the state bt has reset for the next day. nrJPK is
+        /// Hands one day read from protected memory to dodajDobeDoListy, which lists it in listaDob when it
+        /// passes the filters, then takes back the state dodajDobeDoListy has reset for the next day. nrJPK is
         /// the daily report's document number, or 0 for a day no report closed. As in the .dat
         /// branch, the day's dates are checked against the validity date.
         /// </summary>
@@ -19,7 +19,7 @@ namespace AnalizaSprzedazy
                 controllaladata(koniecDoby);
                 controllaladata(poczatekDoby);
             }
-            q b = new q
+            zbieranaDoba b = new zbieranaDoba
             {
                 ci = this,
                 anulP = anulP, sumaAnulowanychParagonow = sumaAnulowanychParagonow, nr1 = nr1, ilPar = ilPar, ilFak = ilFak,
@@ -32,7 +32,7 @@ namespace AnalizaSprzedazy
                 sumaNaleznosciParagony = sumaNaleznosciParagony, sumaNaleznosciFaktury = sumaNaleznosciFaktury,
                 nazwaBiezacegoPliku = nazwaBiezacegoPliku, sprzedazGodzinowa = sprzedazGodzinowa, iloscParagonowGodzinowa = iloscParagonowGodzinowa
             };
-            bt(nrJPK, ref b);
+            dodajDobeDoListy(nrJPK, ref b);
             anulP = b.anulP; sumaAnulowanychParagonow = b.sumaAnulowanychParagonow; nr1 = b.nr1; ilPar = b.ilPar; ilFak = b.ilFak;
             numerPChr = b.numerPChr; numerUnikatowy = b.numerUnikatowy; numerDoby = b.numerDoby;
             koniecDoby = b.koniecDoby; koniecDobyC = b.koniecDobyC; poczatekDoby = b.poczatekDoby; poczatekDobyC = b.poczatekDobyC;

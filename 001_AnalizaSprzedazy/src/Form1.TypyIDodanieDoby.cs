@@ -51,7 +51,7 @@ namespace AnalizaSprzedazy
         /// row to listaDob. It then always resets b for the next day. b is a struct, so it must be
         /// passed by ref or the reset is lost.
         /// </summary>
-        private void bt(int numerJPKRaportuDobowego, ref q b)
+        private void dodajDobeDoListy(int numerJPKRaportuDobowego, ref zbieranaDoba b)
         {
             b.dodajRaport = true;
 
@@ -422,7 +422,7 @@ namespace AnalizaSprzedazy
         /// Accumulates one day's report while the file is read. Fields hold text as read, with sums
         /// in hundredths.
         /// </summary>
-        private struct q
+        private struct zbieranaDoba
         {
             public bool dodajRaport;
             public Form1 ci;
