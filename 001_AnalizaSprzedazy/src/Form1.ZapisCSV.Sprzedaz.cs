@@ -571,7 +571,7 @@ namespace AnalizaSprzedazy
 		/// Writes a summary block for each card label in daneDlaEtykiet, then the options and the
 		/// sprzedazLaczna grid.
 		/// </summary>
-		private void zapiszCSSCV(string komentarz)
+		private void zapiszCSCSV(string komentarz)
 		{
             t1 = new Thread(new ThreadStart(pokazSplash));
 			string bledy="";

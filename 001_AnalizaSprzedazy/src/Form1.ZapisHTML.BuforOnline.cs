@@ -327,7 +327,7 @@ namespace AnalizaSprzedazy {
         /// Exports the receipt-item buffer for the current day only. Each non-null item becomes one
         /// line, formatted by the chosen method number.
         /// </summary>
-        private void zapiszHTMLPDFBufDzien(string komentarz, int numerMetody) {
+        private void zapiszHTMLPPBufDzien(string komentarz, int numerMetody) {
             // When no memory service is available, the method leaves before any dialog, splash or
             // message. sprawdzMemService decides whether the user is told.
             Telnelix.MemSerivice memSerice = sprawdzMemService(daneZKasyWirtualnej);
@@ -671,7 +671,7 @@ namespace AnalizaSprzedazy {
                         zapiszZOCSV(dlg.komentarz);
                         break;
                     case 2:
-                        zapiszCSSCV(dlg.komentarz);
+                        zapiszCSCSV(dlg.komentarz);
                         break;
                     case 4:
                         zapiszCSVOp(dlg.komentarz);

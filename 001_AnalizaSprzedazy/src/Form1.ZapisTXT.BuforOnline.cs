@@ -502,7 +502,7 @@ namespace AnalizaSprzedazy
 				case 10: zapiszHTMLUCTotal(pyt.komentarz); break;
 				case 11: zapiszHTMLLiniePlatnosci(pyt.komentarz); break;
 				case 12: zapiszHTMLZaliczki(pyt.komentarz); break;
-				case 13: zapiszHTMLPDFBufDzien(pyt.komentarz, pyt.numerMetodyBuforaOnline); break;
+				case 13: zapiszHTMLPPBufDzien(pyt.komentarz, pyt.numerMetodyBuforaOnline); break;
 				case 14: zapiszHTMLPPBufLacznie(pyt.komentarz, pyt.numerMetodyBuforaOnline); break;
 				case 15: zapiszHTMLPPBufDzienPoDniu(pyt.komentarz, pyt.numerMetodyBuforaOnline); break;
 				case 17: zapiszHTMLAnulDpD(pyt.komentarz); break;
