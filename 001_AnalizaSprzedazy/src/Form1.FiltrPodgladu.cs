@@ -587,7 +587,7 @@ namespace AnalizaSprzedazy {
         }
 
         // odfiltruj dane
-        private void toolStripButton10_Click(object sender, EventArgs e) {
+        private void tbFiltr_Click(object sender, EventArgs e) {
             cFiltAktywny.Checked = false;
         }
 

@@ -728,7 +728,7 @@ namespace AnalizaSprzedazy {
             }
         }
 
-        private void button2_Click(object sender, EventArgs e) {
+        private void pWyczyscPola_Click(object sender, EventArgs e) {
             fNazwa.Text = "";
             cFiltr.SelectedIndex = 0;
             fIlosc1.Text = fIlosc2.Text = fWartosc1.Text = fWartosc2.Text = "";

@@ -114,7 +114,7 @@ namespace AnalizaSprzedazy
 			
 		}
 		
-		void toolStripMenuItem7_Click(object sender, EventArgs e)
+		void menuDobyWykresSprzedazy_Click(object sender, EventArgs e)
 		{
 			// Forwards to the hourly chart item so both entries share one handler.
 			godzinowyDlaWybranejDobyToolStripMenuItem.PerformClick();
@@ -478,7 +478,7 @@ namespace AnalizaSprzedazy
 		}
 		
 		
-		void toolStripMenuItem8_Click(object sender, EventArgs e)
+		void iloscParagonowWCalymOkresieMenuItem_Click(object sender, EventArgs e)
 		{
 			
             try

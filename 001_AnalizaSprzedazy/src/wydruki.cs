@@ -428,7 +428,7 @@ namespace AnalizaSprzedazy
             zaznaczWszystko();
         }
 
-        private void toolStripMenuItem4_Click(object sender, EventArgs e)
+        private void drukujMenuItem_Click(object sender, EventArgs e)
         {
             // Printing goes through a copy, so the on-screen selection and colours stay untouched;
             // the forced black text colour applies to the copy only.
@@ -544,7 +544,7 @@ namespace AnalizaSprzedazy
             this.drukujMenuItem.ShortcutKeys = ((Keys)(((Keys.Control | Keys.Shift) | Keys.P)));
             this.drukujMenuItem.Size = new Size(305, 22);
             this.drukujMenuItem.Text = "Drukuj";
-            this.drukujMenuItem.Click += new EventHandler(this.toolStripMenuItem4_Click);
+            this.drukujMenuItem.Click += new EventHandler(this.drukujMenuItem_Click);
             // 
             // zapiszDoPDFToolStripMenuItem
             // 
