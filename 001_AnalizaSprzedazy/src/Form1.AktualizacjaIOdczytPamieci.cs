@@ -380,7 +380,7 @@ namespace AnalizaSprzedazy
             }
         }
 
-        private void checkA()
+        private void sprawdzAktualizacjeAutomatycznie()
         {
             if (juzSprawdzalemAktualizacje)
                 return;

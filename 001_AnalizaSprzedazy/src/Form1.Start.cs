@@ -361,9 +361,9 @@ namespace AnalizaSprzedazy {
         }
 
         private void uruchomWatekAktualizacji() {
-            // A new Thread is a foreground thread by default, so a running checkA keeps the
+            // A new Thread is a foreground thread by default, so a running sprawdzAktualizacjeAutomatycznie keeps the
             // process alive after the form closes.
-            new System.Threading.Thread(checkA).Start();
+            new System.Threading.Thread(sprawdzAktualizacjeAutomatycznie).Start();
         }
 
         /// <summary>

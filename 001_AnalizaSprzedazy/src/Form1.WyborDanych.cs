@@ -173,7 +173,7 @@ namespace AnalizaSprzedazy
         /// to the splash's own thread, because a form may only be closed from the thread that
         /// created it.
         /// </summary>
-        private void usun()
+        private void zamknijSplashPoKoncu()
         {
             Thread.Sleep(200);
             while (true)//musi być, bo pojawiał się zamknięty
@@ -203,14 +203,14 @@ namespace AnalizaSprzedazy
         public void pokazSplash()
         {
             splash = new Splash();
-            Thread t2 = new Thread(usun);
+            Thread t2 = new Thread(zamknijSplashPoKoncu);
             t2.IsBackground = true;
             t2.Start();
             splash.ShowDialog();
         }
 
         /// <summary>
-        /// This only raises the flag; usun does the actual closing. If the splash is null or its
+        /// This only raises the flag; zamknijSplashPoKoncu does the actual closing. If the splash is null or its
         /// handle is not created yet, the exception is logged instead.
         /// </summary>
         public void zamknijSpl()

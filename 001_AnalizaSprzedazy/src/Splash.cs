@@ -6,7 +6,7 @@ namespace AnalizaSprzedazy
 {
     /// <summary>
     /// Progress window shown by pokazSplash (ShowDialog on its own thread). The cancel button and
-    /// a close by the user only set koniec; the window itself is closed by the usun thread.
+    /// a close by the user only set koniec; the window itself is closed by the zamknijSplashPoKoncu thread.
     /// </summary>
     public class Splash : Form
     {
@@ -82,7 +82,7 @@ namespace AnalizaSprzedazy
         }
 
         /// <summary>
-        /// A close by the user acts as Cancel: the window stays until usun sees koniec and closes
+        /// A close by the user acts as Cancel: the window stays until zamknijSplashPoKoncu sees koniec and closes
         /// it. Once koniec is set, the window closes normally.
         /// </summary>
         private void Splash_FormClosing(object sender, FormClosingEventArgs e)
