@@ -96,11 +96,10 @@ namespace AnalizaSprzedazy
                         {
                             str3 = str3 + "<tr bgcolor=#E6BDDF align=right>";
                         }
-                        object obj2 = str3;
                         // string.Concat over objects formats the numeric fields with the current
                         // culture's ToString, and turns null fields into empty cells rather than
                         // throwing.
-                        str3 = string.Concat(new object[] { obj2, "<td align=left>", linia.nazwa, "</td><td>", linia.ilosc, "</td><td>", linia.cena, "</td><td>", linia.wartosc, "</td><td>", linia.stawka, "</td><td>", paragon.getNumer(), "</td><td>", tag.numerDoby, "</td><td>", paragon.data, "</td><td>", paragon.czas, "</td><td>", paragon.kasjer, this.daneZKasyWirtualnej ? ("</td><td>" + paragon.numerRejestracyjny) : "", "</td></tr>" });
+                        str3 = string.Concat(new object[] { str3, "<td align=left>", linia.nazwa, "</td><td>", linia.ilosc, "</td><td>", linia.cena, "</td><td>", linia.wartosc, "</td><td>", linia.stawka, "</td><td>", paragon.getNumer(), "</td><td>", tag.numerDoby, "</td><td>", paragon.data, "</td><td>", paragon.czas, "</td><td>", paragon.kasjer, this.daneZKasyWirtualnej ? ("</td><td>" + paragon.numerRejestracyjny) : "", "</td></tr>" });
                     }
                     for (int m = 0; m < paragon.listaZwrotow.Count; m++)
                     {
@@ -113,8 +112,7 @@ namespace AnalizaSprzedazy
                         {
                             str3 = str3 + "<tr bgcolor=#E6BDDF align=right>";
                         }
-                        object obj3 = str3;
-                        str3 = string.Concat(new object[] { obj3, "<td align=left>", linia2.nazwa, "</td><td>", linia2.ilosc, "</td><td>", linia2.cena, "</td><td>", linia2.wartosc, "</td><td>", linia2.stawka, "</td><td>", paragon.getNumer(), "</td><td>", tag.numerDoby, "</td><td>", paragon.data, "</td><td>", paragon.czas, "</td><td>", paragon.kasjer, "</td></tr>" });
+                        str3 = string.Concat(new object[] { str3, "<td align=left>", linia2.nazwa, "</td><td>", linia2.ilosc, "</td><td>", linia2.cena, "</td><td>", linia2.wartosc, "</td><td>", linia2.stawka, "</td><td>", paragon.getNumer(), "</td><td>", tag.numerDoby, "</td><td>", paragon.data, "</td><td>", paragon.czas, "</td><td>", paragon.kasjer, "</td></tr>" });
                     }
                     this.ustawSplash("", j, 0);
                 }
@@ -230,8 +228,7 @@ namespace AnalizaSprzedazy
                             {
                                 str3 = str3 + "<tr bgcolor=#E6BDDF align=right>";
                             }
-                            object obj2 = str3;
-                            str3 = string.Concat(new object[] { obj2, "<td align=left>", linia.nazwa, "</td><td>", linia.ilosc, "</td><td>", linia.cena, "</td><td>", linia.wartosc, "</td><td>", linia.stawka, "</td><td>", paragon.getNumer(), "</td><td>", tag.numerDoby, "</td><td>", paragon.data, "</td><td>", paragon.czas, "</td><td>", paragon.kasjer, this.daneZKasyWirtualnej ? ("</td><td>" + paragon.numerRejestracyjny) : "", "</td></tr>" });
+                            str3 = string.Concat(new object[] { str3, "<td align=left>", linia.nazwa, "</td><td>", linia.ilosc, "</td><td>", linia.cena, "</td><td>", linia.wartosc, "</td><td>", linia.stawka, "</td><td>", paragon.getNumer(), "</td><td>", tag.numerDoby, "</td><td>", paragon.data, "</td><td>", paragon.czas, "</td><td>", paragon.kasjer, this.daneZKasyWirtualnej ? ("</td><td>" + paragon.numerRejestracyjny) : "", "</td></tr>" });
                         }
                         for (int m = 0; m < paragon.listaZwrotow.Count; m++)
                         {
@@ -244,8 +241,7 @@ namespace AnalizaSprzedazy
                             {
                                 str3 = str3 + "<tr bgcolor=#E6BDDF align=right>";
                             }
-                            object obj3 = str3;
-                            str3 = string.Concat(new object[] { obj3, "<td align=left>", linia2.nazwa, "</td><td>", linia2.ilosc, "</td><td>", linia2.cena, "</td><td>", linia2.wartosc, "</td><td>", linia2.stawka, "</td><td>", paragon.getNumer(), "</td><td>", tag.numerDoby, "</td><td>", paragon.data, "</td><td>", paragon.czas, "</td><td>", paragon.kasjer, "</td></tr>" });
+                            str3 = string.Concat(new object[] { str3, "<td align=left>", linia2.nazwa, "</td><td>", linia2.ilosc, "</td><td>", linia2.cena, "</td><td>", linia2.wartosc, "</td><td>", linia2.stawka, "</td><td>", paragon.getNumer(), "</td><td>", tag.numerDoby, "</td><td>", paragon.data, "</td><td>", paragon.czas, "</td><td>", paragon.kasjer, "</td></tr>" });
                         }
                         this.ustawSplash("", r, 0);
                     }
@@ -342,8 +338,7 @@ namespace AnalizaSprzedazy
                             {
                                 str3 = str3 + "<tr bgcolor=#E6BDDF align=right>";
                             }
-                            object obj2 = str3;
-                            str3 = string.Concat(new object[] { obj2, "<td align=left>", linia.nazwa, "</td><td>", linia.ilosc, "</td><td>", linia.cena, "</td><td>", linia.wartosc, "</td><td>", linia.stawka, "</td><td>", paragon.getNumer(), "</td><td>", tag.numerDoby, "</td><td>", paragon.data, "</td><td>", paragon.czas, "</td><td>", tag.numerUnikatowy, "</td><td>", paragon.kasjer, this.daneZKasyWirtualnej ? ("</td><td>" + paragon.numerRejestracyjny) : "", "</td></tr>" });
+                            str3 = string.Concat(new object[] { str3, "<td align=left>", linia.nazwa, "</td><td>", linia.ilosc, "</td><td>", linia.cena, "</td><td>", linia.wartosc, "</td><td>", linia.stawka, "</td><td>", paragon.getNumer(), "</td><td>", tag.numerDoby, "</td><td>", paragon.data, "</td><td>", paragon.czas, "</td><td>", tag.numerUnikatowy, "</td><td>", paragon.kasjer, this.daneZKasyWirtualnej ? ("</td><td>" + paragon.numerRejestracyjny) : "", "</td></tr>" });
                             index++;
                         }
                         for (int m = 0; m < paragon.listaZwrotow.Count; m++)
@@ -357,8 +352,7 @@ namespace AnalizaSprzedazy
                             {
                                 str3 = str3 + "<tr bgcolor=#E6BDDF align=right>";
                             }
-                            object obj3 = str3;
-                            str3 = string.Concat(new object[] { obj3, "<td align=left>", linia2.nazwa, "</td><td>", linia2.ilosc, "</td><td>", linia2.cena, "</td><td>", linia2.wartosc, "</td><td>", linia2.stawka, "</td><td>", paragon.getNumer(), "</td><td>", tag.numerDoby, "</td><td>", paragon.data, "</td><td>", paragon.czas, "</td><td>", tag.numerUnikatowy, "</td><td>", paragon.kasjer, "</td></tr>" });
+                            str3 = string.Concat(new object[] { str3, "<td align=left>", linia2.nazwa, "</td><td>", linia2.ilosc, "</td><td>", linia2.cena, "</td><td>", linia2.wartosc, "</td><td>", linia2.stawka, "</td><td>", paragon.getNumer(), "</td><td>", tag.numerDoby, "</td><td>", paragon.data, "</td><td>", paragon.czas, "</td><td>", tag.numerUnikatowy, "</td><td>", paragon.kasjer, "</td></tr>" });
                             index++;
                         }
                         this.ustawSplash("", j, 0);
@@ -458,8 +452,7 @@ namespace AnalizaSprzedazy
                                 {
                                     str3 = str3 + "<tr bgcolor=#E6BDDF align=right>";
                                 }
-                                object obj2 = str3;
-                                str3 = string.Concat(new object[] { obj2, "<td align=left>", linia.nazwa, "</td><td>", linia.wartosc, "</td><td>", linia.stawka, "</td><td>", paragon.getNumer(), "</td><td>", tag.numerDoby, "</td><td>", paragon.data, "</td><td>", paragon.czas, "</td><td>", tag.numerUnikatowy, "</td><td>", paragon.kasjer, "</td></tr>" });
+                                str3 = string.Concat(new object[] { str3, "<td align=left>", linia.nazwa, "</td><td>", linia.wartosc, "</td><td>", linia.stawka, "</td><td>", paragon.getNumer(), "</td><td>", tag.numerDoby, "</td><td>", paragon.data, "</td><td>", paragon.czas, "</td><td>", tag.numerUnikatowy, "</td><td>", paragon.kasjer, "</td></tr>" });
                             }
                             index++;
                         }
