@@ -580,19 +580,19 @@ namespace AnalizaSprzedazy
                                 if (blokuj)
                                 {
                                     blokuj = false;
-                                    // The raw output xxx2 goes into content for the raw PDF
+                                    // The raw output surowyWydruk goes into content for the raw PDF
                                     // rendering below. The text search and the line list use the
-                                    // converted xxx.
-                                    string xxx2 = memoryViewer.wydrukDokumentu(obj, daneZKasyWirtualnej, PrNo, nip, serial);
-                                    string xxx = paragonRzeczywisty(xxx2);
+                                    // converted wydruk.
+                                    string surowyWydruk = memoryViewer.wydrukDokumentu(obj, daneZKasyWirtualnej, PrNo, nip, serial);
+                                    string wydruk = paragonRzeczywisty(surowyWydruk);
                                     if (filtrowanieNiepuste)
                                     {
-                                        if (!spelniaWarunkiWyszukiwaniaTekstow(xxx))
+                                        if (!spelniaWarunkiWyszukiwaniaTekstow(wydruk))
                                             continue;
                                     }
-                                    content += xxx2;
+                                    content += surowyWydruk;
                                     content += prints.getDividerLine();
-                                    string[] x = xxx.Split('\n');
+                                    string[] x = wydruk.Split('\n');
                                     foreach (string s in x)
                                     {
                                         X10Line dr2 = zwrocLinieSTX(s);
@@ -773,13 +773,13 @@ namespace AnalizaSprzedazy
         {
             if (obiekt == null)
                 return false;
-            string xxx = obiekt.Name;
-            return (xxx.Equals("PMRcptBegin") ||
-                    xxx.Equals("PMNonfiscalDocBegin") ||
-                    xxx.Equals("PMDailyFiscalReport") ||
-                    xxx.Equals("PMRcptTaxiBegin") ||
-                    xxx.Equals("PMInvoiceBegin") ||
-                    xxx.Equals("PMFiscalization"));
+            string nazwa = obiekt.Name;
+            return (nazwa.Equals("PMRcptBegin") ||
+                    nazwa.Equals("PMNonfiscalDocBegin") ||
+                    nazwa.Equals("PMDailyFiscalReport") ||
+                    nazwa.Equals("PMRcptTaxiBegin") ||
+                    nazwa.Equals("PMInvoiceBegin") ||
+                    nazwa.Equals("PMFiscalization"));
         }
 
         /// <summary>
@@ -847,16 +847,16 @@ namespace AnalizaSprzedazy
 						}
                         else if (OneChar == 0x25)
                         {
-                            byte xxx = (byte)(jedenWiersz[++numerZnaku] - 0x20);
-                            byte xxxd = jedenWiersz[++numerZnaku];
+                            byte liczbaPowtorzen = (byte)(jedenWiersz[++numerZnaku] - 0x20);
+                            byte kodZnaku = jedenWiersz[++numerZnaku];
 
-                            char ff = line[numerZnaku];
-                            if (xxxd == 0xFE)
-                                ff = '-';
+                            char znakWypelnienia = line[numerZnaku];
+                            if (kodZnaku == 0xFE)
+                                znakWypelnienia = '-';
 
-                            while (xxx-- > 0)
+                            while (liczbaPowtorzen-- > 0)
                             {
-                                wstaw += ff;
+                                wstaw += znakWypelnienia;
                             }
                             continue;
                         }
