@@ -926,7 +926,7 @@ namespace AnalizaSprzedazy {
                 bool coSztukijuz = false;
                 if (!Form1.kopiaSTX(model)) {
                     mojParagraph.Font = smallFont;
-                    string d1r5w = File.ReadAllText(plik, kodowanie);
+                    string tekstPliku = File.ReadAllText(plik, kodowanie);
                     // Rows are exported in grid order. Only rows that are both selected and
                     // visible are included, and a divider goes between printouts.
                     foreach (DataGridViewRow row in listaWydrukow.Rows) {
@@ -936,14 +936,14 @@ namespace AnalizaSprzedazy {
                             }
                             int poczatek = int.Parse(row.Cells[KOLUMNA_POCZATEK_WYDRUKU].Value.ToString());
                             int koniec = int.Parse(row.Cells[KOLUMNA_KONIEC_WYDRUKU].Value.ToString());
-                            zawartosc += d1r5w.Substring(poczatek, koniec - poczatek);
+                            zawartosc += tekstPliku.Substring(poczatek, koniec - poczatek);
                             coSztukijuz = true;
                         }
                     }
                     mojParagraph.Add(zawartosc);
                 } else {
                     if (!this.toJestKasaOnline) {
-                        string d1r5w = File.ReadAllText(plik, kodowanie);
+                        string tekstPliku = File.ReadAllText(plik, kodowanie);
                         foreach (DataGridViewRow row in listaWydrukow.Rows) {
                             if (row.Selected && row.Visible) {
                                 if (coSztukijuz) {
@@ -951,7 +951,7 @@ namespace AnalizaSprzedazy {
                                 }
                                 int poczatek = int.Parse(row.Cells[KOLUMNA_POCZATEK_WYDRUKU].Value.ToString());
                                 int koniec = int.Parse(row.Cells[KOLUMNA_KONIEC_WYDRUKU].Value.ToString());
-                                zawartosc += d1r5w.Substring(poczatek, koniec - poczatek);
+                                zawartosc += tekstPliku.Substring(poczatek, koniec - poczatek);
                                 coSztukijuz = true;
                             }
                         }

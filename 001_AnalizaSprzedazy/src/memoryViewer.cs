@@ -2420,7 +2420,7 @@ namespace AnalizaSprzedazy
                     bool pKartaNarzut = false;
                     bool pManualNarzut = false;
                     bool v2 = false;
-                    String v2d = "";
+                    String precyzjaIlosci = "";
                     foreach (Telnelix.Property prop in obiekt.Properies)
                     {
                         String name = prop.Name;
@@ -2507,13 +2507,13 @@ namespace AnalizaSprzedazy
                             case "m_SurchargePosition": pKartaNarzut = "true".Equals(pobierzWartosc(prop)); break;
                             case "m_DiscountPosition": pManualNarzut = "true".Equals(pobierzWartosc(prop)); break;
                             case "rcptPrintoutNo": wstawPole('R', prop); break;
-                            case "m_QuantityPrecision": v2d = pobierzWartosc(prop); break;
+                            case "m_QuantityPrecision": precyzjaIlosci = pobierzWartosc(prop); break;
                         }
                     }
-                    if (!String.IsNullOrEmpty(v2d) && polaWyjsciowe.ContainsKey('G'))
+                    if (!String.IsNullOrEmpty(precyzjaIlosci) && polaWyjsciowe.ContainsKey('G'))
                     {
                         string qty = polaWyjsciowe['G'];
-                        int d = int.Parse(v2d);
+                        int d = int.Parse(precyzjaIlosci);
                         if (d > 0)
                         {
                             while(qty.Length < d)
