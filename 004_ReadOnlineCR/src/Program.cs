@@ -793,11 +793,11 @@ namespace ReadOnlineCR
                                                             continue;
                                                         }
                                                         comm.loguj("Downloading file " + nazwaPliku + " (" + String.Format("{0:# ### ### ##0} bytes)", p.rozmiar).Trim());
-                                                        byte[] zz = new byte[p.rozmiar];
+                                                        byte[] zawartoscPliku = new byte[p.rozmiar];
                                                         comm.opEnd = false;
                                                         TimeSpan dtCzas = new TimeSpan();
                                                         DateTime dtTime = DateTime.Now;
-                                                        bool bRet = comm.pobierzPlikK10(p.nazwa, ref zz);
+                                                        bool bRet = comm.pobierzPlikK10(p.nazwa, ref zawartoscPliku);
                                                         dtCzas = DateTime.Now - dtTime;
                                                         if(bRet==true)
                                                         {
@@ -805,7 +805,7 @@ namespace ReadOnlineCR
                                                             // copy then gets the card's timestamp, so the next
                                                             // run's comparison sees it as current.
                                                             comm.skasujPlik(nazwaPlikuTemp, false);
-                                                            File.WriteAllBytes(nazwaPlikuTemp, zz);
+                                                            File.WriteAllBytes(nazwaPlikuTemp, zawartoscPliku);
                                                             System.DateTime czasPliku = new DateTime(int.Parse(p.data.Substring(0,4)), int.Parse(p.data.Substring(4,2)), int.Parse(p.data.Substring(6,2)), int.Parse(p.data.Substring(8,2)), int.Parse(p.data.Substring(10,2)), int.Parse(p.data.Substring(12, 2)));
                                                             File.SetLastAccessTime(nazwaPlikuTemp, czasPliku);
                                                             File.SetLastWriteTime(nazwaPlikuTemp, czasPliku);

@@ -819,66 +819,66 @@ namespace memconv
             // as many entries as the rate list. The amount is parsed before the slot is checked,
             // so slots that are left out must still hold a number. Values are hundredths: "12345"
             // prints 123.45.
-            string[] strArray2 = tr_tar.Split(new char[] {','});
+            string[] kwoty = tr_tar.Split(new char[] {','});
             for (int j = 0; j < ptu.Length; j++)
             {
-                double num3 = double.Parse(strArray2[j].Trim()) / 100.0;
+                double kwota = double.Parse(kwoty[j].Trim()) / 100.0;
                 string x = ptu[j].Trim();
                 if (!x.StartsWith("32768"))
                 {
                     if (x.StartsWith("16384"))
                     {
-                        wydruk = wydruk + (Program.justuj2("Sprzed. zwol.PTU " + ((char)(65 + j)), string.Format("{0:0.00}", num3))) + "\n";
+                        wydruk = wydruk + (Program.justuj2("Sprzed. zwol.PTU " + ((char)(65 + j)), string.Format("{0:0.00}", kwota))) + "\n";
                     }
                     else
                     {
-                        wydruk = wydruk + (Program.justuj2("Sprzed. opod.PTU " + ((char)(65 + j)), string.Format("{0:0.00}", num3))) + "\n";
+                        wydruk = wydruk + (Program.justuj2("Sprzed. opod.PTU " + ((char)(65 + j)), string.Format("{0:0.00}", kwota))) + "\n";
                     }
                 }
             }
             if (dok && (ti_tar != null))
             {
-                strArray2 = ti_tar.Split(new char[] { ',' });
+                kwoty = ti_tar.Split(new char[] { ',' });
                 for (int j = 0; j < ptu.Length; j++)
                 {
-                    double num3 = double.Parse(strArray2[j].Trim()) / 100.0;
+                    double kwota = double.Parse(kwoty[j].Trim()) / 100.0;
                     string x = ptu[j].Trim();
                     if (!x.StartsWith("32768"))
                     {
                         if (x.StartsWith("16384"))
                         {
-                            wydruk = wydruk + (Program.justuj2("Sprzed. zwol.PTU " + ((char)(65 + j)) + "FV", string.Format("{0:0.00}", num3))) + "\n";
+                            wydruk = wydruk + (Program.justuj2("Sprzed. zwol.PTU " + ((char)(65 + j)) + "FV", string.Format("{0:0.00}", kwota))) + "\n";
                         }
                         else
                         {
-                            wydruk = wydruk + (Program.justuj2("Sprzed. opod.PTU " + ((char)(65 + j)) + "FV", string.Format("{0:0.00}", num3))) + "\n";
+                            wydruk = wydruk + (Program.justuj2("Sprzed. opod.PTU " + ((char)(65 + j)) + "FV", string.Format("{0:0.00}", kwota))) + "\n";
                         }
                     }
                 }
             }
-            strArray2 = tr_tovat.Split(new char[] { ',' });
+            kwoty = tr_tovat.Split(new char[] { ',' });
 
             for (int j = 0; j < ptu.Length; j++)
             {
-                double num3 = double.Parse(strArray2[j].Trim()) / 100.0;
+                double kwota = double.Parse(kwoty[j].Trim()) / 100.0;
                 string x = ptu[j].Trim();
                 // Tax amounts are printed only for rates that are neither left out nor exempt and
                 // whose value is not zero.
                 if (!x.StartsWith("32768") && !x.StartsWith("16384") && int.Parse(x) != 0)
                 {
-                    wydruk = wydruk + (Program.justuj2("Kwota PTU " + ((char)(65 + j)), string.Format("{0:0.00}", num3))) + "\n";
+                    wydruk = wydruk + (Program.justuj2("Kwota PTU " + ((char)(65 + j)), string.Format("{0:0.00}", kwota))) + "\n";
                 }
             }
             if (dok && (ti_tovat != null))
             {
-                strArray2 = ti_tovat.Split(new char[] { ',' });
+                kwoty = ti_tovat.Split(new char[] { ',' });
                 for (int j = 0; j < ptu.Length; j++)
                 {
-                    double num3 = double.Parse(strArray2[j].Trim()) / 100.0;
+                    double kwota = double.Parse(kwoty[j].Trim()) / 100.0;
                     string x = ptu[j].Trim();
                     if (!x.StartsWith("32768") && !x.StartsWith("16384") && int.Parse(x) != 0)
                     {
-                        wydruk = wydruk + (Program.justuj2("Kwota PTU " + ((char)(65 + j)) + "FV", string.Format("{0:0.00}", num3))) + "\n";
+                        wydruk = wydruk + (Program.justuj2("Kwota PTU " + ((char)(65 + j)) + "FV", string.Format("{0:0.00}", kwota))) + "\n";
                     }
                 }
             }
@@ -888,31 +888,31 @@ namespace memconv
             wydruk = wydruk + (Program.justuj2("Łączna należność", string.Format("{0:0.00}", (double.Parse(tr_suma) / 100.0) + (double.Parse(ti_suma) / 100.0)))) + "\n";
             if (dok2)
             {
-                strArray2 = zw_tar.Split(new char[] { ',' });
+                kwoty = zw_tar.Split(new char[] { ',' });
                 for (int j = 0; j < ptu.Length; j++)
                 {
-                    double num3 = double.Parse(strArray2[j].Trim()) / 100.0;
+                    double kwota = double.Parse(kwoty[j].Trim()) / 100.0;
                     string x = ptu[j].Trim();
                     if (!x.StartsWith("32768"))
                     {
                         if (x.StartsWith("16384"))
                         {
-                            wydruk = wydruk + (Program.justuj2("Opłata zwol.PTU " + ((char)(65 + j)), string.Format("{0:0.00}", num3))) + "\n";
+                            wydruk = wydruk + (Program.justuj2("Opłata zwol.PTU " + ((char)(65 + j)), string.Format("{0:0.00}", kwota))) + "\n";
                         }
                         else
                         {
-                            wydruk = wydruk + (Program.justuj2("Opłata opod.PTU " + ((char)(65 + j)), string.Format("{0:0.00}", num3))) + "\n";
+                            wydruk = wydruk + (Program.justuj2("Opłata opod.PTU " + ((char)(65 + j)), string.Format("{0:0.00}", kwota))) + "\n";
                         }
                     }
                 }
-                strArray2 = zw_tovat.Split(new char[] { ',' });
+                kwoty = zw_tovat.Split(new char[] { ',' });
                 for (int j = 0; j < ptu.Length; j++)
                 {
-                    double num3 = double.Parse(strArray2[j].Trim()) / 100.0;
+                    double kwota = double.Parse(kwoty[j].Trim()) / 100.0;
                     string x = ptu[j].Trim();
                     if (!x.StartsWith("32768") && !x.StartsWith("16384") && int.Parse(x) != 0)
                     {
-                        wydruk = wydruk + (Program.justuj2("Opłata - kwota PTU " + ((char)(65 + j)), string.Format("{0:0.00}", num3))) + "\n";
+                        wydruk = wydruk + (Program.justuj2("Opłata - kwota PTU " + ((char)(65 + j)), string.Format("{0:0.00}", kwota))) + "\n";
                     }
                 }
                 wydruk = wydruk + (Program.justuj2("Łączna kwota PTU z opłat", string.Format("{0:0.00}", double.Parse(nr_2s) / 100.0))) + "\n";
@@ -947,10 +947,10 @@ namespace memconv
                 }
             }
             wydruk = wydruk + (Program.justuj2("DOKUMENTY NIEFISKALNE", niefiskalne)) + "\n";
-            string[] tt4 = Program.poprawDate(data_czas);
+            string[] dataICzas = Program.poprawDate(data_czas);
             // The clerk number gets two digits after the device number, followed by the report's
             // own date and time.
-            wydruk = wydruk + (Program.justuj2(string.Format("#{0}/{1:00} {2}", device, int.Parse(nr_kasjera), name), tt4[0] + " " + tt4[1].Substring(0, 5))) + "\n";
+            wydruk = wydruk + (Program.justuj2(string.Format("#{0}/{1:00} {2}", device, int.Parse(nr_kasjera), name), dataICzas[0] + " " + dataICzas[1].Substring(0, 5))) + "\n";
             wydruk = wydruk + (Program.centruj(data_dk.Replace("-", "").Substring(0, data_dk.Length > 40 ? 40 : data_dk.Length)));
             // The hash is printed in two centred halves; 64 hex digits give two lines of 32.
             string x1 = nr_kom2.Replace("-", "");
@@ -1935,9 +1935,9 @@ namespace memconv
                                         // properties are present, ilosc keeps its default.
                                         if (!string.IsNullOrEmpty(prec) && !string.IsNullOrEmpty(ilosc))
                                         {
-                                            int ww = int.Parse(prec);
+                                            int precyzja = int.Parse(prec);
                                             int dziel = 1;
-                                            for (int i = 0; i < ww; i++)
+                                            for (int i = 0; i < precyzja; i++)
                                             {
                                                 dziel *= 10;
                                             }
