@@ -291,6 +291,15 @@ namespace AnalizaSprzedazy
                 e.HasMorePages = false;
         }
         
+        /// <summary>
+        /// The size of text in font f, measured on as many sample characters as it has, so the
+        /// advance depends only on its length; text of 45 characters or more is measured itself.
+        /// </summary>
+        private static SizeF zmierzTekst(Graphics graphics, string text, Font f)
+        {
+            return text.Length < sampleLine.Length ? graphics.MeasureString(sampleLine.Substring(0, text.Length), f) : graphics.MeasureString(text, f);
+        }
+
         private float PrintLine(Graphics graphics, float xPos, float yPos)
         {
             float height = 0.0f;
@@ -363,10 +372,7 @@ namespace AnalizaSprzedazy
                     case (byte)GeneratorStyle.genWideLow:
                         {
                             graphics.DrawString(text, f_boldLow, Brushes.Black, xPos, yPos);
-                            // The advance is measured on the same number of sample characters, so
-                            // it depends only on text length; text of 45 characters or more is
-                            // measured itself, here and in the other cases.
-                            SizeF sizeO = text.Length < sampleLine.Length ? graphics.MeasureString(sampleLine.Substring(0, text.Length), f_boldLow) : graphics.MeasureString(text, f_boldLow);
+                            SizeF sizeO = zmierzTekst(graphics, text, f_boldLow);
                             xPos += sizeO.Width;
                             height += sizeO.Height;
                             break;
@@ -394,7 +400,7 @@ namespace AnalizaSprzedazy
                             else
                                 graphics.DrawString(text, f_bold24, Brushes.Black, xPos, yPos - 5);
 
-                            SizeF sizeN = text.Length < sampleLine.Length ? graphics.MeasureString(sampleLine.Substring(0, text.Length), f_bold24) : graphics.MeasureString(text, f_bold24);
+                            SizeF sizeN = zmierzTekst(graphics, text, f_bold24);
                             xPos += sizeN.Width;
                             height += sizeN.Height;
                             break;
@@ -403,7 +409,7 @@ namespace AnalizaSprzedazy
                     case (byte)GeneratorStyle.genWideHigh:
                         {
                             graphics.DrawString(text, f_boldLow, Brushes.Black, xPos, yPos);
-                            SizeF sizeNH = text.Length < sampleLine.Length ? graphics.MeasureString(sampleLine.Substring(0, text.Length), f_boldLow) : graphics.MeasureString(text, f_boldLow);
+                            SizeF sizeNH = zmierzTekst(graphics, text, f_boldLow);
                             xPos += sizeNH.Width;
                             height += sizeNH.Height;
                             break;
@@ -411,9 +417,7 @@ namespace AnalizaSprzedazy
                     default:  //Generator42
                         {
                             graphics.DrawString(text, f_main, Brushes.Black, xPos, yPos);
-                            // Like the other cases, this measures the text itself when it
-                            // reaches 45 characters or more.
-                            SizeF sizeG = text.Length < sampleLine.Length ? graphics.MeasureString(sampleLine.Substring(0, text.Length), f_main) : graphics.MeasureString(text, f_main);
+                            SizeF sizeG = zmierzTekst(graphics, text, f_main);
                             xPos += sizeG.Width;
                             height += sizeG.Height;
                             break;
