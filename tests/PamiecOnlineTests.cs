@@ -612,6 +612,8 @@ namespace Tests
         public void ExportToDatXmlRunsMemconvAndItsDaysAreRead()
         {
             string wynik = Path.Combine(ProgramRun.NewFolder(), "wynik");
+            // The end of the converter re-enables the buttons on the window's thread.
+            Control.CheckForIllegalCrossThreadCalls = true;
             using (Okno o = new Okno())
             {
                 string przebieg = null;
@@ -638,6 +640,7 @@ namespace Tests
                 });
                 o.Kliknij("eksportdodatxmlToolStripMenuItem");
                 o.Czekaj(() => przebieg != null, 70000);
+                Control.CheckForIllegalCrossThreadCalls = false;
                 Assert.Contains("Koniec konwersji", przebieg);
             }
             Assert.Equal(2, Directory.GetFiles(Path.Combine(wynik, "dziennik"), "*.dat", SearchOption.AllDirectories).Length);

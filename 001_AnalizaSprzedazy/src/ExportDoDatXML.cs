@@ -149,7 +149,7 @@ namespace AnalizaSprzedazy {
             // Exited can come before the last output lines: they are all shown before the dialog may close.
             process.WaitForExit();
             trwaKonwersja = false;
-            bUruchomKonwersje.Enabled = bSciezka.Enabled = bPchr.Enabled = bPF.Enabled = true;
+            Invoke(new MethodInvoker(() => bUruchomKonwersje.Enabled = bSciezka.Enabled = bPchr.Enabled = bPF.Enabled = true));
             if (process.ExitCode != 0)
                 dodajText(string.Format("Koniec programu, kod wyjścia: {0}\n", process.ExitCode.ToString()));
             else dodajText("Koniec konwersji\n");
