@@ -212,8 +212,8 @@ namespace AnalizaSprzedazy
                 // Resumes one character past the last hit so the loop advances and ends once Find
                 // returns -1.
                 start = i + 1;
-                poleText.SelectionBackColor = Color.Yellow;
                 poleText.Select(i, nazwa.Length);
+                poleText.SelectionBackColor = Color.Yellow;
             }
             // Collapses the selection to the top, which also disables the copy-selection item
             // through SelectionChanged.
