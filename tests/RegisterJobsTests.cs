@@ -128,8 +128,10 @@ namespace Tests
                 Assert.Contains(o.Okna, t => t.Contains("Online") && t.Contains("ABC12345678"));
                 Assert.Equal("127.0.0.1|" + k.Port, rejestr.odczytRejestru("connectWifi"));
                 Assert.Equal(new[] { "XTR", "FNR" }, k.Komendy);
-                // The next time the dialog comes back with the saved settings.
+                // The next time the dialog comes back with the saved settings, also a channel 5-8
+                // picked on MUX8 and saved with a direct link.
                 o.Pole<ToolStripStatusLabel>("statusPolaczenie").Text = "";
+                rejestr.zapisRejestru("connect", "A1|BCOM1|C9600|D0|E5|F0");
                 Polacz(o, k, wpisz: false);
                 Assert.Equal("Online/wifi/127.0.0.1:" + k.Port, Status(o));
             }

@@ -225,8 +225,9 @@ namespace AnalizaSprzedazy {
                             int n = int.Parse(sx);
                             // E stores a SelectedIndex, so -1 means nothing selected and is
                             // skipped. D precedes E in the saved string, so with MUX8 the combo
-                            // already holds 8 items when an index up to 7 is applied.
-                            if (n >= 0)
+                            // already holds 8 items when an index up to 7 is applied; a channel
+                            // of 5-8 saved with a direct link doesn't fit the 4 items and is skipped.
+                            if (n >= 0 && n < cKanalMultiplexera.Items.Count)
                                 cKanalMultiplexera.SelectedIndex = n;
                             break;
                         // Parity index order follows the constructor: 0 none, 1 odd, 2 even.
