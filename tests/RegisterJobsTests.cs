@@ -224,6 +224,20 @@ namespace Tests
         }
 
         [Fact]
+        public void ARegisterThatStopsAnsweringEndsTheReportWithATimeout()
+        {
+            using (var k = new Kasa("-model=266 -mute=rPR"))
+            using (var o = new Okno())
+            {
+                Polacz(o, k);
+                o.Odpowiedz = new Uzytkownik().Gdy("zakresRaporuOkresowego", Raport("rSkrocony")).Odpowiedz;
+                o.Kliknij("odczytToolStripMenuItem");
+                o.Czekaj(() => o.Okna.Any(t => t.Contains(Lang.Timeout_odbierania)), 15000);
+                Assert.Contains(o.Okna, t => t.StartsWith(Lang.Blad) && t.Contains(Lang.Timeout_odbierania));
+            }
+        }
+
+        [Fact]
         public void ASecondCopyTakesOnlyWhatChangedAndTheListTakesOnlyTheChosenFiles()
         {
             string karta = Kopiuj(Path.Combine(Dane, "EJ_0001")), kopia = ProgramRun.NewFolder();

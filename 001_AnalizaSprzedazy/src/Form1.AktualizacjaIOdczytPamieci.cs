@@ -683,7 +683,7 @@ namespace AnalizaSprzedazy
                 }
                 else
                 {
-                    blad(comm.bladPolaczenia);
+                    blad(comm.wyjscieRaportu);
                 }
             }
         }

@@ -2778,11 +2778,13 @@ namespace AnalizaSprzedazy
                         if (!checkError())
                             break;
                         // Error 735 is retried every second for as long as it comes back. A Wi-Fi
-                        // receive timeout also resends the request.
+                        // receive timeout ends the request.
                         if (numerBledu != 735)    //pamiec robocza zajeta
                             return false;
                         Thread.Sleep(1000);
                     }
+                    else
+                        return false;
                 }
                 sciezkaDoPliku = wartoscPola('P');
                 return true;

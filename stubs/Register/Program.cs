@@ -14,11 +14,11 @@
 // report (rPR) is a text kept in memory, read back with the file commands. Every command received
 // is appended to the log file as one line: its fields joined by spaces, RS shown as '|' (LAN:
 // "LAN" and the command bytes in hex). -fail=CMD=CODE[,CMD=CODE] answers the first CMD with the
-// error CODE.
+// error CODE; -mute=CMD stops answering at the first CMD.
 //
 // Register.exe PORT [-model=266] [-type=NAME] [-unique=NUMBER] [-mem=DIR] [-card=DIR]
 //              [-label=CARD01] [-receipts=N] [-invoices=N] [-password=HASLO123] [-fail=CMD=CODE]
-//              [-log=register_log.txt]
+//              [-mute=CMD] [-log=register_log.txt]
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -46,7 +46,7 @@ static class Register
     };
 
     static int model, receipts, invoices;
-    static string typeName, unique, memDir, cardDir, label, password, logFile;
+    static string typeName, unique, memDir, cardDir, label, password, logFile, mute;
     static List<string> listing = new List<string>();        // DPR: paths of the card, in order
     static int listed;
     static byte[] file;                                       // DFR, fRE, LAN: the file being read
@@ -61,7 +61,7 @@ static class Register
         if (args.Length == 0 || !int.TryParse(args[0], out int port))
         {
             Console.WriteLine("Register PORT [-model=266] [-type=NAME] [-unique=NUMBER] [-mem=DIR] [-card=DIR]"
-                + " [-label=CARD01] [-receipts=N] [-invoices=N] [-password=HASLO123] [-fail=CMD=CODE] [-log=FILE]");
+                + " [-label=CARD01] [-receipts=N] [-invoices=N] [-password=HASLO123] [-fail=CMD=CODE] [-mute=CMD] [-log=FILE]");
             return 2;
         }
         var opt = new Dictionary<string, string>();
@@ -82,6 +82,7 @@ static class Register
         password = Opt("password", "HASLO123");
         foreach (string f in Opt("fail", "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
             failures[f.Split('=')[0]] = f.Split('=')[1];
+        mute = Opt("mute", null);
         logFile = Path.GetFullPath(Opt("log", "register_log.txt"));
 
         var listener = new TcpListener(IPAddress.Loopback, port);
@@ -176,6 +177,8 @@ static class Register
 
     static string[] Handle(string[] f)
     {
+        if (f[0] == mute)
+            System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
         if (failures.TryGetValue(f[0], out string failure))
         {
             failures.Remove(f[0]);
