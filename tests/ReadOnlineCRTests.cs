@@ -191,6 +191,18 @@ namespace Tests
                 Assert.Contains("Connection error", OcrLog(work));
                 Assert.Contains("$Finished with error", OcrLog(work));
             }
+
+            // A register that stops answering in a card file: no file is written for it; in the
+            // card's list: the copy ends with an error.
+            work = ProgramRun.NewFolder();
+            using (var r = new StandIn(work, "-model=257 -label=CARD01 -mute=DFR -card=" + Data("card")))
+            {
+                Ocr(work, Lan(r) + " -path=" + Path.Combine(work, "b"));
+                Assert.Empty(Directory.GetFiles(Path.Combine(work, "b"), "*", SearchOption.AllDirectories));
+            }
+            work = ProgramRun.NewFolder();
+            using (var r = new StandIn(work, "-model=257 -label=CARD01 -mute=DPR -card=" + Data("card")))
+                Assert.Equal(1, Ocr(work, Lan(r) + " -path=" + Path.Combine(work, "b")));
         }
     }
 }

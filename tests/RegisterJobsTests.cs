@@ -224,7 +224,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ARegisterThatStopsAnsweringEndsTheReportWithATimeout()
+        public void ARegisterThatStopsAnsweringEndsTheReportAndTheCopyWithATimeout()
         {
             using (var k = new Kasa("-model=266 -mute=rPR"))
             using (var o = new Okno())
@@ -234,6 +234,15 @@ namespace Tests
                 o.Kliknij("odczytToolStripMenuItem");
                 o.Czekaj(() => o.Okna.Any(t => t.Contains(Lang.Timeout_odbierania)), 15000);
                 Assert.Contains(o.Okna, t => t.StartsWith(Lang.Blad) && t.Contains(Lang.Timeout_odbierania));
+            }
+            string kopia = ProgramRun.NewFolder();
+            using (var k = new Kasa("-model=257 -label=EJ_0001 -mute=DFR -card=" + Path.Combine(Dane, "EJ_0001")))
+            using (var o = new Okno())
+            {
+                Polacz(o, k);
+                Kopia(o, kopia, false, nazwa => nazwa.EndsWith(".xml"));
+                Assert.Contains(o.Okna, t => t.StartsWith(Lang.Blad) && t.Contains(Lang.Timeout_odbierania));
+                Assert.Empty(Directory.GetFiles(kopia, "*", SearchOption.AllDirectories));
             }
         }
 

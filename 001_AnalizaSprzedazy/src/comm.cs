@@ -2446,7 +2446,7 @@ namespace AnalizaSprzedazy
                 {
                     plikDanych p = new plikDanych();
                     if (!receiveSTX())
-                        break;
+                        return null;
                     if (cardReadingInfoDialog.zakoncz)
                     {
                         wyjscieRaportu = Lang.Odczyt_zostal_przerwany;
@@ -2531,7 +2531,7 @@ namespace AnalizaSprzedazy
                 while (true)
                 {
                     if (!receiveSTX())
-                        break;
+                        return false;
                     if (cardReadingInfoDialog.zakoncz)
                     {
                         wyjscieRaportu = Lang.Odczyt_zostal_przerwany;

@@ -1013,7 +1013,7 @@ namespace ReadOnlineCR
                 while (true)
                 {
                     if (!receiveSTX())
-                        break;
+                        return null;
                     string[] vs = split(dane);
                     // A reply with at most one field, the error code alone, ends the list.
                     if (vs.Length <= 1)
@@ -1087,7 +1087,7 @@ namespace ReadOnlineCR
                 while (true)
                 {
                     if (!receiveSTX())
-                        break;
+                        return false;
                     string[] vs = split(dane);
                     // A single empty field ends the transfer; a single non-empty field is an error
                     // code.
